@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Forms;
+
+using OBDAVIK.OpenApiUty.Auth;
+using System.Security.Cryptography;
+using System.Reflection;
+
+namespace OBDAVIK.OpenApiUty
+{
+    internal class Scope
+    {
+        internal static Module module;
+
+        static Scope()
+        {
+            module = typeof(Scope).Assembly.ManifestModule;
+        }
+
+        internal static void InitializeDelegates(int typeToken)
+        {
+            Type type = module.ResolveType(33554432 + typeToken, null, (Type[])null);
+            foreach (FieldInfo fieldInfo in type.GetFields())
+            {
+                MethodInfo methodInfo = (MethodInfo)module.ResolveMethod(fieldInfo.MetadataToken + 100663296);
+                fieldInfo.SetValue((object)null, (object)(MulticastDelegate)Delegate.CreateDelegate(type, methodInfo));
+            }
+        }
+
+        internal delegate void ProxyCallback(object o);
+    }
+}

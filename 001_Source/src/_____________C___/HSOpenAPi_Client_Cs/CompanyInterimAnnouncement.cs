@@ -1,0 +1,29 @@
+namespace OBDAVIK.OpenApiUty
+{
+    /// <summary>
+    /// 公司临时公告
+    /// </summary>
+    public class CompanyInterimAnnouncement
+    {
+        /// <summary>
+        /// 股票代码
+        /// </summary>
+        public string stock_code { get; set; }
+        /// <summary>
+        /// 时间
+        /// </summary>
+        public string date { get; set; }
+        /// <summary>
+        /// 标题
+        /// </summary>
+        public string title { get; set; }
+        /// <summary>
+        /// 内容
+        /// </summary>
+        public string content { get; set; }
+        /// <summary>
+        /// 唯一标识
+        /// </summary>
+        public string id { get; set; }
+    }
+}

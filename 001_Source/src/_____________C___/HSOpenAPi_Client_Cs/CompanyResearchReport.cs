@@ -1,0 +1,37 @@
+namespace OBDAVIK.OpenApiUty
+{
+    /// <summary>
+    /// 公司研报
+    /// </summary>
+    public class CompanyResearchReport
+    {
+        /// <summary>
+        /// 股票代码
+        /// </summary>
+        public string stock_code { get; set; }
+        /// <summary>
+        /// 时间
+        /// </summary>
+        public string date { get; set; }
+        /// <summary>
+        /// 机构名称
+        /// </summary>
+        public string org_name { get; set; }
+        /// <summary>
+        /// 标题
+        /// </summary>
+        public string title { get; set; }
+        /// <summary>
+        /// 投资评级
+        /// </summary>
+        public string invest_stat { get; set; }
+        /// <summary>
+        /// 内容
+        /// </summary>
+        public string content { get; set; }
+        /// <summary>
+        /// 唯一标识
+        /// </summary>
+        public string id { get; set; }
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using HSUCF.WPF.Core;
+using Alnonex.Framework.H5Common;
+using COM.Model;
+using EIRT.Controls.ViewModel;
+using COM.Interface;
+using DB.Database;
+
+namespace SpotSale.OrderBook
+{
+    internal class OrderBookPanel : ViewModelBase, ITradeFunc, IExport2FileWithName, IExport2File, IExTradeFunc
+    {
+        #region 构造函数 与 方法
+        public OrderBookPanel(bool a)
+        {
+            m_isBuy = a;
+        }
+        public void LoadPage()
+        {
+            EIRT.Controls.BizHelper.HQForTradeHelper.Instance.ReciveCurStock += new EIRT.Controls.BizHelper.HQForTradeHelper.OnRecivedHq(OnReceivedQuote);
+            Database_QuoteStockChangeHandle(DB.Database.Database.QuoteStock, null);
+            SyncCurrentStock(true);
+            EIRT.Controls.ViewModel.FivePostionViewModel.GetInstance().UpdataUI(null, 5);
+            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).LoadPage();
+            DB.Database.Database.OnQuoteStockChangeEvent += new Action<Stock, EventArgs>(Database_QuoteStockChangeHandle);
+        }
+        void Database_QuoteStockChangeHandle(Stock stock, EventArgs e)
+        {
+            SetCurrentStock(stock);
+        }
+        private void OnReceivedQuote(SpotData data, bool isBuy)
+        {
+            if (m_isBuy == true)
+            {
+                EIRT.Controls.ViewModel.FivePostionViewModel.GetInstance().UpdataBuyUI(data, EirtConfig.FivePostionCount);
+                if (data == null || data.buysize == 0)
+                {
+                    Enable = false;
+                }
+                else
+                {
+                    Enable = true;
+                }
+            }
+            else
+            {
+                EIRT.Controls.ViewModel.FivePostionViewModel.GetInstance().UpdataSellUI(data, EirtConfig.FivePostionCount);
+                if (data == null || data.sellsize == 0)
+                {
+                    Enable = false;
+                }
+                else
+                {
+                    Enable = true;
+                }
+            }
+        }
+        protected void SyncCurrentStock(bool isForce = false)
+        {
+            if (EIRT.Controls.BizHelper.HQForTradeHelper.Instance.CurStock == null || GetCurrentStock() == null)
+            {
+                EIRT.Controls.BizHelper.HQForTradeHelper.Instance.SetCurrentStock(GetCurrentStock(), true);
+            }
+            else if (isForce == true || EIRT.Controls.BizHelper.HQForTradeHelper.Instance.CurStock != GetCurrentStock())
+            {
+                EIRT.Controls.BizHelper.HQForTradeHelper.Instance.SetCurrentStock(GetCurrentStock(), true);
+            }
+        }
+
+        public void Refresh()
+        {
+            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).Refresh();
+        }
+
+        public void UnLoadPage()
+        {
+            DB.Database.Database.OnQuoteStockChangeEvent -= new Action<Stock, EventArgs>(Database_QuoteStockChangeHandle);
+            EIRT.Controls.BizHelper.HQForTradeHelper.Instance.ReciveCurStock -= new EIRT.Controls.BizHelper.HQForTradeHelper.OnRecivedHq(OnReceivedQuote);
+        }
+        #endregion 构造函数 与 方法
+
+
+        #region 属性
+        Eirt.Trade.Query.ViewModel.TodayOrderViewModel v_legendViewModel;
+        /// <summary>
+        /// 返回的数据
+        /// </summary>
+        public Eirt.Trade.Query.ViewModel.TodayOrderViewModel GetOrderViewModel()
+        {
+            if (v_legendViewModel == null)
+            {
+                v_legendViewModel = Eirt.Trade.Query.ViewModel.TodayOrderViewModel.GetVm();
+            }
+            return v_legendViewModel;
+        }
+
+        Stock v_curStock;
+        public Stock GetCurrentStock()
+        {
+            return v_curStock;
+        }
+        public void SetCurrentStock(Stock stock)
+        {
+            if (v_curStock != stock)
+            {
+                v_curStock = stock;
+                LoadStock(stock);
+            }
+        }
+
+        /// <summary>
+        /// 证券代码
+        /// </summary>
+        private string _stockCode;
+        public string StockCode
+        {
+            get
+            {
+                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.grLp5JTFS6(540), Resources.StringTable.grLp5JTFS6(550), COM.XmlOperate.enumBizType.TraderView);
+                return string.Format(stockKey + Resources.StringTable.grLp5JTFS6(1326), _stockCode);
+            }
+            set
+            {
+                if (_stockCode != value)
+                {
+                    _stockCode = value;
+                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1336));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 股票名称
+        /// </summary>
+        private string _stockName;
+        public string StockName
+        {
+            get
+            {
+                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.grLp5JTFS6(540), Resources.StringTable.grLp5JTFS6(562), COM.XmlOperate.enumBizType.TraderView);
+                return string.Format(stockKey + Resources.StringTable.grLp5JTFS6(1326), _stockName);
+            }
+            set
+            {
+                if (_stockName != value)
+                {
+                    _stockName = value;
+                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1358));
+                }
+            }
+        }
+        private bool mbenable;
+        public bool Enable
+        {
+            get
+            {
+                return mbenable;
+            }
+            set
+            {
+                if (mbenable != value)
+                {
+                    mbenable = value;
+                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1380));
+                }
+            }
+        }
+        /// <summary>
+        /// 是否买入界面
+        /// </summary>
+        private bool m_isBuy;
+        #endregion 属性
+
+        #region 私有方法
+        /// <summary>
+        /// 加载股票信息
+        /// </summary>
+        private void LoadStock(Stock v_curStock)
+        {
+            if (v_curStock == null)
+            {
+                EIRT.Controls.ViewModel.FivePostionViewModel.GetInstance().InitFivePostion(false);
+
+                ResetFivePosition();
+
+                StockCode = String.Empty;
+                StockName = String.Empty;
+            }
+            else
+            {
+                StockCode = v_curStock.ProdCode;
+                StockName = v_curStock.ProdName;
+
+                SyncCurrentStock(true);
+            }
+        }
+        /// <summary>
+        /// 清空股票信息
+        /// </summary>
+        protected void ResetFivePosition()
+        {
+            SyncCurrentStock(true);
+            EIRT.Controls.ViewModel.FivePostionViewModel.GetInstance().UpdataUI(null, 5);
+        }
+ 
+        #endregion 私有方法
+
+        public string GetUseFor()
+        {
+            return GetOrderViewModel().GetUseFor();
+        }
+
+        public bool Export2Excel(string childPath, out string resultMsg)
+        {
+            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).Export2Excel(childPath, out resultMsg);
+        }
+
+        public bool CanExport()
+        {
+            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).CanExport();
+        }
+
+        public bool CanGetMore()
+        {
+            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).CanGetMore();
+        }
+
+        public void GetMore()
+        {
+            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).GetMore();
+        }
+
+        public bool HasMore()
+        {
+            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).HasMore();
+        }
+
+        public bool IsMoreGetting()
+        {
+            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).IsMoreGetting();
+        }
+    }
+}

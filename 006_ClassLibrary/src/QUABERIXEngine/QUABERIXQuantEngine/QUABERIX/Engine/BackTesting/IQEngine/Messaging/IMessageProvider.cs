@@ -1,0 +1,9 @@
+namespace QUABERIX.Engine.BackTesting.IQEngine
+{
+
+    public interface IMessageProvider
+    {
+		IMessage GetMessage();
+    }
+
+}

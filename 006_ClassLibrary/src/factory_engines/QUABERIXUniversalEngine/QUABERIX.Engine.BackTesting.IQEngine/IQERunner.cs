@@ -1,0 +1,99 @@
+using QUABERIX.Core.Container;
+using QUABERIX.Core.Model;
+using Python.Runtime;
+using System;
+using System.IO;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace QUABERIX.Engine.BackTesting.IQEngine
+{
+    public class IQERunner
+    {
+        private IQEContext _context;
+        private static dynamic _context2;
+        private string _s;
+
+        public string FilePath { get; private set; }
+        public IQERunner(IQEContext context)
+        {
+            _context = context;
+        }
+
+
+        public async void StartBacktest(StrategyInfo strategyInfo)
+        {
+            await Task.Run(() =>
+            {
+                FilePath = Path.GetTempFileName() + ".py";
+                File.WriteAllText(FilePath, strategyInfo.StrategyContent, Encoding.UTF8);
+
+                using (Py.GIL())
+                {
+                    if (_context2 == null)
+                    {
+                        dynamic algorithmImports = Py.Import("AlgorithmImports");
+                        dynamic algorithm = algorithmImports.Algorithm.create(_context);
+                        dynamic AlgorithmPythonWrapper = Py.Import("AlgorithmPythonWrapper");
+
+                        _context2 = AlgorithmPythonWrapper.QUABERIXAlgorithmWrapper();
+                        _context2.setup(Py.kw("mode", 1), Py.kw("context", algorithm.instance));
+                    }
+
+                    dynamic settings = new PyDict();
+                    settings["general"] = new PyDict();
+                    settings["general"]["environment"] = new PyObject(Runtime.PyNone);
+                    settings["general"]["mode"] = new PyString("backtesting");
+                    settings["general"]["id"] = new PyString(strategyInfo.StartDate.ToString("MMddyyHHmmss"));
+                    settings["general"]["project-id"] = new PyString(strategyInfo.EndDate.ToString("MMddyyHHmmss"));
+                    if (strategyInfo.Frequency == "Minute")
+                    {
+                        settings["general"]["result-handler"] = new PyString("AlgResultHandler`System.Collections.Generic.Dictionary`2[System.String,System.Object]");
+                    }
+                    else if (strategyInfo.Frequency == "Second")
+                    {
+                        settings["general"]["result-handler"] = new PyString("AlgResultHandler`System.Collections.Generic.Dictionary`2[System.String,System.Object]");
+                    }
+                    else if (strategyInfo.Frequency == "Tick")
+                    {
+                        settings["general"]["result-handler"] = new PyString("Tick");
+                        settings["general"]["enable-automatic-indicator-warm-up"] = new PyString("Tick");
+                    }
+
+                    settings["general"]["cash"] = new PyDict();
+                    settings["general"]["cash"]["USD"] = new PyInt(strategyInfo.StartBalance);
+                    settings["general"]["cash"]["CNY"] = new PyInt(strategyInfo.StartBalance);
+                    settings["general"]["raw-data-folder"] = new PyString(FilePath);
+                    settings["tasks"] = new PyDict();
+                    settings["tasks"]["dataFolder"] = new PyString(Path.Combine(PythonEngine.PythonHome, @"CSharpProject/QUABERIX.Engine.BackTesting.IQEngine/lean/Data"));
+                    settings["parameters"] = new PyDict();
+                    settings["main"] = new PyDict();
+                    settings["main"]["EnableProfiler"] = new PyObject((strategyInfo.EnableProfiler) ? Runtime.PyTrue : Runtime.PyFalse);
+                    settings["main"]["EnableDebug"] = new PyObject((strategyInfo.EnableDebug) ? Runtime.PyTrue : Runtime.PyFalse);
+
+
+                    _s = _context2.init(Py.kw("settings", settings)).ToString();
+
+                }
+            });
+
+        }
+
+        public async void StopBacktest()
+        {
+            await Task.Run(() => { StopEngine(); }
+            );
+        }
+        private void StopEngine()
+        {
+            using (Py.GIL())
+            {
+                if (_context2 != null)
+                {
+                    _context2.log(_s);
+                }
+
+            }
+        }
+    }
+}

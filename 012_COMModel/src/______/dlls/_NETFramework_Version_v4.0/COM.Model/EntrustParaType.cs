@@ -1,0 +1,8 @@
+namespace COM.Model
+{
+	public enum EntrustParaType
+	{
+		Price,
+		Number
+	}
+}

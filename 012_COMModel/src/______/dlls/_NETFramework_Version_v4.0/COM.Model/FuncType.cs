@@ -1,0 +1,9 @@
+namespace COM.Model
+{
+	public enum FuncType
+	{
+		Local,
+		LocalURL,
+		OutsideURL
+	}
+}

@@ -1,0 +1,11 @@
+namespace COM.Model
+{
+	public interface ITradePartFunc
+	{
+		void UnLockTrade();
+
+		void Lock(string msg);
+
+		void RefreshCur();
+	}
+}

@@ -1,0 +1,7 @@
+namespace COM.Model
+{
+	public interface ITradeViewModelSet
+	{
+		void SetIsLatest(bool isLatest);
+	}
+}

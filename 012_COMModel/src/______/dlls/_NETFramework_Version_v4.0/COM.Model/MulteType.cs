@@ -1,0 +1,9 @@
+namespace COM.Model
+{
+	public enum MulteType
+	{
+		MultePic,
+		MulteCode,
+		MultePeriod
+	}
+}

@@ -1,0 +1,8 @@
+namespace COM.Model
+{
+	public enum StockChangSource
+	{
+		QUOTATION,
+		ANALYSE
+	}
+}
