@@ -1,0 +1,27 @@
+using Alnonex.Framework.H5Common;
+using Xunit;
+
+namespace Program.Tests.H5Common
+{
+    public class H5CommonDataTests
+    {
+        [Fact]
+        public void MarketMapping_StripsSuffixAndRejectsUnknown()
+        {
+            Assert.Equal(1, H5CommonData.GetMarketNoByMic("CNAEQUEMKT.ESA.M"));
+            Assert.Equal(-1, H5CommonData.GetMarketNoByMic("XXX"));
+            Assert.Equal("HKEQUTEMKT", H5CommonData.GetMarketMicByNo(2));
+            Assert.Equal(string.Empty, H5CommonData.GetMarketMicByNo(5));
+        }
+
+        [Fact]
+        public void SpotData_DeepClone_CopiesLevelsIndependently()
+        {
+            var spot = new SpotData { ProdCode = "600570", last = 12.5m, levelMode = QuoteLevel.LevelOne };
+            var copy = spot.DeepClone();
+            copy.last = 13m;
+            Assert.Equal("600570", copy.ProdCode);
+            Assert.Equal(12.5m, spot.last);
+        }
+    }
+}
