@@ -711,6 +711,8 @@ namespace COM.Model
         /// <summary>
         /// K线
         /// </summary>
-        Kline
+        Kline,
+        QUOTATION,
+        ANALYSE
     }
 }

@@ -13,6 +13,19 @@ namespace COM.Model
         /// </summary>
         static Dictionary<Uri, ResourceDictionary> _uriDict;
 
+        /// <summary>
+        /// 默认皮肤
+        /// </summary>
+        public static ResourceDictionary G_OldSkinDict = null;
+        /// <summary>
+        /// 默认样式
+        /// </summary>
+        public static ResourceDictionary G_OldDataGridDict = null;
+        /// <summary>
+        /// 默认子皮肤
+        /// </summary>
+        public static ResourceDictionary G_OldColorStyleDict = null;
+
         static GlobalAction()
         {
             _uriDict = new Dictionary<Uri, ResourceDictionary>();
@@ -46,12 +59,12 @@ namespace COM.Model
 
             oldResDict.Add(_dict);
 
-            if (GlobalData.G_OldDataGridDict != null)
+            if (G_OldDataGridDict != null)
             {
-                oldResDict.Remove(GlobalData.G_OldDataGridDict);
+                oldResDict.Remove(G_OldDataGridDict);
             }
 
-            GlobalData.G_OldDataGridDict = _dict;
+            G_OldDataGridDict = _dict;
         }
 
         /// <summary>
@@ -74,14 +87,14 @@ namespace COM.Model
 
             var oldResDict = Application.Current.Resources.MergedDictionaries;
 
-            if (GlobalData.G_OldDataGridDict != null && oldResDict.Contains(GlobalData.G_OldDataGridDict))
+            if (G_OldDataGridDict != null && oldResDict.Contains(G_OldDataGridDict))
             {
-                oldResDict.Remove(GlobalData.G_OldDataGridDict);
+                oldResDict.Remove(G_OldDataGridDict);
             }
             //定位到默认背景皮肤
 
             oldResDict.Add(_dict);
-            GlobalData.G_OldDataGridDict = _dict;
+            G_OldDataGridDict = _dict;
         }
 
     }

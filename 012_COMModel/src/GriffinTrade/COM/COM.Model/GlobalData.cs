@@ -207,19 +207,6 @@ namespace COM.Model
 
         private static List<ITradeViewModelSet> _tradeCollection = new List<ITradeViewModelSet>();
 
-        /// <summary>
-        /// 默认皮肤
-        /// </summary>
-        public static ResourceDictionary G_OldSkinDict = null;
-        /// <summary>
-        /// 默认样式
-        /// </summary>
-        public static ResourceDictionary G_OldDataGridDict = null;
-        /// <summary>
-        /// 默认子皮肤
-        /// </summary>
-        public static ResourceDictionary G_OldColorStyleDict = null;
-
         public static string StyleSrttingPath;
         //当无更新配置时的路径
         public static string DefaultSrttingPath;

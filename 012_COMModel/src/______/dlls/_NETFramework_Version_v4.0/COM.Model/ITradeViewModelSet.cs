@@ -1,7 +1,0 @@
-namespace COM.Model
-{
-	public interface ITradeViewModelSet
-	{
-		void SetIsLatest(bool isLatest);
-	}
-}

@@ -1,8 +1,0 @@
-namespace COM.Model
-{
-	public enum StockChangSource
-	{
-		QUOTATION,
-		ANALYSE
-	}
-}

@@ -1,0 +1,44 @@
+// 替身：HSUCF 框架的 ViewModelBase（属性值按属性名保存，设置时发出 PropertyChanged）
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq.Expressions;
+
+namespace HSUCF.WPF.Core
+{
+    public class ViewModelBase : INotifyPropertyChanged
+    {
+        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public ViewModelBase()
+        {
+        }
+
+        protected T GetValue<T>(Expression<Func<T>> property)
+        {
+            object value;
+            return _values.TryGetValue(GetName(property), out value) ? (T)value : default(T);
+        }
+
+        protected void SetValue<T>(Expression<Func<T>> property, T value)
+        {
+            string name = GetName(property);
+            _values[name] = value;
+            OnPropertyChanged(name);
+        }
+
+        public virtual void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+                handler(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private static string GetName<T>(Expression<Func<T>> property)
+        {
+            return ((MemberExpression)property.Body).Member.Name;
+        }
+    }
+}
