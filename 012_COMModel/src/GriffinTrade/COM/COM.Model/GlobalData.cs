@@ -210,6 +210,8 @@ namespace COM.Model
         public static string StyleSrttingPath;
         //当无更新配置时的路径
         public static string DefaultSrttingPath;
+        //委托结果提示所在的配置节
+        public static string ConfigPath = "EntrustResult";
         //存储新建板块时的名字
         public static string StrCurQuoteName;
 
