@@ -257,7 +257,7 @@ namespace Alnonex.Service.H5Sdk
             {
                 var prod = QuoteStore.Find(prodCode, mic);
                 var kLine = NewKLine(prod, prodCode, mic, peroid);
-                kLine.kList = prod == null ? new List<Kentity>() : Bars(prod, peroid).Where(k => k.date >= startDate && k.date <= endDate).ToList();
+                kLine.kList = prod == null ? new List<Kentity>() : Bars(prod, peroid, startDate, endDate);
                 kLine.allDataFlag = 1;
                 return kLine;
             }
@@ -269,16 +269,16 @@ namespace Alnonex.Service.H5Sdk
         }
 
         /// <summary>
-        /// 按周期合成K线：分钟线由当日分时合成，日及以上由历史日线加当日快照合成
+        /// 按周期合成日期区间内的K线：分钟线由当日分时合成，日及以上由历史日线加当日快照合成
         /// </summary>
-        private static List<Kentity> Bars(QuoteProd prod, Peroid peroid)
+        private static List<Kentity> Bars(QuoteProd prod, Peroid peroid, int startDate = 0, int endDate = int.MaxValue)
         {
             int marketDate = QuoteStore.Market(prod.Spot.MarketMic).MarketDate;
             var minutes = new Dictionary<Peroid, int> { { Peroid.ENUM_PEROID_1MIN, 1 }, { Peroid.ENUM_PEROID_5MIN, 5 }, { Peroid.ENUM_PEROID_15MIN, 15 }, { Peroid.ENUM_PEROID_30MIN, 30 }, { Peroid.ENUM_PEROID_60MIN, 60 } };
             IEnumerable<IGrouping<int, Kentity>> groups;
             if (minutes.TryGetValue(peroid, out int n))
             {
-                groups = prod.Trends.Select(t => new Kentity { date = marketDate, minTime = t.minTime, openPx = t.hqPx, highPx = t.hqPx, lowPx = t.hqPx, closePx = t.hqPx, businessAmount = (long)t.businessAmount, businessBalance = (long)t.businessBalance })
+                groups = prod.Trends.Where(t => marketDate >= startDate && marketDate <= endDate).Select(t => new Kentity { date = marketDate, minTime = t.minTime, openPx = t.hqPx, highPx = t.hqPx, lowPx = t.hqPx, closePx = t.hqPx, businessAmount = (long)t.businessAmount, businessBalance = (long)t.businessBalance })
                     .GroupBy(k => (k.minTime / 100 * 60 + k.minTime % 100) / n);
             }
             else
@@ -289,6 +289,7 @@ namespace Alnonex.Service.H5Sdk
                 {
                     days.Add(new Kentity { date = marketDate, openPx = s.open, highPx = s.high, lowPx = s.low, closePx = s.last, businessAmount = (long)s.vol, businessBalance = (long)s.Amount });
                 }
+                days = days.Where(k => k.date >= startDate && k.date <= endDate).ToList();
                 Func<Kentity, DateTime> day = k => DateTime.ParseExact(k.date.ToString(), "yyyyMMdd", CultureInfo.InvariantCulture);
                 groups = days.GroupBy(k => peroid == Peroid.ENUM_PEROID_WEEK ? (int)(day(k).AddDays(-(((int)day(k).DayOfWeek + 6) % 7)) - DateTime.MinValue).TotalDays
                     : peroid == Peroid.ENUM_PEROID_MONTH ? k.date / 100 : peroid == Peroid.ENUM_PEROID_YEAR ? k.date / 10000 : k.date);
