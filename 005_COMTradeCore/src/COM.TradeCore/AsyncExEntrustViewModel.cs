@@ -14,7 +14,11 @@ namespace COM.TradeCore
 
         private void QuickAmount(object o)
         {
-            Convert.ToInt32(o.ToString());
+            int radio = Convert.ToInt32(o.ToString());
+            if (radio > 0)
+            {
+                base.Amount = this.MaxAmount / radio;
+            }
         }
 
         public UserCommand QuickAmountCmd

@@ -10,7 +10,6 @@ using System.Windows.Data;
 using COM.Model;
 using COM.CommonOperate.ClientConfig;
 using Galriro.SpotSale.T2;
-using Galriro.SpotSale.T2.FunHelper;
 using System.Windows.Input;
 using EIRT.Controls.BizHelper;
 using EIRT.Controls.ContrlOperate;
@@ -96,10 +95,10 @@ namespace EntrustAll.View
             btnSubmit.Content = IniOperate.GetContentStr(myLstPart, "btnSubmit");
 
             if (CNResource.LstEntrustBase == null) return;
-            lstBoxFunc.Items.Add(IniOperate.GetContentStr(CNResource.LstEntrustBase, "TodayOrder"));
-            lstBoxFunc.Items.Add(IniOperate.GetContentStr(CNResource.LstEntrustBase, "TodayDeal"));
-            lstBoxFunc.Items.Add(IniOperate.GetContentStr(CNResource.LstEntrustBase, "AssetDG"));
             lstBoxFunc.Items.Add(IniOperate.GetContentStr(CNResource.LstEntrustBase, "HoldDG"));
+            lstBoxFunc.Items.Add(IniOperate.GetContentStr(CNResource.LstEntrustBase, "TodayOrder"));
+            lstBoxFunc.Items.Add(IniOperate.GetContentStr(CNResource.LstEntrustBase, "AssetDG"));
+            lstBoxFunc.Items.Add(IniOperate.GetContentStr(CNResource.LstEntrustBase, "TodayDeal"));
 
             chkShowName.Content = IniOperate.GetContentStr(CNResource.LstEntrustBase, "CanShowName");
         }
@@ -113,6 +112,7 @@ namespace EntrustAll.View
         void Page_Loaded(object sender, RoutedEventArgs e)
         {
             Update();
+            vm.LoadTradeAccounts();
             txtCode.Focus();
             txtCode.SelectAll();
         }
@@ -122,8 +122,8 @@ namespace EntrustAll.View
         /// </summary>
         public void Update()
         {
-            PriceHelper.ShowHide(ctrlPostion, HangSettings.IsShowFivePostion);
-            PriceHelper.ShowHide(ctrlTime, HangSettings.IsShowTimePostion);
+            PriceHelper.ShowHide(ctrlPostion, TradeSettings.IsShowFivePostion);
+            PriceHelper.ShowHide(ctrlTime, TradeSettings.IsShowTimePostion);
         }
 
         #region 按键处理
@@ -150,7 +150,7 @@ namespace EntrustAll.View
         ///</summary>
         void txtCode_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            if (HangSettings.IsUseKeyboard)
+            if (TradeSettings.IsUseKeyboard)
             {
                 TradeOperate.ShowKeyboardWizard(txtCode, e.Key, vm.Update, txtCode.Text, 1);
             }

@@ -652,11 +652,11 @@ namespace EntrustAll.ViewModel
         #region 交易原始下单用的方法
         public override bool IsClearData()
         {
-            return (HangSettings.IsClear || HangSettings.IsClearAmount);
+            return (TradeSettings.IsClear || TradeSettings.IsClearAmount);
         }
         public override void ClearData()
         {
-            if (HangSettings.IsClear)
+            if (TradeSettings.IsClear)
             {
                 //清空价格和数量
                 if (IsFollow)
@@ -669,7 +669,7 @@ namespace EntrustAll.ViewModel
                 }
                
             }
-            if (HangSettings.IsClearAmount)
+            if (TradeSettings.IsClearAmount)
             {
                 Amount = 0;
             }
@@ -681,7 +681,7 @@ namespace EntrustAll.ViewModel
         /// <returns></returns>
         public override bool IsRefresh()
         {
-            return HangSettings.IsRefresh;
+            return TradeSettings.IsRefresh;
         }
         /// <summary>
         /// 下单前，是否修改成弹出确认框
@@ -689,7 +689,7 @@ namespace EntrustAll.ViewModel
         /// <returns></returns>
         public override bool IsShowMsg()
         {
-            return HangSettings.SumbitEntrustInfo;
+            return TradeSettings.SumbitEntrustInfo;
         }
 
         /// <summary>
@@ -709,7 +709,7 @@ namespace EntrustAll.ViewModel
         /// <returns></returns>
         public override bool IsShowResult()
         {
-            return HangSettings.DisplayResult;
+            return TradeSettings.DisplayResult;
         }
 
         /// <summary>
@@ -849,7 +849,7 @@ namespace EntrustAll.ViewModel
 	        }
 			
 
-            if (HangSettings.IsPriceLinkage)
+            if (TradeSettings.IsPriceLinkage)
             {
                 HoldModel model= obj as HoldModel;
                 if (null == model )
@@ -892,10 +892,10 @@ namespace EntrustAll.ViewModel
         {
             switch (entrustPara)
             {
-                case EntrustParaType.EntrustAmount:
+                case EntrustParaType.Number:
                     this.Amount = (int)value;
                     break;
-                case EntrustParaType.EntrustPrice:
+                case EntrustParaType.Price:
                     this.Price = (decimal)value;
                     break;
                 default:
@@ -921,6 +921,8 @@ namespace EntrustAll.ViewModel
                 return this.quickPriceCmd;
             }
         }
+
+        private const string PriceChangeMsgHanleID = "PriceChangeMsgHanleID";
 
         void IHandle<TransactionInfo>.MsgHandle(TransactionInfo value, string srcHandleID)
         {

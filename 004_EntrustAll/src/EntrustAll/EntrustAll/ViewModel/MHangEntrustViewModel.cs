@@ -280,7 +280,7 @@ namespace App.HangTrade
             latestPrice = EIRT.Controls.BizHelper.HQForTradeHelper.Instance.GetLastPx();
             OnDgIndexChange(DgIndex);
 
-            if (HangSettings.IsLinkHq)
+            if (TradeSettings.IsLinkHq)
             {
                 OnQuoteStockChange(DB.Database.Database.QuoteStock, null);
             }
@@ -388,7 +388,7 @@ namespace App.HangTrade
         /// <param name="e"></param>
         protected void OnQuoteStockChange(Stock s, EventArgs e)
         {
-            if (!HangSettings.IsLinkHq)
+            if (!TradeSettings.IsLinkHq)
             {
                 return;
             }

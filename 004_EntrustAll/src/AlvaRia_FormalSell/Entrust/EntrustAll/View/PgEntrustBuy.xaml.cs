@@ -164,8 +164,8 @@ namespace EntrustAll.View
         /// </summary>
         public void Update()
         {
-            PriceHelper.ShowHide(ctrlPostion, HangSettings.IsShowFivePostion);
-            PriceHelper.ShowHide(ctrlTime, HangSettings.IsShowTimePostion);
+            PriceHelper.ShowHide(ctrlPostion, TradeSettings.IsShowFivePostion);
+            PriceHelper.ShowHide(ctrlTime, TradeSettings.IsShowTimePostion);
         }
         /// <summary>
         /// 设置Tab焦点进入，防止焦点进入"现价"文本框
@@ -193,7 +193,7 @@ namespace EntrustAll.View
         /// </summary>
         private void TxtCode_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            if (HangSettings.IsUseKeyboard)
+            if (TradeSettings.IsUseKeyboard)
             {
                 TradeOperate.ShowKeyboardWizard(txtCode, e.Key, _vmEntrustBuy.Update, txtCode.Text);
             }

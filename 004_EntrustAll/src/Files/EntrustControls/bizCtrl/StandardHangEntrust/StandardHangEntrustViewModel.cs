@@ -5,8 +5,6 @@ using COM.TradeCore;
 using COM.Model;
 using System.Threading.Tasks;
 using COM.T2;
-using Alnonex.Framework.H5Common.Model;
-using Alnonex.Framework.H5Service.Model;
 using Eirt.Trade.HangCtrl;
 using System.Windows;
 using COM.XmlOperate;
@@ -15,7 +13,6 @@ using HSUCF.Communication;
 using Galriro.SpotSale.T2;
 using DB.Database;
 using EIRT.Controls.BizHelper;
-using Eirt.Trade.Query;
 using EntrustAll.ViewModel;
 
 namespace EntrustAll.ViewModel2
@@ -59,6 +56,14 @@ namespace EntrustAll.ViewModel2
             }
         }
 
+
+        /// <summary>
+        /// 账户显示的前导空格
+        /// </summary>
+        string SetSpace(int count)
+        {
+            return new string(' ', count);
+        }
 
         public void LoadTradeAccounts()
         {
@@ -179,7 +184,7 @@ namespace EntrustAll.ViewModel2
 
         public override bool CheckAmount(ref string msg)
         {
-            if (HangSettings.IsCheckMaxAmount)
+            if (TradeSettings.IsCheckMaxAmount)
             {
                 if (this.Amount > this.MaxAmount)
                 {
@@ -234,7 +239,7 @@ namespace EntrustAll.ViewModel2
                 return false;
             }
 
-            if (HangSettings.IsCheckPrice)
+            if (TradeSettings.IsCheckPrice)
             {
                 if (this.Price > this.UpPrice || this.Price < this.DownPrice)
                 {
@@ -412,7 +417,7 @@ namespace EntrustAll.ViewModel2
         /// <param name="p"></param>
         protected void OnQuoteStockChanged(Stock stock, EventArgs p)
         {
-            if (!HangSettings.IsLinkHq)
+            if (!TradeSettings.IsLinkHq)
             {
                 return;
             }
@@ -489,7 +494,7 @@ namespace EntrustAll.ViewModel2
 
                 OnDgIndexChange(DgIndex);
 
-                if (HangSettings.IsLinkHq)
+                if (TradeSettings.IsLinkHq)
                 {
                     OnQuoteStockChanged(Database.QuoteStock, null);
 
