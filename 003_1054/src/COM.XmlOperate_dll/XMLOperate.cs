@@ -135,6 +135,25 @@ namespace COM.XmlOperate
             }
         }
 
+        /// <summary>
+        /// 读取查询方案（方案名:查询条件）
+        /// </summary>
+        public void ReadQueryScheme()
+        {
+            Dictionary<string, string> schemes = new Dictionary<string, string>();
+            HSXmlReader hsXmlReader = new HSXmlReader();
+            XmlDocument document = DESCryptoService.GetDocument(XmlPath.XMLPATH_SystemSetting);
+            if (document != null)
+            {
+                hsXmlReader.Document = document;
+                foreach (XmlNode item in hsXmlReader.GetXmlNodeList("/settings/QueryScheme/item"))
+                {
+                    schemes[item.Attributes["name"].Value] = item.Attributes["value"].Value;
+                }
+            }
+            XmlGrobal.GB_QueryScheme = schemes;
+        }
+
         internal void SyncStockStatus()
         {
             string localLastModify = GetLocalLastModify(XmlPath.XMLPATH_StockStatus);
@@ -282,9 +301,8 @@ namespace COM.XmlOperate
                 doc.AppendChild(nodes);
 
                 string str = DESCryptoService.Encode(doc.InnerXml);
-                doc.InnerXml = str;
 
-                doc.Save(XmlPath.XMLPATH_TRANDE_PANLE);
+                File.WriteAllText(XmlPath.XMLPATH_TRANDE_PANLE, str);
                 b = true;
             }
             catch (Exception ex)
@@ -382,7 +400,7 @@ namespace COM.XmlOperate
                                 KeyConverter kc = new KeyConverter();
                                 hotKeyModel.HotKey = (Key)kc.ConvertFromString(key1);
                                 string Key2 = item1.Attributes["Key2"].Value;
-                                if (Key2.Contains("Ctrl"))
+                                if (Key2.Contains("Ctrl") || Key2.Contains("Control"))
                                 {
                                     hotKeyModel.ModiKeys = hotKeyModel.ModiKeys | ModifierKeys.Control;
                                 }

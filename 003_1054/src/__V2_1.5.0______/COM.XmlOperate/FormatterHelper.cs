@@ -1,12 +1,6 @@
-using HsCwbRpt;
-using HSHysCom;
-using HSUCF.LogInfo;
 using HSUCF.Tools;
 using HSUCF.WPF.Core;
 using HSUCF.WPF.Controls;
-using HSUCF.WPF.Core.Views;
-using HSUCF.WPF.Core.Views.Page;
-using HSUCF.WPF.Core.Converters;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Controls.Primitives;
 using System.Collections.ObjectModel;
-using COM.Model.Quote;
 using System.Collections;
 
 namespace COM.XmlOperate

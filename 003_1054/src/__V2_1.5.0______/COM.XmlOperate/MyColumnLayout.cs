@@ -1,12 +1,6 @@
-using HsCwbRpt;
-using HSHysCom;
-using HSUCF.LogInfo;
 using HSUCF.Tools;
 using HSUCF.WPF.Core;
 using HSUCF.WPF.Controls;
-using HSUCF.WPF.Core.Views;
-using HSUCF.WPF.Core.Views.Page;
-using HSUCF.WPF.Core.Converters;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -102,7 +102,7 @@ namespace COM.XmlOperate
         {
             mainDisplayModels = GetTxtContent("UICfgTxt/XmlConfig/ExchangeExpressionText.xml", nodeMain);
         }
-        internal static string getMainTxt(enumBizType type, string reportType, string Id)
+        internal static string ReadXmlForTxt(enumBizType type, string reportType, string Id)
         {
             string value = string.Empty;
 
@@ -132,7 +132,7 @@ namespace COM.XmlOperate
             return value;
         }
 
-        internal static List<Tuple<string, string>> getTypeDic(enumBizType tradeType, string reportType)
+        internal static List<Tuple<string, string>> ReadPagePart(enumBizType tradeType, string reportType)
         {
             //报表类型:类型Id:value
             List<Tuple<string, string>> dic = null;

@@ -89,6 +89,10 @@ namespace COM.XmlOperate
         /// </summary>
         public static List<System.Tuple<string, BlockInfo>> GB_BlockDic = new List <System.Tuple<string, BlockInfo> > ();
         /// <summary>
+        /// 查询方案
+        /// </summary>
+        public static Dictionary<string, string> GB_QueryScheme;
+        /// <summary>
         /// 接口中配置的市场标识
         /// </summary>
         public static List<MarketBelong> marketBelongList;

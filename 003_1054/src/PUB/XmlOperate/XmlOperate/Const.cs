@@ -283,5 +283,17 @@ namespace COM.XmlOperate
 
         #endregion
 
+        #region 布局文件中列属性的缺省值
+
+        public const bool defaultVisible = true;
+        public const bool defaultFrozen = false;
+        public const double defaultWidth = 80;
+        public const string defaultHalignment = "Right";
+        public const string defaultSummaryDispalyFormat = "";
+        public const int defaultSummaryType = 0;
+        public const string defaultDisplayFormat = "";
+
+        #endregion
+
     }
 }

@@ -173,7 +173,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsRefreshEntrustInfo))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsRefreshEntrustInfo))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsRefreshEntrustInfo];
                 else
                     return true;
@@ -183,7 +183,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsRefreshEnableInfo))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsShowEntrustConfirmInfo))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowEntrustConfirmInfo];
                 else
                     return true;
@@ -193,7 +193,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsRefreshEnableInfo))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsRefreshEnableInfo))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsRefreshEnableInfo];
                 else
                     return true;
@@ -203,7 +203,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsResetInputAfterEntrustOk))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsResetInputAfterEntrustOk))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetInputAfterEntrustOk];
                 else
                     return true;
@@ -213,7 +213,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsUseKeyboard))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsUseKeyboard))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsUseKeyboard];
                 else
                     return true;
@@ -223,7 +223,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsCheckUpDownPrice))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsCheckUpDownPrice))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsCheckUpDownPrice];
                 else
                     return true;
@@ -233,7 +233,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsAdd2HqAfterEntrustOk))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsAdd2HqAfterEntrustOk))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsAdd2HqAfterEntrustOk];
                 else
                     return false;
@@ -243,7 +243,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsResetPrice))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsResetPrice))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetPrice];
                 else
                     return true;
@@ -253,7 +253,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsResetAmont))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsResetAmont))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetAmont];
                 else
                     return true;
@@ -263,7 +263,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsShowFiveQuoterPanel))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsShowFiveQuoterPanel))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowFiveQuoterPanel];
                 else
                     return true;
@@ -273,7 +273,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                if (XmlGrobal.OrdRansact.ContainsKey(TradeSettings.ContinuousKey_IsShowDealDetailPanel))
+                if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsShowDealDetailPanel))
                     return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowDealDetailPanel];
                 else
                     return true;

@@ -4,6 +4,7 @@ namespace COM.Model
 	{
 		Local,
 		LocalURL,
-		OutsideURL
+		OutsideURL,
+		Forward
 	}
 }
