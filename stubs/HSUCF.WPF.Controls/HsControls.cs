@@ -7,7 +7,7 @@ namespace HSUCF.WPF.Controls
     {
     }
 
-    public class HsTextBox : TextBox
+    public partial class HsTextBox : TextBox
     {
     }
 
