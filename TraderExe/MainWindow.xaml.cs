@@ -1,4 +1,10 @@
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Navigation;
+using COM.Interface;
+using COM.Model;
+using EntrustAll.View;
 
 namespace TraderExe
 {
@@ -10,6 +16,54 @@ namespace TraderExe
         public MainWindow()
         {
             InitializeComponent();
+            tabPages.SelectionChanged += TabPages_SelectionChanged;
+            AddPage(SCN_0301_00.SCN_0301_00_PNL_0301._tabBuy._header, new PgEntrustBuy("0"));
+            AddPage(SCN_0301_00.SCN_0301_00_PNL_0301._tabSell._header, new PgEntrustSell());
+        }
+
+        private void AddPage(string header, Page page)
+        {
+            Frame frame = new Frame() { NavigationUIVisibility = NavigationUIVisibility.Hidden };
+            frame.Navigate(page);
+            tabPages.Items.Add(new TabItem() { Header = header, Content = frame, Tag = page });
+        }
+
+        private static Page GetPage(object item)
+        {
+            TabItem tab = item as TabItem;
+            return tab == null ? null : tab.Tag as Page;
+        }
+
+        /// <summary>
+        /// 离开的页面卸载，显示的页面加载并按设置更新界面
+        /// </summary>
+        private void TabPages_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (e.OriginalSource != tabPages)
+            {
+                return;
+            }
+            foreach (Page page in e.RemovedItems.Cast<object>().Select(GetPage).Where(a => a != null))
+            {
+                ITradeFunc vm = page.DataContext as ITradeFunc;
+                if (vm != null)
+                {
+                    vm.UnLoadPage();
+                }
+            }
+            foreach (Page page in e.AddedItems.Cast<object>().Select(GetPage).Where(a => a != null))
+            {
+                ITradeFunc vm = page.DataContext as ITradeFunc;
+                if (vm != null)
+                {
+                    vm.LoadPage();
+                }
+                IUpdataUC uc = page as IUpdataUC;
+                if (uc != null)
+                {
+                    uc.Update();
+                }
+            }
         }
     }
 }
