@@ -211,7 +211,7 @@ namespace COM.Model
         //当无更新配置时的路径
         public static string DefaultSrttingPath;
         //委托结果提示所在的配置节
-        public static string ConfigPath = "EntrustResult";
+        public static string ConfigPath = "ENTGTrustTipInput";
         //存储新建板块时的名字
         public static string StrCurQuoteName;
 
