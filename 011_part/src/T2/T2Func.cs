@@ -410,7 +410,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -431,7 +431,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1279,7 +1279,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1300,7 +1300,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
             }
 
             return returnBool;
@@ -1365,7 +1365,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1388,7 +1388,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1441,7 +1441,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1464,7 +1464,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1523,7 +1523,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1546,7 +1546,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1605,7 +1605,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1628,7 +1628,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1689,7 +1689,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull; ;
+                        result = EirtConfig.T2ReturnNull; ;
                     }
                 }
                 catch (T2Exception e)
@@ -1710,7 +1710,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1767,7 +1767,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull; ;
+                        result = EirtConfig.T2ReturnNull; ;
                     }
                 }
                 catch (T2Exception e)
@@ -1788,7 +1788,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1846,7 +1846,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1867,7 +1867,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
