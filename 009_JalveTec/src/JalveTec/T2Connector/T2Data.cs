@@ -94,7 +94,7 @@ namespace FuncIds
         /// <summary>
         /// 获取公告信息列表
         /// </summary>
-        public static int GetNoticeInfoListFunctionId()
+        public static int GetNoticeListFunctionId()
         {
             return COM.XmlOperate.T2FuncPara.GetNoticeInfoList;
         }
@@ -102,7 +102,7 @@ namespace FuncIds
         /// <summary>
         /// 根据编号获取公告信息
         /// </summary>
-        public static int GetNoticeInfoByCodeFunctionId()
+        public static int GetNoticeInfoFunctionId()
         {
             return COM.XmlOperate.T2FuncPara.GetNoticeInfoByCode;
         }
@@ -118,7 +118,7 @@ namespace FuncIds
         /// <summary>
         /// 获取具体消息
         /// </summary>
-        public static int GetMailInfoByIdFunctionId()
+        public static int GetReadMailFunctionId()
         {
             return COM.XmlOperate.T2FuncPara.GetMailInfoById;
         }

@@ -499,6 +499,8 @@ namespace COM.Model
             Entrust = 1,
             BatchEntrust = 2,
             Revoke = 3,
+            MultiRevoke = 4,
+            BatchRevoke = 5,
         };
 
         private static List<Stock> _t2StockInfoList = new List<Stock>();

@@ -16,7 +16,7 @@ namespace COM.T2
         {
             this.LstT2Msg = new ObservableCollection<WinT2MessageModel>();
         }
-        public static WinT2MessageViewModel GetInstance(Dispatcher dispather)
+        public static WinT2MessageViewModel GetInstance(Dispatcher dispather = null)
         {
             if (m_instance == null)
             {
