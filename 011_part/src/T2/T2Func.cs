@@ -9,12 +9,16 @@ using HSUCF.WPF.Core;
 using COM.Model;
 using COM.T2;
 using COM.XmlOperate;
-using Privirio.SpotSale.CtrlContent;
 
 namespace Galriro.SpotSale.T2
 {
     public class T2Func
     {
+        /// <summary>
+        /// T2应答提示的文字（即 CNResource.LstT2Return）
+        /// </summary>
+        static readonly XMLCacheList CNResource = new XMLCacheList(enumBizType.T2);
+
         /// <summary>
         /// 获取点位数
         /// </summary>
@@ -425,7 +429,7 @@ namespace Galriro.SpotSale.T2
                 }
                 finally
                 {
-                    T2Helper.ChangeCMDDateTable(T2FuncCons.SubmitEntrust, dt);
+                    T2Helper.ChangeCMDDateTable(nMsgType, dt);
                     UcfContext.T2.ReleaseT2Esbmsg(pESBMsg);
                 }
             }
@@ -1540,7 +1544,7 @@ namespace Galriro.SpotSale.T2
                 }
                 finally
                 {
-                    T2Helper.ChangeCMDDateTable(T2FuncCons.SubmitCancel, dt);
+                    T2Helper.ChangeCMDDateTable(nMsgType, dt);
                     UcfContext.T2.ReleaseT2Esbmsg(pESBMsg);
                 }
             }
@@ -1861,7 +1865,7 @@ namespace Galriro.SpotSale.T2
                 }
                 finally
                 {
-                    T2Helper.ChangeCMDDateTable(T2FuncCons.SubmitCancel, dt);
+                    T2Helper.ChangeCMDDateTable(nMsgType, dt);
                     UcfContext.T2.ReleaseT2Esbmsg(pESBMsg);
                 }
             }
