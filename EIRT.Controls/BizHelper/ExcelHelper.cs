@@ -19,7 +19,7 @@ namespace EIRT.Controls.BizHelper
         /// </summary>
         /// <param name="funcID">功能号</param>
         /// <param name="datagridName">表名</param>
-        /// <param name="lst">数据（DataTable、DataView 或对象列表）</param>
+        /// <param name="lst">数据（DataView 或对象列表）</param>
         /// <param name="file">文件路径</param>
         /// <param name="result">结果信息</param>
         public static bool GetExprotLst(int funcID, string datagridName, IEnumerable lst, string file, out string result)
@@ -29,7 +29,7 @@ namespace EIRT.Controls.BizHelper
                 result = "没有可导出的数据";
                 return false;
             }
-            List<object> items = (lst is DataTable ? ((DataTable)lst).DefaultView : lst).Cast<object>().ToList();
+            List<object> items = lst.Cast<object>().ToList();
             List<Tuple<string, string>> cols = new List<Tuple<string, string>>();
             MyGroup group = MyColumnLayout.CreateInstance().FindGroupByName(funcID.ToString());
             MyGrid grid = group == null ? null : group.FindGridByName(datagridName);
@@ -37,10 +37,9 @@ namespace EIRT.Controls.BizHelper
             {
                 cols.AddRange(grid.ColumnList.Where(a => a.Visible).OrderBy(a => a.DisplayIndex).Select(a => Tuple.Create(a.HeaderText, a.ColName)));
             }
-            else if (lst is DataTable || lst is DataView)
+            else if (lst is DataView)
             {
-                DataTable dt = lst is DataTable ? (DataTable)lst : ((DataView)lst).Table;
-                cols.AddRange(dt.Columns.Cast<DataColumn>().Select(a => Tuple.Create(a.ColumnName, a.ColumnName)));
+                cols.AddRange(((DataView)lst).Table.Columns.Cast<DataColumn>().Select(a => Tuple.Create(a.ColumnName, a.ColumnName)));
             }
             else if (items.Count > 0)
             {

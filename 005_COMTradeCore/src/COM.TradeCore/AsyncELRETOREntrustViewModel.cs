@@ -1,13 +1,13 @@
 namespace COM.TradeCore
 {
     using COM.Model;
-    using Eirt.SpotSale.CtrlContent;
     using System.Collections.Generic;
     using COM.XmlOperate;
     using System.Linq.Expressions;
 
     public class AsyncELRETOREntrustViewModel : AsyncExEntrustViewModel, IXHTYCheckInput, ICheckInput, IXHTYSetFocus, ISetTradeFocus
     {
+        static readonly XMLCacheList CNResource = new XMLCacheList(enumBizType.HangSetting);
         private bool _focusAccount;
         private COM.Model.TradeAccountModel _selectAccount;
         private decimal _stepPrice;

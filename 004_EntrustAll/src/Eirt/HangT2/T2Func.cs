@@ -12,7 +12,7 @@ namespace Eirt.Trade.HangT2
         /// <param name="code">商品代码</param>
         /// <param name="amount">数量</param>
         /// <param name="price">价格</param>
-        /// <param name="entrustBS">委托方向</param>
+        /// <param name="entrustBS">委托方向：页面的 0 买、1 卖，换成 T2 的 1 买、2 卖</param>
         /// <param name="entrustProp">委托属性</param>
         /// <param name="entrustWay">委托方式（是否显示名称）</param>
         /// <param name="remark">备注，后台不收</param>
@@ -23,6 +23,14 @@ namespace Eirt.Trade.HangT2
             string entrustProp, string entrustWay, string remark, string batchNo, out string result, out int entrustNo)
         {
             entrustNo = 0;
+            if (entrustBS == "0")
+            {
+                entrustBS = COM.T2.IntDef.INT_ENTRUST_DIRECTION_BUY;
+            }
+            else if (entrustBS == "1")
+            {
+                entrustBS = COM.T2.IntDef.INT_ENTRUST_DIRECTION_SELL;
+            }
             return Galriro.SpotSale.T2.T2Func.SubmitEntrust(tradeAccount, code, amount, price, entrustProp, entrustWay, entrustBS, out result);
         }
     }

@@ -93,7 +93,7 @@ namespace Eirt.Trade.Query.ViewModel
 
         public bool ExportAsset2Excel(string file, out string result)
         {
-            return ExcelHelper.GetExprotLst(T2FuncCons.QueryAsset, T2FuncCons.DgAsset, LstAsset, file, out result);
+            return ExcelHelper.GetExprotLst(T2FuncCons.QueryAsset, T2FuncCons.DgAsset, LstAsset == null ? null : LstAsset.DefaultView, file, out result);
         }
 
         public string GetUseFor()
@@ -145,7 +145,7 @@ namespace Eirt.Trade.Query.ViewModel
 
         public bool Export2Excel(string file, out string result)
         {
-            return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayOrder, T2FuncCons.DgTodayOrder, LstData, file, out result);
+            return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayOrder, T2FuncCons.DgTodayOrder, LstData == null ? null : LstData.DefaultView, file, out result);
         }
 
         public string GetUseFor()
@@ -192,7 +192,7 @@ namespace Eirt.Trade.Query.ViewModel
 
         public bool Export2Excel(string file, out string result)
         {
-            return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayDeal, T2FuncCons.DgTodayDeal, LstData, file, out result);
+            return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayDeal, T2FuncCons.DgTodayDeal, LstData == null ? null : LstData.DefaultView, file, out result);
         }
 
         public string GetUseFor()

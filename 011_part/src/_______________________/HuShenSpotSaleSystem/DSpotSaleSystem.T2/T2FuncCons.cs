@@ -4,7 +4,7 @@ namespace Galriro.SpotSale.T2
     /// ÂäüËÉΩCode
     /// T2ÂäüËÉΩCodeÔºåÂÆö‰πâmodeCoode‰ΩøÁî®ÁöÑdatagridÂêçÂ≠ó‰∏éƒ10ÂèäMessageBoxÊâÄÁî®Caption
     /// </summary>
-    public class T2FuncCons
+    public partial class T2FuncCons
     {
         #region Áé∞Ë¥ßÂäüËÉΩ‰∏≠Ê∂âÂèäÁöÑdatagridÊéß‰ª∂ÂêçÂ≠ó
         /// <summary>
