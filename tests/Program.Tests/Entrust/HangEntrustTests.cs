@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using Alnonex.Framework.H5Common;
+using COM.Model;
+using COM.T2;
+using COM.TradeCore;
+using COM.XmlOperate;
+using Eirt.Trade.Query.ViewModel;
+using EIRT.Controls.ViewModel;
+using HSUCF.WPF.Core;
+using Xunit;
+
+namespace Program.Tests.Entrust
+{
+    /// <summary>
+    /// 挂牌委托页面（PgEntrustBuy / PgEntrustSell）的视图模型：输入检查与提示、委托经 T2 替身、查询表格分页
+    /// </summary>
+    [Collection("T2")]
+    public class HangEntrustTests
+    {
+        /// <summary>报买挂牌的视图模型；代码改变时只记下股票（原逻辑的商品信息回调要用 WPF 的 Dispatcher）</summary>
+        private class BuyVm : EntrustAll.ViewModel2.SpotHangEntrustViewModel
+        {
+            public BuyVm()
+            {
+                EntrustDirection = "0";
+            }
+
+            protected override void OnStockCodeChange(string v)
+            {
+                curStock = string.IsNullOrEmpty(v) ? null : new Stock() { ProdCode = v, HqTypeCode = "CNAEQUEMKT.ESA.M", SharesPerHand = 100 };
+                DB.Database.Database.QuoteStock = curStock;
+            }
+        }
+
+        public HangEntrustTests()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            T2FuncPara.ReadT2Para("Config\\T2FuncPara.xml");
+            XMLForTxtHelper.SaveSpotSaleTxt();
+            new XMLOperate().ReadSysTemParam();
+        }
+
+        private static string Check(AsyncELRETOREntrustViewModel vm)
+        {
+            string msg = string.Empty;
+            return CheckInputCore.CheckELRETORInput(vm, vm, ref msg) ? null : msg;
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+                Thread.Sleep(50);
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void BuyChecks_InOrderWithTipsAndFocus()
+        {
+            UcfContext.T2.Connect("127.0.0.1:9107");
+            GlobalData.UserId = "10001";
+            var vm = new BuyVm();
+            var focus = new List<string>();
+            vm.PropertyChanged += (s, e) => { if (e.PropertyName.StartsWith("Focus")) focus.Add(e.PropertyName); };
+            vm.StockCode = string.Empty;
+            Assert.Equal("请输入商品代码", Check(vm));
+            vm.StockCode = "600001";
+            Assert.Equal("委托价格必须大于0", Check(vm));
+            vm.UpPrice = 11m;
+            vm.DownPrice = 9m;
+            vm.Price = 11.5m;
+            Assert.Equal("委托价格须在9与11之间", Check(vm));
+            vm.Price = 10.5m;
+            Assert.Equal("委托数量必须大于0", Check(vm));
+            vm.MaxAmount = 300;
+            vm.Amount = 500;
+            Assert.Equal("委托数量超过最大可委托数量300", Check(vm));
+            vm.QuickAmountCmd.Execute("2");
+            Assert.Equal(150, vm.Amount);
+            Assert.Equal("请选择交易账号", Check(vm));
+            Assert.Equal(new[] { "FocusCode", "FocusCode", "FocusPrice", "FocusPrice", "FocusPrice", "FocusPrice",
+                "FocusAmount", "FocusAmount", "FocusAmount", "FocusAmount", "FocusCode", "FocusCode", "FocusAccount", "FocusAccount" }, focus);
+            vm.SelectAccount = new TradeAccountModel() { TradeAccount = "A10001" };
+            WaitFor(() => vm.Fund > 0);
+            Assert.Equal(10000000m, vm.Fund);
+            Assert.Equal(952300, vm.MaxAmount);
+            Assert.Null(Check(vm));
+        }
+
+        [Fact]
+        public void SellPage_BuyOnePriceRule_AndConfirmText()
+        {
+            var vm = new App.HangTrade.SpotHangEntrustViewModel();
+            vm.UpPrice = 11m;
+            vm.DownPrice = 9m;
+            vm.Price = 9.4m;
+            string msg = string.Empty;
+            Assert.True(vm.CheckPrice(ref msg));
+            var spot = new SpotData() { bidInfos = new List<BidOfferInfo>() { new BidOfferInfo() { Price = 9.50m, Amount = 2000 } }, offerInfos = new List<BidOfferInfo>() };
+            FivePostionViewModel.GetInstance().UpdataUI(spot, 5);
+            GlobalData.IsTradeGetOnePrice = true;
+            try
+            {
+                Assert.False(vm.CheckPrice(ref msg));
+                Assert.Equal("挂牌价格不能低于买一价9.50", msg);
+            }
+            finally
+            {
+                GlobalData.IsTradeGetOnePrice = false;
+                FivePostionViewModel.GetInstance().UpdataUI(null, 5);
+            }
+            Assert.False(vm.CheckAmount(ref msg));
+            Assert.Equal("委托数量必须大于0", msg);
+            vm.MaxAmount = 1000;
+            vm.QuickAmountCmd.Execute("5");
+            Assert.Equal(200, vm.Amount);
+
+            vm.SelectAccount = new TradeAccountModel() { TradeAccount = "A10001" };
+            Assert.Equal("挂牌委托确认\r\n商品代码：\r\n商品名称：\r\n交易账号：A10001\r\n委托价格：9.4\r\n委托数量：200\r\n确认提交该委托吗？".Replace("\r\n", Environment.NewLine), vm.GetMsg());
+        }
+
+        [Fact]
+        public void Submit_GoesToT2_QueryGridsPageThroughResults()
+        {
+            UcfContext.T2.Connect("127.0.0.1:9106");
+            GlobalData.UserId = "10001";
+            // 报买页面的委托参数（方向 0 买），SendEntrust 之后的行情刷新要用 WPF，这里直接调用其委托
+            string msg;
+            int no;
+            Assert.True(Eirt.Trade.HangT2.T2Func.SubmitHangEntrust("A10001", "600001", 100, 10.5m, "0", "1", "1", "", "", out msg, out no), msg);
+            Assert.False(Eirt.Trade.HangT2.T2Func.SubmitHangEntrust("A10001", "600001", 100, 11.5m, "0", "1", "1", "", "", out msg, out no));
+            Assert.Equal("委托价格超出涨跌停范围", msg);
+            Assert.True(Eirt.Trade.HangT2.T2Func.SubmitHangEntrust("A10001", "600001", 100, 9.6m, "0", "1", "1", "", "", out msg, out no), msg);
+            Assert.False(Eirt.Trade.HangT2.T2Func.SubmitHangEntrust("A10001", "600002", 2000, 51m, "1", "1", "1", "", "", out msg, out no));
+            Assert.Equal("可用持仓不足", msg);
+            var vm = new BuyVm();
+
+            int once = T2Data.OnceQueryAmount;
+            T2Data.OnceQueryAmount = 1;
+            try
+            {
+                TodayOrderViewModel orders = vm.VmOrder;
+                orders.Refresh();
+                WaitFor(() => orders.LstData != null);
+                Assert.True(orders.HasMore());
+                orders.GetMore();
+                WaitFor(() => orders.LstData.Rows.Count == 2 && !orders.IsMoreGetting());
+                Assert.Equal(new[] { 1050m, 960m }, orders.LstData.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["entrust_price"])));
+                orders.GetMore();
+                WaitFor(() => !orders.IsMoreGetting() && !orders.HasMore());
+                Assert.Equal(2, orders.LstData.Rows.Count);
+            }
+            finally
+            {
+                T2Data.OnceQueryAmount = once;
+            }
+
+            TodayDealViewModel deals = vm.VmDeal;
+            deals.Refresh();
+            WaitFor(() => deals.LstData != null);
+            Assert.Equal(100m, Convert.ToDecimal(deals.LstData.Rows[0]["business_amount"]));
+            Assert.False(deals.HasMore());
+
+            HangAssetAndHoldViewModel hold = vm.EntrustDg;
+            hold.QueryHold();
+            WaitFor(() => hold.LstHold != null);
+            var silver = hold.LstHold.First(h => h.StockCode == "600001" && h.TradeAccount == "A10001");
+            Assert.Equal(100m, Convert.ToDecimal(silver.CurrentAmount));
+            Assert.Equal("--", silver.CurrentPrice);
+        }
+    }
+}
