@@ -6,17 +6,17 @@ using COM.Model;
 namespace EIRT.Controls.BizHelper
 {
     /// <summary>
-    /// 收到当前股票行情时的通知
-    /// </summary>
-    /// <param name="stock">行情快照，无股票时为 null</param>
-    /// <param name="isFirst">是否为切换股票后的第一笔</param>
-    public delegate void OnRecivedHq(SpotData stock, bool isFirst);
-
-    /// <summary>
     /// 交易页面的行情：订阅当前股票的快照，推送给页面
     /// </summary>
     public class HQForTradeHelper
     {
+        /// <summary>
+        /// 收到当前股票行情时的通知
+        /// </summary>
+        /// <param name="stock">行情快照，无股票时为 null</param>
+        /// <param name="isFirst">是否为切换股票后的第一笔</param>
+        public delegate void OnRecivedHq(SpotData stock, bool isFirst);
+
         private static HQForTradeHelper instance;
         private SpotData lastData;
         private int marketNo;
