@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using NativeInterop;
 
 namespace h5sdkCSharp
@@ -7,6 +8,13 @@ namespace h5sdkCSharp
     {
         private unsafe NativeBizResultSet* resultSet;
 
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                resultSet = null;
+            }
+        }
         public void Dispose()
         {
             Dispose(true);

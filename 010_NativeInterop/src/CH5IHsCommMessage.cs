@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using NativeInterop;
 
 namespace h5sdkCSharp
@@ -26,6 +27,13 @@ namespace h5sdkCSharp
             commMessage = HsCommMessage;
         }
 
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                commMessage = null;
+            }
+        }
         public void Dispose()
         {
             Dispose(true);

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Text;
 using NativeInterop;
 
@@ -7,6 +8,23 @@ namespace h5sdkCSharp
     public partial class CH5IHsCommTagItem : IDisposable
     {
         private unsafe NativeTagItem* tagItem;
+
+        public unsafe byte[] GetRawData(int iIndex)
+        {
+            if (tagItem == null)
+            {
+                return null;
+            }
+            int length = 0;
+            byte* data = Module1.GetRawData(tagItem, iIndex, &length);
+            if (data == null)
+            {
+                return null;
+            }
+            byte[] bitByte = new byte[length];
+            Marshal.Copy((IntPtr)data, bitByte, 0, length);
+            return bitByte;
+        }
 
         public string GetString(int iIndex)
         {
@@ -18,6 +36,13 @@ namespace h5sdkCSharp
             return null;
         }
 
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                tagItem = null;
+            }
+        }
         public void Dispose()
         {
             Dispose(true);

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using NativeInterop;
 
 namespace h5sdkCSharp
@@ -9,6 +10,13 @@ namespace h5sdkCSharp
         public unsafe CH5RegisterAnsInfo(NativeRegisterAnsInfo* self)
         {
             registerAnsInfo = self;
+        }
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                registerAnsInfo = null;
+            }
         }
         public void Dispose()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using NativeInterop;
 
 namespace h5sdkCSharp
@@ -7,11 +8,23 @@ namespace h5sdkCSharp
     {
         private unsafe NativeSessionOptions* sessionOptions;
 
+        public unsafe CH5SessionOptions(NativeSessionOptions* self)
+        {
+            sessionOptions = self;
+        }
+
         public unsafe NativeSessionOptions* GetSessionOption()
         {
             return sessionOptions;
         }
 
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                sessionOptions = null;
+            }
+        }
         public void Dispose()
         {
             Dispose(true);
