@@ -5,7 +5,7 @@ using NativeInterop;
 
 namespace h5sdkCSharp
 {
-    public partial class CH5Session : IDisposable, INativeSdkCallback
+    public partial class CH5Session : IDisposable
     {
         internal CH5ISdkCallbackInterface callbackInterface;
         private unsafe NativeSession* nativeSession;
@@ -23,6 +23,23 @@ namespace h5sdkCSharp
             return Module1.SetSdkCallback(nativeSession, this);
         }
 
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                nativeSession = null;
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    // 原生 SDK 的会话事件转给本会话的 callbackInterface
+    public partial class CH5Session : INativeSdkCallback
+    {
         unsafe void INativeSdkCallback.OnConnect(NativeSession* session, sbyte* peerIp, int peerPort, sbyte* localIp, int localPort)
         {
             callbackInterface.OnConnect(this, Marshal.PtrToStringAnsi((IntPtr)peerIp), peerPort, Marshal.PtrToStringAnsi((IntPtr)localIp), localPort);
@@ -36,19 +53,6 @@ namespace h5sdkCSharp
         unsafe void INativeSdkCallback.OnClose(NativeSession* session, int reason)
         {
             callbackInterface.OnClose(this, reason);
-        }
-
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-        {
-            if (disposing)
-            {
-                nativeSession = null;
-            }
-        }
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
         }
     }
 }
