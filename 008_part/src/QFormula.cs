@@ -368,6 +368,11 @@ namespace QFormula
     {
         internal unsafe Native.NativeVariable* NativePointer;
 
+        public unsafe VariableProperty()
+        {
+            this.NativePointer = NativeModule.New<Native.NativeVariable>();
+        }
+
         private void Destroy()
         {
             Free();
@@ -476,7 +481,7 @@ namespace QFormula
     {
         internal unsafe Native.NativeData* NativeDataHandle;
 
-        public FormulaData() { }
+        public FormulaData() { unsafe { this.NativeDataHandle = NativeModule.New<Native.NativeData>(); } }
 
         ///<summary>向数据集中添加/更新数据,可以用接口完成对数据的初始化.</summary>     
         public int ModifyKeyValue(string szKey, double dValue)
@@ -498,6 +503,7 @@ namespace QFormula
         internal unsafe Native.NativeIndex* NativeIndexHandle;
         public FormulaIndex()
         {
+            unsafe { this.NativeIndexHandle = NativeModule.New<Native.NativeIndex>(); }
         }
 
     }
@@ -510,6 +516,7 @@ namespace QFormula
         internal unsafe Native.NativeCompiler* NativeCompilerHandle;
         public FormulaCompiler()
         {
+            unsafe { this.NativeCompilerHandle = NativeModule.New<Native.NativeCompiler>(); }
         }
     }
 
@@ -534,6 +541,7 @@ namespace QFormula
         internal unsafe Native.NativeCalcSource* NativeSourceHandle;
         public CalcDataSource()
         {
+            unsafe { this.NativeSourceHandle = NativeModule.New<Native.NativeCalcSource>(); }
         }
 
     }
@@ -547,6 +555,7 @@ namespace QFormula
 
         public FormulaCalc()
         {
+            unsafe { this.NativeCalcHandle = NativeModule.New<Native.NativeCalc>(); }
         }
 
         ///<summary>计算公式.</summary>
