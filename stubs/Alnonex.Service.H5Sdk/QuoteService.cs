@@ -357,7 +357,7 @@ namespace Alnonex.Service.H5Sdk
         }
 
         /// <summary>
-        /// 服务器行情变动一次并推送：行情订阅收到新快照，分笔订阅收到带本次成交的快照
+        /// 服务器行情变动一次并推送：行情订阅收到新快照，分笔订阅收到带本次成交（量为手）的快照
         /// </summary>
         private static void MoveQuotes()
         {
@@ -371,7 +371,8 @@ namespace Alnonex.Service.H5Sdk
                     foreach (var s in transSubs.Where(s => s.Value.Contains(m.Key.Key)))
                     {
                         var data = m.Key.Copy();
-                        data.Transactions = new List<Transaction> { m.Value };
+                        var t = m.Value;
+                        data.Transactions = new List<Transaction> { new Transaction { businessTime = t.businessTime, hqPx = t.hqPx, businessAmount = t.businessAmount / data.sharesPerHand, businessCount = 1, businessDirection = t.businessDirection } };
                         pushes.Add(Tuple.Create(s.Key, data));
                     }
                 }
