@@ -397,8 +397,7 @@ namespace COM.XmlOperate
                                 {
                                     key1 = item1.Attributes["value"].Value;
                                 }
-                                KeyConverter kc = new KeyConverter();
-                                hotKeyModel.HotKey = (Key)kc.ConvertFromString(key1);
+                                hotKeyModel.HotKey = (Key)Enum.Parse(typeof(Key), key1);
                                 string Key2 = item1.Attributes["Key2"].Value;
                                 if (Key2.Contains("Ctrl") || Key2.Contains("Control"))
                                 {

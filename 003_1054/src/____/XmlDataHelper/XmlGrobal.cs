@@ -79,7 +79,7 @@ namespace COM.XmlOperate
         /// <summary>
         /// 已加载的系统菜单
         /// </summary>
-        public static ObservableCollection<MenuInfo> SystemMenuList = new ObservableCollection<MenuInfo>();
+        public static ObservableCollection<MenuInfo> SystemMenuList;
         /// <summary>
         /// 行业集合 只读取一次
         /// </summary>
