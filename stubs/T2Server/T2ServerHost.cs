@@ -133,8 +133,8 @@ namespace T2Server
                     case 84006080: return GoodsAccount(p);
                     case 84006000:
                     case 332017: return GoodsInfo(p);
-                    case 332019:
-                    case 332023: return MaxEntrust(p);
+                    case 332019: return MaxEntrust(p, 100);
+                    case 332023: return MaxEntrust(p, 1);
                     case 333003: return SubmitEntrust(p);
                     case 84000003:
                     case 333005: return Revoke(p);
@@ -267,13 +267,13 @@ namespace T2Server
             return h;
         }
 
-        /// <summary>最大可委托量（委托价格以分传入）：买按可用资金、卖按可用持仓，取数量步长的整数倍</summary>
-        private DataTable MaxEntrust(Dictionary<string, string> p)
+        /// <summary>最大可委托量（QueryInfo 的委托价格以分、GetMaxEntrust 的以元传入）：买按可用资金、卖按可用持仓，取数量步长的整数倍</summary>
+        private DataTable MaxEntrust(Dictionary<string, string> p, int priceUnit)
         {
             Goods g;
             if (!goods.TryGetValue(Get(p, "goods_code"), out g))
                 return Error("商品[" + Get(p, "goods_code") + "]不存在");
-            decimal price = Dec(Get(p, "entrust_price")) / 100;
+            decimal price = Dec(Get(p, "entrust_price")) / priceUnit;
             decimal[] f = FundsOf(Get(p, "user_id"));
             decimal enable = f[0] - f[1];
             long buy = price > 0 ? (long)(enable / price) / g.StepQty * g.StepQty : 0;

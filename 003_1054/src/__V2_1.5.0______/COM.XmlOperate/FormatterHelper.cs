@@ -16,10 +16,14 @@ namespace COM.XmlOperate
 {
     public class FormatterHelper
     {
-        static Style horAliCtr = null;
-        static Style horAliLeft = null;
-        static Style horAliRight = null;
-        static IValueConverter tradeValueConvert = new KeyValueCvt.String2TradeValue();
+        // WPF 类型的静态字段放在嵌套类里：只取数据的方法（GetCol*Value）不因此加载 WPF
+        static class Wpf
+        {
+            internal static Style horAliCtr = null;
+            internal static Style horAliLeft = null;
+            internal static Style horAliRight = null;
+            internal static IValueConverter tradeValueConvert = new KeyValueCvt.String2TradeValue();
+        }
         /// <summary>
         /// 字符串转换成时间格式
         /// </summary>
@@ -115,13 +119,13 @@ namespace COM.XmlOperate
             switch (alignment)
             {
                 case "Left":
-                    return horAliLeft;
+                    return Wpf.horAliLeft;
                 case "Center":
-                    return horAliCtr;
+                    return Wpf.horAliCtr;
                 case "Right":
-                    return horAliRight;
+                    return Wpf.horAliRight;
                 default:
-                    return horAliRight;
+                    return Wpf.horAliRight;
             }
         }
         /// <summary>
@@ -131,9 +135,9 @@ namespace COM.XmlOperate
         {
             try
             {
-                horAliLeft = Application.Current.FindResource("LeftHorAliSty") as Style;
-                horAliCtr = Application.Current.FindResource("CtrHorAliSty") as Style;
-                horAliRight = Application.Current.FindResource("RightHorAliSty") as Style;
+                Wpf.horAliLeft = Application.Current.FindResource("LeftHorAliSty") as Style;
+                Wpf.horAliCtr = Application.Current.FindResource("CtrHorAliSty") as Style;
+                Wpf.horAliRight = Application.Current.FindResource("RightHorAliSty") as Style;
             }
             catch (Exception ex)
             {
@@ -265,7 +269,7 @@ namespace COM.XmlOperate
             Binding bind = new Binding(col.ColName);
             if (col.CoverterPara != string.Empty)
             {
-                bind.Converter = tradeValueConvert;
+                bind.Converter = Wpf.tradeValueConvert;
                 bind.ConverterParameter = col.CoverterPara;
             }
             bind.Mode = BindingMode.OneWay;

@@ -21,7 +21,7 @@ namespace StringTable
             { 930, "0" }, { 936, "begin_hour" }, { 968, "begin_minute" }, { 1004, "end_hour" }, { 1032, "end_minute" },
             // 密码变换、登录
             { 1064, "result" }, { 1080, "PC" }, { 1086, "pcClient" }, { 1106, "0" }, { 1112, "用户登录" },
-            { 1126, "error_info" }, { 1148, "error_no" }, { 1172, "basetipmsg/col" }, { 1232, "loginfail" },
+            { 1126, "error_info" }, { 1148, "error_no" }, { 1172, "trademsg/col" }, { 1232, "loginFail" },
             { 1254, "密码加密失败" },
             // 开票信息
             { 1274, "获取操作员开票信息" }, { 1316, "exchange_id" }, { 1342, "user_name" }, { 1364, "full_name" },
