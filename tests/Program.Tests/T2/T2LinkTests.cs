@@ -22,6 +22,7 @@ namespace Program.Tests.T2
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             T2FuncPara.ReadT2Para("Config\\T2FuncPara.xml");
+            XMLForTxtHelper.SaveSpotSaleTxt();
             UcfContext.T2.Connect("127.0.0.1:9100");
         }
 
@@ -82,7 +83,8 @@ namespace Program.Tests.T2
             string result = null;
             for (int i = 0; i < T2Data.OnceQueryAmount + 1; i++)
                 Assert.True(T2Func.SubmitEntrust("A10002", "600001", 100, 9m, "0", "7", "1", out result), result);
-            string entrustNo = result.Split(' ', '：', ':').Last().Trim();
+            Assert.StartsWith("委托成功，委托编号：", result);
+            string entrustNo = result.Substring("委托成功，委托编号：".Length);
             Assert.Equal(enable - 501 * 900m, Convert.ToDecimal(Wait(T2Func.QueryFunds).Rows[0]["enable_balance"]));
 
             Assert.Equal(500, Wait(cb => T2Func.QueryCanRevoke(cb, 0)).Rows.Count);
