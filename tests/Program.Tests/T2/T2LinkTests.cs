@@ -103,11 +103,14 @@ namespace Program.Tests.T2
         }
 
         [Fact]
-        public void Entrust_CrossingAListedOrder_MakesADealAtTheListedPrice()
+        public void Entrust_CrossingAListedOrder_MakesADealAtTheListedPriceAndPushesIt()
         {
             Login("trader01", "123456");
+            DataTable pushed = null;
+            MCHelper.InitMCSubscriber(T2Data.EntrustStatusInfo, (id, data, append) => pushed = MCHelper.GetPublishedMsg(id, data, append));
             string result;
             Assert.True(T2Func.SubmitEntrust("A10001", "600002", 100, 50m, "0", "7", "2", out result), result);
+            Assert.Equal("51", pushed.Rows[0]["business_price"].ToString().Split('.')[0]);
             DataRow deal = Wait(T2Func.QueryTodayDeal).Rows.Cast<DataRow>().Last();
             Assert.Equal("600002", deal["stock_code"]);
             Assert.Equal(51m, Convert.ToDecimal(deal["business_price"]));
