@@ -376,19 +376,19 @@ namespace T2Server
         {
             Goods g = goods[o.Code];
             decimal dealPrice = deals.Where(d => d.EntrustNo == o.No).Select(d => d.Price * d.Amount).Sum();
-            return Table(new[] { "entrust_no", "entrust_date", "entrust_time", "stock_code", "stock_name", "entrust_bs", "entrust_price", "entrust_amount", "business_price", "business_amount", "cancel_amount", "entrust_status", "stock_account", "entrust_way", "market_no" },
+            return Table(new[] { "entrust_no", "entrust_date", "entrust_time", "goods_code", "goods_name", "entrust_bs", "entrust_price", "entrust_amount", "business_price", "business_amount", "cancel_amount", "entrust_status", "trade_account", "entrust_way", "market_no" },
                 new object[] { o.No, date, o.Time, o.Code, g.Name, o.Bs, o.Price * 100, o.Amount, o.Dealt > 0 ? dealPrice / o.Dealt : 0m, o.Dealt, o.Cancelled, o.Status, o.Account, o.Way, g.Market });
         }
 
         private DataTable DealRow(Deal d)
         {
-            return Table(new[] { "business_no", "entrust_no", "business_time", "stock_code", "stock_name", "entrust_bs", "business_price", "business_amount", "business_balance", "stock_account", "market_no" },
+            return Table(new[] { "business_no", "entrust_no", "business_time", "goods_code", "goods_name", "entrust_bs", "business_price", "business_amount", "business_balance", "trade_account", "market_no" },
                 new object[] { d.No, d.EntrustNo, d.Time, d.Code, goods[d.Code].Name, d.Bs, d.Price, d.Amount, d.Price * d.Amount, d.Account, goods[d.Code].Market });
         }
 
         private DataTable HoldRow(Hold h)
         {
-            return Table(new[] { "stock_code", "stock_name", "stock_account", "market_no", "current_amount", "enable_amount", "frozen_amount", "cost_price" },
+            return Table(new[] { "goods_code", "goods_name", "trade_account", "market_no", "current_amount", "enable_amount", "frozen_amount", "cost_price" },
                 new object[] { h.Code, goods[h.Code].Name, h.Account, goods[h.Code].Market, h.Current, h.Current - h.Frozen, h.Frozen, h.Cost });
         }
 

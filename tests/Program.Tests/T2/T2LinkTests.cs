@@ -112,10 +112,10 @@ namespace Program.Tests.T2
             Assert.True(T2Func.SubmitEntrust("A10001", "600002", 100, 50m, "0", "7", "2", out result), result);
             Assert.Equal("51", pushed.Rows[0]["business_price"].ToString().Split('.')[0]);
             DataRow deal = Wait(T2Func.QueryTodayDeal).Rows.Cast<DataRow>().Last();
-            Assert.Equal("600002", deal["stock_code"]);
+            Assert.Equal("600002", deal["goods_code"]);
             Assert.Equal(51m, Convert.ToDecimal(deal["business_price"]));
             Assert.Equal("100", deal["business_amount"].ToString());
-            DataRow hold = Wait(cb => T2Func.QueryHold("19", cb)).Rows.Cast<DataRow>().Single(r => (string)r["stock_code"] == "600002");
+            DataRow hold = Wait(cb => T2Func.QueryHold("19", cb)).Rows.Cast<DataRow>().Single(r => (string)r["goods_code"] == "600002");
             Assert.Equal("900", hold["current_amount"].ToString());
 
             Assert.False(T2Func.SubmitEntrust("A10001", "600001", 100, 12m, "0", "7", "1", out result));
