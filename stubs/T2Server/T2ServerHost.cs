@@ -133,8 +133,8 @@ namespace T2Server
                     case 84006080: return GoodsAccount(p);
                     case 84006000:
                     case 332017: return GoodsInfo(p);
-                    case 332019:
-                    case 332023: return MaxEntrust(p);
+                    case 332019: return MaxEntrust(p, 100);
+                    case 332023: return MaxEntrust(p, 1);
                     case 333003: return SubmitEntrust(p);
                     case 84000003:
                     case 333005: return Revoke(p);
@@ -267,13 +267,13 @@ namespace T2Server
             return h;
         }
 
-        /// <summary>最大可委托量（委托价格以分传入）：买按可用资金、卖按可用持仓，取数量步长的整数倍</summary>
-        private DataTable MaxEntrust(Dictionary<string, string> p)
+        /// <summary>最大可委托量（QueryInfo 的委托价格以分、GetMaxEntrust 的以元传入）：买按可用资金、卖按可用持仓，取数量步长的整数倍</summary>
+        private DataTable MaxEntrust(Dictionary<string, string> p, int priceUnit)
         {
             Goods g;
             if (!goods.TryGetValue(Get(p, "goods_code"), out g))
                 return Error("商品[" + Get(p, "goods_code") + "]不存在");
-            decimal price = Dec(Get(p, "entrust_price")) / 100;
+            decimal price = Dec(Get(p, "entrust_price")) / priceUnit;
             decimal[] f = FundsOf(Get(p, "user_id"));
             decimal enable = f[0] - f[1];
             long buy = price > 0 ? (long)(enable / price) / g.StepQty * g.StepQty : 0;
@@ -376,19 +376,19 @@ namespace T2Server
         {
             Goods g = goods[o.Code];
             decimal dealPrice = deals.Where(d => d.EntrustNo == o.No).Select(d => d.Price * d.Amount).Sum();
-            return Table(new[] { "entrust_no", "entrust_date", "entrust_time", "stock_code", "stock_name", "entrust_bs", "entrust_price", "entrust_amount", "business_price", "business_amount", "cancel_amount", "entrust_status", "stock_account", "entrust_way", "market_no" },
+            return Table(new[] { "entrust_no", "entrust_date", "entrust_time", "goods_code", "goods_name", "entrust_bs", "entrust_price", "entrust_amount", "business_price", "business_amount", "cancel_amount", "entrust_status", "trade_account", "entrust_way", "market_no" },
                 new object[] { o.No, date, o.Time, o.Code, g.Name, o.Bs, o.Price * 100, o.Amount, o.Dealt > 0 ? dealPrice / o.Dealt : 0m, o.Dealt, o.Cancelled, o.Status, o.Account, o.Way, g.Market });
         }
 
         private DataTable DealRow(Deal d)
         {
-            return Table(new[] { "business_no", "entrust_no", "business_time", "stock_code", "stock_name", "entrust_bs", "business_price", "business_amount", "business_balance", "stock_account", "market_no" },
+            return Table(new[] { "business_no", "entrust_no", "business_time", "goods_code", "goods_name", "entrust_bs", "business_price", "business_amount", "business_balance", "trade_account", "market_no" },
                 new object[] { d.No, d.EntrustNo, d.Time, d.Code, goods[d.Code].Name, d.Bs, d.Price, d.Amount, d.Price * d.Amount, d.Account, goods[d.Code].Market });
         }
 
         private DataTable HoldRow(Hold h)
         {
-            return Table(new[] { "stock_code", "stock_name", "stock_account", "market_no", "current_amount", "enable_amount", "frozen_amount", "cost_price" },
+            return Table(new[] { "goods_code", "goods_name", "trade_account", "market_no", "current_amount", "enable_amount", "frozen_amount", "cost_price" },
                 new object[] { h.Code, goods[h.Code].Name, h.Account, goods[h.Code].Market, h.Current, h.Current - h.Frozen, h.Frozen, h.Cost });
         }
 
