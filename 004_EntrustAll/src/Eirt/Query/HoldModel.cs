@@ -19,17 +19,17 @@ namespace Eirt.Trade.Query.Model
 
         public string TradeAccount
         {
-            get { return Field("stock_account"); }
+            get { return Field("trade_account"); }
         }
 
         public string StockCode
         {
-            get { return Field("stock_code"); }
+            get { return Field("goods_code"); }
         }
 
         public string StockName
         {
-            get { return Field("stock_name"); }
+            get { return Field("goods_name"); }
         }
 
         public string CurrentAmount
