@@ -1,7 +1,6 @@
 using OBDAVIK.OpenApiUty.Client;
 using OBDAVIK.OpenApiUty.Configuration;
 using OBDAVIK.OpenApiUty.Http;
-using OBDAVIK.OpenApiUty.Http.Request;
 using OBDAVIK.OpenApiUty.Type;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -27,39 +26,41 @@ namespace OBDAVIK.OpenApiUty
         {
             try
             {
+                // 服务器地址与下发的授权参数取自调用方配置文件的 appSettings
+                var settings = System.Configuration.ConfigurationManager.AppSettings;
                 api = new SECUApi(
                     new RequestFactory(),
                     new ClientConfiguration(
-                        "这里替换成下发的client id",
-                        "这里替换成下发的client secret",
-                        "0000000000",
+                        settings["SecuDomain"],
+                        settings["SecuClientId"],
+                        settings["SecuClientSecret"],
                         GrantType.ClientCredentials,
-                        "gw.com.cn",
-                        "openapi/v2"
+                        settings["Scope"],
+                        settings["RedirectUri"]
                         )
                     );
-                api.GetToken("这里替换成下发的授权参数", "这里替换成交易授权值");
+                api.GetToken(settings["SecuDomain"], settings["SecuAuthorize"]);
 
                 qapi = new QUOTEApi(
                         new RequestFactory(),
                         new ClientConfiguration(
-                            "这里替换成下发的行情client id",
-                            "这里替换成下发的client secret",
-                            "0000000000",
+                            settings["QuoteDomain"],
+                            settings["QuoteClientId"],
+                            settings["QuoteClientSecret"],
                             GrantType.ClientCredentials,
-                            "gw.com.cn",
-                            "openapi/v2"), null
+                            settings["Scope"],
+                            settings["RedirectUri"]), null
                     );
-                qapi.GetToken("这里替换成下发的授权参数", "这里替换成行情授权值");
+                qapi.GetToken(settings["QuoteDomain"], settings["QuoteAuthorize"]);
                 Infoapi = new INFOApi(
                         new RequestFactory(),
                         new ClientConfiguration(
-                            "这里替换成下发的行情client id",
-                            "这里替换成下发的client secret",
-                            "0000000000",
+                            settings["QuoteDomain"],
+                            settings["QuoteClientId"],
+                            settings["QuoteClientSecret"],
                             GrantType.ClientCredentials,
-                            "gw.com.cn",
-                            "openapi/v2"), qapi
+                            settings["Scope"],
+                            settings["RedirectUri"]), qapi
                     );
 
             }
@@ -189,7 +190,7 @@ namespace OBDAVIK.OpenApiUty
                 }
                 var jobject = JObject.Parse(resp.Content);
 
-                return int.Parse(jobject["rows"][0]["max_allow_shares"].ToString().TrimEnd('0').TrimEnd('.'));
+                return (int)(decimal)jobject["rows"][0]["max_allow_shares"];
             }
             catch (Exception e)
             {

@@ -76,7 +76,7 @@ namespace OBDAVIK.OpenApiUty.Client
 
             switch (GrantType)
             {
-                case GrantType.AuthorizationCode:
+                case GrantType g when g == GrantType.AuthorizationCode:
 
                     var request = _factory.CreateRequest(AuthCodeServiceEndpoint, Method.GET)
                         .AddParameters("response_type", "code")
@@ -95,7 +95,7 @@ namespace OBDAVIK.OpenApiUty.Client
 
                     return request.BuildUri();
 
-                case GrantType.Implicit:
+                case GrantType g when g == GrantType.Implicit:
                 default:
                     return null;
             }

@@ -3,8 +3,6 @@ using System.Collections.Specialized;
 using OBDAVIK.OpenApiUty.Auth;
 using OBDAVIK.OpenApiUty.Configuration;
 using OBDAVIK.OpenApiUty.Http;
-using OBDAVIK.OpenApiUty.Json;
-using OBDAVIK.OpenApiUty.Response;
 using OBDAVIK.OpenApiUty.Type;
 
 namespace OBDAVIK.OpenApiUty.Client
@@ -66,7 +64,6 @@ namespace OBDAVIK.OpenApiUty.Client
                 request.Parameters.Add("client_id", parameters["client_id"]);
                 request.Parameters.Add("client_secret", parameters["client_secret"]);
                 request.Parameters.Add("client_type", parameters["client_type"]);
-                request.Parameters.Add("redirect_uri", parameters["redirect_uri"]);
                 request.Parameters.Add("password", parameters["password"]);
                 request.Parameters.Add("code", parameters["code"]);
                 request.Parameters.Add("loginAccount", parameters["loginAccount"]);

@@ -9,7 +9,7 @@ namespace OBDAVIK.OpenApiUty.Client
 {
     public class QUOTEApi : OAuth2Client
     {
-        private OAuthPrivider provider;
+        private MyAuthorize provider;
         private Endpoint accessTokenServiceEndpoint;
         private Endpoint authCodeServiceEndpoint;
 
@@ -20,7 +20,7 @@ namespace OBDAVIK.OpenApiUty.Client
         {
             CommonHelper.ServicePointInitializer();
 
-            provider = new OAuthPrivider(configuration.RedirectUri);
+            provider = new MyAuthorize(configuration.RedirectUri);
         }
 
         public override IAuth AuthProvider

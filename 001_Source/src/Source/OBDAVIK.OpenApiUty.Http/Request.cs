@@ -109,7 +109,19 @@ namespace OBDAVIK.OpenApiUty.Http
 		public IResponse GetResponse()
 		{
 			OnDumpRequest(this, new DumpRequestEventArgs(this));
-			return ConcreteRequest.GetResponse(this);
+			return OBDAVIK.OpenApiUty.Internal.RequestSender.Execute(this);
+		}
+
+		/// <summary>
+		/// Gets HTTP(S) response asynchronously.
+		/// </summary>
+		/// <param name="callback">Called with the response and the handler.</param>
+		/// <returns>Handler of the request</returns>
+		public RequestHandler GetResponseAsync(Action<IResponse, RequestHandler> callback)
+		{
+			RequestHandler handler = new RequestHandler();
+			System.Threading.ThreadPool.QueueUserWorkItem(state => callback(GetResponse(), handler));
+			return handler;
 		}
 
 		/// <summary>

@@ -34,6 +34,31 @@ namespace OBDAVIK.OpenApiUty
         }
 
         public string AuthCode { get; set;}
+
+        private void MyAuthorize_Load(object sender, System.EventArgs e)
+        {
+            _browser.Navigate(_loginUrl);
+        }
+
+        // 登录页跳转到回调地址时，从地址中取出授权码
+        private void Browser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+        {
+            if (string.IsNullOrEmpty(_cltPath) || !e.Url.ToString().StartsWith(_cltPath, System.StringComparison.OrdinalIgnoreCase))
+            {
+                return;
+            }
+            e.Cancel = true;
+            foreach (string pair in e.Url.Query.TrimStart('?').Split('&'))
+            {
+                if (pair.StartsWith("code="))
+                {
+                    AuthCode = System.Uri.UnescapeDataString(pair.Substring(5));
+                }
+            }
+            DialogResult = DialogResult.OK;
+        }
+
+        private WebBrowser _browser;
         private System.ComponentModel.IContainer components;
 
         /// <summary>
@@ -55,7 +80,13 @@ namespace OBDAVIK.OpenApiUty
         /// </summary>
         private void InitializeComponent()
         {
+            this._browser = new System.Windows.Forms.WebBrowser();
             this.SuspendLayout();
+            // 
+            // _browser
+            // 
+            this._browser.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._browser.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.Browser_Navigating);
             // 
             // FormUtil
             // 
@@ -64,6 +95,8 @@ namespace OBDAVIK.OpenApiUty
             this.ClientSize = new System.Drawing.Size(784, 562);
             this.Name = "FormUtil";
             this.Text = "通过Baidu授权";
+            this.Controls.Add(this._browser);
+            this.Load += new System.EventHandler(this.MyAuthorize_Load);
             this.ResumeLayout(false);
 
         }

@@ -18,7 +18,7 @@ namespace OBDAVIK.OpenApiUty
 
         internal static void InitializeDelegates(int typeToken)
         {
-            Type type = module.ResolveType(33554432 + typeToken, null, (Type[])null);
+            System.Type type = module.ResolveType(33554432 + typeToken, null, (System.Type[])null);
             foreach (FieldInfo fieldInfo in type.GetFields())
             {
                 MethodInfo methodInfo = (MethodInfo)module.ResolveMethod(fieldInfo.MetadataToken + 100663296);
