@@ -33,7 +33,7 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
             IMessage result = null;
             using (Py.GIL())
             {
-                foreach (PyObject t in message)
+                foreach (PyObject t in new PyIterable(message))
                 {
                     try
                     {

@@ -1,5 +1,3 @@
-using QUABERIX.Core.Container;
-using QUABERIX.Core.Model;
 using Python.Runtime;
 using System;
 using System.IO;
@@ -42,7 +40,7 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
 
                     dynamic settings = new PyDict();
                     settings["general"] = new PyDict();
-                    settings["general"]["environment"] = new PyObject(Runtime.PyNone);
+                    settings["general"]["environment"] = PyObject.None;
                     settings["general"]["mode"] = new PyString("backtesting");
                     settings["general"]["id"] = new PyString(strategyInfo.StartDate.ToString("MMddyyHHmmss"));
                     settings["general"]["project-id"] = new PyString(strategyInfo.EndDate.ToString("MMddyyHHmmss"));
@@ -68,8 +66,8 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
                     settings["tasks"]["dataFolder"] = new PyString(Path.Combine(PythonEngine.PythonHome, @"CSharpProject/QUABERIX.Engine.BackTesting.IQEngine/lean/Data"));
                     settings["parameters"] = new PyDict();
                     settings["main"] = new PyDict();
-                    settings["main"]["EnableProfiler"] = new PyObject((strategyInfo.EnableProfiler) ? Runtime.PyTrue : Runtime.PyFalse);
-                    settings["main"]["EnableDebug"] = new PyObject((strategyInfo.EnableDebug) ? Runtime.PyTrue : Runtime.PyFalse);
+                    settings["main"]["EnableProfiler"] = strategyInfo.EnableProfiler.ToPython();
+                    settings["main"]["EnableDebug"] = strategyInfo.EnableDebug.ToPython();
 
 
                     _s = _context2.init(Py.kw("settings", settings)).ToString();
