@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Python.Runtime;
+using QUABERIX.Engine.BackTesting;
+using QUABERIX.Engine.BackTesting.IQEngine;
+using Xunit;
+
+namespace Program.Tests.IQEngine
+{
+    /// <summary>
+    /// Python 引擎每个进程只能初始化一次：所有回测共用这一个引擎（IQERunner 的 Python 包装器也是进程内唯一）
+    /// </summary>
+    public class PythonEngineFixture
+    {
+        public IQEStrategyEngine Engine { get; }
+
+        public PythonEngineFixture()
+        {
+            Runtime.PythonDLL = Environment.GetEnvironmentVariable("PYTHONNET_PYDLL") ?? Directory.GetDirectories("/usr/lib", "*-linux-gnu")
+                .Select(d => Path.Combine(d, "libpython3.11.so.1.0")).First(File.Exists);
+            PythonEngine.Initialize();
+            using (Py.GIL())
+            {
+                Py.Import("sys").GetAttr("path").InvokeMethod("append", new PyString(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "python")));
+            }
+            PythonEngine.BeginAllowThreads();
+            Engine = new IQEStrategyEngine();
+        }
+
+        /// <summary>
+        /// 回测 2017-01-02 ~ 2017-01-06（五个工作日），停止后返回结果和收到的日志
+        /// </summary>
+        public (ResultMessage result, List<string> logs) Run(string source)
+        {
+            var logs = new List<string>();
+            ResultMessage result = null;
+            var done = new ManualResetEventSlim();
+            EventHandler<List<IMessage>> onMessage = (o, s) => { lock (logs) logs.AddRange(s.OfType<LogMessage>().Select(m => m.Message)); };
+            EventHandler<ResultMessage> onResult = (o, r) => { result = r; done.Set(); };
+            Engine.MessageEvent += onMessage;
+            Engine.ResultEvent += onResult;
+            var strategy = Engine.CreateDefaultStrategy();
+            strategy.StrategyContent = source;
+            strategy.StartDate = new DateTime(2017, 1, 2);
+            strategy.EndDate = new DateTime(2017, 1, 6);
+            strategy.StartBalance = 100000;
+            Assert.True(Engine.StartBacktest(strategy));
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+            Engine.StopBacktest();
+            SpinWait.SpinUntil(() => { lock (logs) return logs.Any(l => l.Contains("总收益率")); }, TimeSpan.FromSeconds(10));
+            Engine.MessageEvent -= onMessage;
+            Engine.ResultEvent -= onResult;
+            return (result, logs);
+        }
+    }
+
+    public class IQEngineTests : IClassFixture<PythonEngineFixture>
+    {
+        private readonly PythonEngineFixture _fixture;
+
+        public IQEngineTests(PythonEngineFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        [Fact]
+        public void Backtest_SendsDailyDetailsAndLogs()
+        {
+            var (result, logs) = _fixture.Run(@"
+def init(context):
+    logger.info('init')
+
+def handle_bar(context, day):
+    if day.day == 3:
+        order('600000.XSHG', 100, 10.0)
+    elif day.day == 5:
+        order('600000.XSHG', -100, 11.0)
+        logger.info('sold')
+");
+            Assert.Equal(new[] { 2, 3, 4, 5, 6 }, result.Details.Select(d => d.DateTime.Day));
+            Assert.Equal(100, result.Details[1].Positions.Single().HoldAmount);
+            Assert.Equal("sell", result.Details[3].Transactions.Single().BusinessDirection);
+            Assert.Empty(result.Details[4].Positions);
+            // 100000 - 1000 - 0.3（佣金）+ 1100 - 0.33（佣金）- 1.1（印花税）
+            Assert.Equal(0.0009827, result.Details[4].AlgorithmPeriodReturn, 7);
+            Assert.Contains("INFO : init", logs);
+            Assert.Contains("INFO : sold", logs);
+            Assert.Contains(logs, l => l.StartsWith("回测运行结束"));
+            Assert.Contains("INFO : 2017-01-02 ~ 2017-01-06 总收益率：0.0983%", logs);
+        }
+
+        [Fact]
+        public void PythonError_ReachesExitMessage()
+        {
+            var (result, logs) = _fixture.Run("def init(context):\n    raise ValueError('boom')\n");
+            Assert.Empty(result.Details);
+            Assert.Contains("运行时出现异常：ValueError: boom", logs);
+        }
+    }
+
+    public class IQEStrategyManagerTests
+    {
+        [Fact]
+        public void SaveGetUpdateDelete_OnlyIQEngineStrategies()
+        {
+            var manager = new IQEStrategyManager();
+            var mine = new StrategyInfo { StrategyEngine = "IQEngine", StartBalance = 1000 };
+            var other = new StrategyInfo { StrategyEngine = "Other", StrategyId = Guid.NewGuid().ToString() };
+            var id = manager.Save(mine);
+            manager.Save(other);
+            Assert.False(string.IsNullOrEmpty(id));
+            Assert.Contains(manager.GetStrategies(), s => s.StrategyId == id);
+            Assert.DoesNotContain(manager.GetStrategies(), s => s.StrategyId == other.StrategyId);
+
+            mine.StartBalance = 2000;
+            manager.Update(mine);
+            Assert.Equal(2000, manager.GetStrategy(id).StartBalance);
+
+            manager.Delete(id);
+            manager.Delete(other.StrategyId);
+            Assert.Null(manager.GetStrategy(id));
+            Assert.Null(manager.GetStrategy(other.StrategyId));
+        }
+    }
+}
