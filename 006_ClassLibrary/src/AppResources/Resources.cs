@@ -9,7 +9,7 @@ namespace AppResources
         {
             { 1158, "type" },
             { 1172, "datetime" },
-            { 1192, "yyyy-MM-dd HH:mm:ss" },
+            { 1192, "yyyy-MM-dd HH:mm:ss.ffffff" },
             { 1248, "state" },
             { 1278, "data" },
             { 1310, "user_log" },

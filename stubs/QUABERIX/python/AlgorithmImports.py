@@ -5,6 +5,7 @@
 import datetime
 
 DATETIME_FORMAT = "%Y-%m-%d %H:%M:%S"
+MESSAGE_TIME_FORMAT = "%Y-%m-%d %H:%M:%S.%f"
 DATE_FORMAT = "%Y-%m-%d"
 COMMISSION_RATE = 0.0003
 TAX_RATE = 0.001
@@ -39,7 +40,7 @@ class Context(object):
 
     def push(self, type, data, dt=None):
         dt = dt or self.now
-        self.host.PushMessage([{"type": type, "datetime": dt.strftime(DATETIME_FORMAT), "state": "ok", "data": data}])
+        self.host.PushMessage([{"type": type, "datetime": dt.strftime(MESSAGE_TIME_FORMAT), "state": "ok", "data": data}])
 
     def log(self, level, msg, type="log"):
         self.push(type, {"level": level, "msg": str(msg)})
