@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using System.Windows.Threading;
 using Alnonex.Framework.H5Common;
 using Alnonex.Framework.H5Service;
 using EIRT.Controls.Converter;
@@ -18,19 +20,19 @@ namespace EIRT.Controls.ContrlOperate
     {
         private static Popup wizard;
         private static ListBox wizardList;
-        private static Action wizardAction;
-        private static HsTextBox wizardBox;
         private static List<SpotSecu> wizardSecus;
+        private static HsTextBox wizardBox;
+        private static Action wizardAction;
+        private static int wizardMarketNo;
 
         /// <summary>
-        /// 键盘精灵：代码框回车时按输入查找股票，唯一或完全匹配时直接选中，
-        /// 多个时在代码框下列出供选择（上下键移动，回车或双击选中，Esc 关闭）。
-        /// 选中后设为当前行情股票并调用 action。
+        /// 键盘精灵：代码框按键后按框中的内容查找股票，在代码框下列出（上下键选择并带入代码框，Esc 关闭），
+        /// 单击选中的股票设为当前行情股票并调用 action
         /// </summary>
         /// <param name="txt">代码框</param>
         /// <param name="key">按下的键</param>
         /// <param name="action">选中股票后调用</param>
-        /// <param name="code">已输入的代码</param>
+        /// <param name="code">按键前框中的代码</param>
         /// <param name="marketNo">只查该市场编号的股票，0 为全部市场</param>
         public static void ShowKeyboardWizard(HsTextBox txt, Key key, Action action, string code, int marketNo = 0)
         {
@@ -38,69 +40,77 @@ namespace EIRT.Controls.ContrlOperate
             if (isOpen && (key == Key.Down || key == Key.Up))
             {
                 int index = wizardList.SelectedIndex + (key == Key.Down ? 1 : -1);
-                if (index >= 0 && index < wizardList.Items.Count)
+                if (index >= 0 && index < wizardSecus.Count)
                 {
                     wizardList.SelectedIndex = index;
+                    txt.Text = wizardSecus[index].SecuCode;
+                    txt.CaretIndex = txt.Text.Length;
                 }
                 return;
             }
-            if (isOpen && key == Key.Escape)
+            if (key == Key.Escape)
             {
-                wizard.IsOpen = false;
+                Close();
                 return;
             }
-            if (key != Key.Enter)
+            if (wizardBox != txt)
             {
-                return;
+                txt.LostKeyboardFocus += (s, e) => Close();
             }
-            if (isOpen && wizardList.SelectedIndex >= 0)
-            {
-                Choose(wizardSecus[wizardList.SelectedIndex]);
-                return;
-            }
-            if (string.IsNullOrEmpty(code))
-            {
-                return;
-            }
-            List<string> mics = H5CommonData.MicMarketNoDic.Where(a => marketNo == 0 || a.Value == marketNo).Select(a => a.Key).ToList();
-            List<SpotSecu> lst = H5ServiceCaller.GetKeybordWizard(code, 10, mics);
             wizardBox = txt;
             wizardAction = action;
-            SpotSecu exact = lst.FirstOrDefault(a => a.SecuCode == code);
-            if (exact != null || lst.Count == 1)
+            wizardMarketNo = marketNo;
+            // 按键由代码框处理之后，按框中的新内容查找
+            txt.Dispatcher.BeginInvoke(new Action(() =>
             {
-                Choose(exact ?? lst[0]);
-                return;
-            }
+                if (txt.Text != code)
+                {
+                    Lookup(txt);
+                }
+            }), DispatcherPriority.Input);
+        }
+
+        private static void Lookup(HsTextBox txt)
+        {
+            List<string> mics = H5CommonData.MicMarketNoDic.Where(a => wizardMarketNo == 0 || a.Value == wizardMarketNo).Select(a => a.Key).ToList();
+            List<SpotSecu> lst = string.IsNullOrEmpty(txt.Text) ? new List<SpotSecu>() : H5ServiceCaller.GetKeybordWizard(txt.Text, 10, mics);
             if (lst.Count == 0)
             {
+                Close();
                 return;
             }
             if (wizard == null)
             {
-                wizardList = new ListBox() { MinWidth = 160, MaxHeight = 240 };
-                wizardList.MouseDoubleClick += (s, e) =>
+                wizardList = new ListBox() { MinWidth = 160, MaxHeight = 240, Focusable = false };
+                // 按下鼠标即选中（不让列表取得焦点，代码框失去焦点会关闭列表）
+                wizardList.PreviewMouseLeftButtonDown += (s, e) =>
                 {
-                    if (wizardList.SelectedIndex >= 0)
+                    var item = ItemsControl.ContainerFromElement(wizardList, (DependencyObject)e.OriginalSource) as ListBoxItem;
+                    if (item != null)
                     {
-                        Choose(wizardSecus[wizardList.SelectedIndex]);
+                        e.Handled = true;
+                        Choose(wizardSecus[wizardList.ItemContainerGenerator.IndexFromContainer(item)]);
                     }
                 };
                 wizard = new Popup() { Child = wizardList, Placement = PlacementMode.Bottom, StaysOpen = false };
             }
             wizardSecus = lst;
             wizardList.ItemsSource = lst.Select(a => a.SecuCode + " " + a.ProdName).ToList();
-            wizardList.SelectedIndex = 0;
             wizard.PlacementTarget = txt;
             wizard.IsOpen = true;
         }
 
-        private static void Choose(SpotSecu secu)
+        private static void Close()
         {
             if (wizard != null)
             {
                 wizard.IsOpen = false;
             }
+        }
+
+        private static void Choose(SpotSecu secu)
+        {
+            Close();
             var stock = MarketHelper.GetStock(secu.SecuCode);
             if (stock == null)
             {
