@@ -9,12 +9,16 @@ using HSUCF.WPF.Core;
 using COM.Model;
 using COM.T2;
 using COM.XmlOperate;
-using Privirio.SpotSale.CtrlContent;
 
 namespace Galriro.SpotSale.T2
 {
     public class T2Func
     {
+        /// <summary>
+        /// T2应答提示的文字（即 CNResource.LstT2Return）
+        /// </summary>
+        static readonly XMLCacheList CNResource = new XMLCacheList(enumBizType.T2);
+
         /// <summary>
         /// 获取点位数
         /// </summary>
@@ -410,7 +414,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -425,13 +429,13 @@ namespace Galriro.SpotSale.T2
                 }
                 finally
                 {
-                    T2Helper.ChangeCMDDateTable(T2FuncCons.SubmitEntrust, dt);
+                    T2Helper.ChangeCMDDateTable(nMsgType, dt);
                     UcfContext.T2.ReleaseT2Esbmsg(pESBMsg);
                 }
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1279,7 +1283,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1300,7 +1304,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
             }
 
             return returnBool;
@@ -1365,7 +1369,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1388,7 +1392,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1441,7 +1445,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1464,7 +1468,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1523,7 +1527,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1540,13 +1544,13 @@ namespace Galriro.SpotSale.T2
                 }
                 finally
                 {
-                    T2Helper.ChangeCMDDateTable(T2FuncCons.SubmitCancel, dt);
+                    T2Helper.ChangeCMDDateTable(nMsgType, dt);
                     UcfContext.T2.ReleaseT2Esbmsg(pESBMsg);
                 }
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1605,7 +1609,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1628,7 +1632,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1689,7 +1693,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull; ;
+                        result = EirtConfig.T2ReturnNull; ;
                     }
                 }
                 catch (T2Exception e)
@@ -1710,7 +1714,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1767,7 +1771,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull; ;
+                        result = EirtConfig.T2ReturnNull; ;
                     }
                 }
                 catch (T2Exception e)
@@ -1788,7 +1792,7 @@ namespace Galriro.SpotSale.T2
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
@@ -1846,7 +1850,7 @@ namespace Galriro.SpotSale.T2
                     }
                     else
                     {
-                        result = PrivirioConfig.T2ReturnNull;
+                        result = EirtConfig.T2ReturnNull;
                     }
                 }
                 catch (T2Exception e)
@@ -1861,13 +1865,13 @@ namespace Galriro.SpotSale.T2
                 }
                 finally
                 {
-                    T2Helper.ChangeCMDDateTable(T2FuncCons.SubmitCancel, dt);
+                    T2Helper.ChangeCMDDateTable(nMsgType, dt);
                     UcfContext.T2.ReleaseT2Esbmsg(pESBMsg);
                 }
             }
             else
             {
-                result = PrivirioConfig.T2Disconnect;
+                result = EirtConfig.T2Disconnect;
                 returnBool = false;
             }
 
