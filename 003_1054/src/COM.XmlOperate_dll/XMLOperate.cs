@@ -154,7 +154,7 @@ namespace COM.XmlOperate
             XmlGrobal.GB_QueryScheme = schemes;
         }
 
-        internal void SyncStockStatus()
+        public void SyncStockStatus()
         {
             string localLastModify = GetLocalLastModify(XmlPath.XMLPATH_StockStatus);
             MsgFile msgFile = new MsgFile();

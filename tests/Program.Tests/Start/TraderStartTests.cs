@@ -1,0 +1,33 @@
+using System;
+using Alnonex.Framework.H5Service;
+using Alnonex.Service.H5Sdk;
+using COM.Model;
+using COM.XmlOperate;
+using H5SDK.Connection;
+using TraderExe;
+using Xunit;
+
+namespace Program.Tests.Start
+{
+    [Collection("T2")]
+    public class TraderStartTests
+    {
+        [Fact]
+        public void Start_LogsInWithItsConfig_FillsMarkets_ExitLogsOut()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            T2FuncPara.ReadT2Para("Config\\T2FuncPara.xml");
+            // InitialXml 的这一步（其余步骤建 WPF 菜单，Mono 下不能运行）
+            XmlGrobal.H5_Server = H5SdkConfigManager.GetH5Server();
+
+            string result;
+            Assert.True(TraderStart.LoginT2(out result), result);
+            Assert.Equal("trader01", GlobalData.Account);
+            Assert.True(TraderStart.LoginH5());
+            Assert.Equal("CNAEQUEMKT", SnapShotCaches.Instance.AllmarketList[0].FinanceMic);
+
+            TraderStart.Exit();
+            Assert.Null(H5ServiceCaller.GetSpotQuoteOne("600570", 1));
+        }
+    }
+}
