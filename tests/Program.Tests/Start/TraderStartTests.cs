@@ -2,6 +2,7 @@ using System;
 using Alnonex.Framework.H5Service;
 using Alnonex.Service.H5Sdk;
 using COM.Model;
+using COM.T2;
 using COM.XmlOperate;
 using H5SDK.Connection;
 using TraderExe;
@@ -28,6 +29,10 @@ namespace Program.Tests.Start
 
             TraderStart.Exit();
             Assert.Null(H5ServiceCaller.GetSpotQuoteOne("600570", 1));
+            // 注销请求异步发送：等T2后台结束该会话
+            for (int i = 0; i < 100 && T2Operate.LoginUserHeartBeat(); i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.False(T2Operate.LoginUserHeartBeat());
         }
     }
 }
