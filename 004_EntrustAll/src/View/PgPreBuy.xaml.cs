@@ -6,7 +6,6 @@ using EIRT.Controls.BizHelper;
 using EIRT.Controls.ContrlOperate;
 using Eirt.Trade.HangCtrl;
 using PreBuyEntrust;
-using Resources;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -88,7 +87,7 @@ namespace EntrustAll.View
 
         private void TxtCode_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            if (HangSettings.IsUseKeyboard)
+            if (TradeSettings.IsUseKeyboard)
             {
                 TradeOperate.ShowKeyboardWizard(txtCode, e.Key, new Action(viewModel.Update), txtCode.Text, 1);
             }
@@ -121,8 +120,8 @@ namespace EntrustAll.View
 
         public void Update()
         {
-            PriceHelper.ShowHide(ctrlPostion, HangSettings.IsShowFivePostion);
-            PriceHelper.ShowHide(ctrlTime, HangSettings.IsShowTimePostion);
+            PriceHelper.ShowHide(ctrlPostion, TradeSettings.IsShowFivePostion);
+            PriceHelper.ShowHide(ctrlTime, TradeSettings.IsShowTimePostion);
         }
 
         /// <summary> 双击持仓行直接委托 </summary>

@@ -5,7 +5,6 @@ using COM.XmlOperate;
 using EIRT.Controls.BizHelper;
 using EIRT.Controls.ContrlOperate;
 using Eirt.Trade.HangCtrl;
-using Resources;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -93,13 +92,13 @@ namespace EntrustAll.View
 
         public void Update()
         {
-            PriceHelper.ShowHide(ctrlPostion, HangSettings.IsShowFivePostion);
-            PriceHelper.ShowHide(ctrlTime, HangSettings.IsShowTimePostion);
+            PriceHelper.ShowHide(ctrlPostion, TradeSettings.IsShowFivePostion);
+            PriceHelper.ShowHide(ctrlTime, TradeSettings.IsShowTimePostion);
         }
 
         private void TxtCode_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            if (HangSettings.IsUseKeyboard)
+            if (TradeSettings.IsUseKeyboard)
             {
                 TradeOperate.ShowKeyboardWizard(txtCode, e.Key, new Action(viewModel.Update), txtCode.Text, 1);
             }

@@ -62,7 +62,7 @@ namespace Trading.PreBuy
                 dirflag = a.IsNoName ? "B" : "S";
                 bool isOk1 = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "B", "S", dirflag, "", "", out isOk, out err);
                 //显示提示
-                if (HangSettings.DisplayResult)
+                if (TradeSettings.DisplayResult)
                 {
                     string strTips;
                     if (isOk1)

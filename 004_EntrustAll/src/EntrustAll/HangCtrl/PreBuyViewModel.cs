@@ -89,7 +89,7 @@ namespace PreBuyEntrust
 				string verifyInfo;
 				int errorType;
 				bool flag = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "0", "0", a.IsNoName ? "1" : "0", string.Empty, string.Empty, out verifyInfo, out errorType);
-				if (HangSettings.DisplayResult)
+				if (TradeSettings.DisplayResult)
 				{
 					string str;
 					if (flag)
