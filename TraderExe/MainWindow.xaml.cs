@@ -19,6 +19,8 @@ namespace TraderExe
             tabPages.SelectionChanged += TabPages_SelectionChanged;
             AddPage(SCN_0301_00.SCN_0301_00_PNL_0301._tabBuy._header, new PgEntrustBuy("0"));
             AddPage(SCN_0301_00.SCN_0301_00_PNL_0301._tabSell._header, new PgEntrustSell());
+            AddPage(MenuFunction.preBuyEntrust, new PgPreBuy());
+            AddPage(MenuFunction.preSellEntrust, new PgPreSell());
         }
 
         private void AddPage(string header, Page page)

@@ -59,10 +59,11 @@ namespace TraderExe
         }
 
         /// <summary>
-        /// 退出：注销T2用户，取消订阅，退出行情
+        /// 退出：保存用户的预约单，注销T2用户，取消订阅，退出行情
         /// </summary>
         public static void Exit()
         {
+            SpotSaleXmlHelper.SavePreXml();
             T2Operate.ExitClient();
             MCHelper.CancelAllTopic();
             H5ServiceCaller.H5LoginOut();

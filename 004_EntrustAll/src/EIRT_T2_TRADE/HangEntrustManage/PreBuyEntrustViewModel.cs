@@ -71,7 +71,7 @@ namespace Trading.PreBuy
                     }
                     else
                     {
-                        strTips = IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.Success, enumBizType.T2);
+                        strTips = IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.Failure, enumBizType.T2);
                     }
                     MsgHelper.ShowMsg(string.Format("{0},竞价委托[{1}]！", strTips, isOk));
                 }
@@ -465,7 +465,7 @@ namespace Trading.PreBuy
         {
             this.sendAll = true;
             this.sendCount = this.lstPreBuy.Count;
-            SingleTradeCore.SendSingleEntrust(this);
+            SingleTradeCore.SendSingleEntrust((ISendEntrust)this);
         }
 
         private void SubmitCheckedPre()
@@ -483,7 +483,7 @@ namespace Trading.PreBuy
                 return;
             }
             this.sendAll = false;
-            SingleTradeCore.SendSingleEntrust(this);
+            SingleTradeCore.SendSingleEntrust((ISendEntrust)this);
         }
         #endregion subMethod define
         #region dispatch define 

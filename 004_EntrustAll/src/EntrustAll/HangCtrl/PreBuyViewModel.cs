@@ -403,7 +403,7 @@ namespace PreBuyEntrust
 		{
 			this.submitAll = true;
 			this.submitCount = this.lstPreBuy.Count;
-			SingleTradeCore.SendSingleEntrust(this);
+			SingleTradeCore.SendSingleEntrust((ISendEntrust)this);
 		}
 
 		internal void SubmitChecked()
@@ -421,7 +421,7 @@ namespace PreBuyEntrust
 				return;
 			}
 			this.submitAll = false;
-			SingleTradeCore.SendSingleEntrust(this);
+			SingleTradeCore.SendSingleEntrust((ISendEntrust)this);
 		}
 
 		private void ClearPreBuyList()
