@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using COM.Interface;
 using COM.Model;
+using COM.XmlOperate;
 using EntrustAll.View;
 
 namespace TraderExe
@@ -19,6 +20,8 @@ namespace TraderExe
             tabPages.SelectionChanged += TabPages_SelectionChanged;
             AddPage(SCN_0301_00.SCN_0301_00_PNL_0301._tabBuy._header, new PgEntrustBuy("0"));
             AddPage(SCN_0301_00.SCN_0301_00_PNL_0301._tabSell._header, new PgEntrustSell());
+            AddPage(XmlGrobal.GB_DelistRightMenuCell["DelistBuy"], new PgDelistBuy());
+            AddPage(XmlGrobal.GB_DelistRightMenuCell["DelistSell"], new PgDelistSell());
         }
 
         private void AddPage(string header, Page page)

@@ -19,5 +19,10 @@ namespace COM.Model
         /// 五档行情显示的档数
         /// </summary>
         public static int FivePostionCount = 5;
+
+        /// <summary>
+        /// 摘牌页面点击档位时摘该档（否则摘最优一档）
+        /// </summary>
+        public static bool PickFlag = true;
     }
 }

@@ -35,6 +35,11 @@ namespace EIRT.Controls.ViewModel
             get { return GetValue(() => EntrustAmount); }
             set { SetValue(() => EntrustAmount, value); }
         }
+
+        /// <summary>
+        /// 档位序号（0 为第一档）
+        /// </summary>
+        public int EntrustIndex { get; set; }
     }
 
     /// <summary>
@@ -60,8 +65,8 @@ namespace EIRT.Controls.ViewModel
             SellPostion = new ObservableCollection<FivePostionModel>();
             for (int i = 0; i < Numbers.Length; i++)
             {
-                BuyPostion.Add(new FivePostionModel());
-                SellPostion.Add(new FivePostionModel());
+                BuyPostion.Add(new FivePostionModel() { EntrustIndex = i });
+                SellPostion.Add(new FivePostionModel() { EntrustIndex = i });
             }
             InitFivePostion(true);
         }
@@ -75,6 +80,42 @@ namespace EIRT.Controls.ViewModel
         /// 卖档（卖一在前）
         /// </summary>
         public ObservableCollection<FivePostionModel> SellPostion { get; private set; }
+
+        /// <summary>
+        /// 最新价
+        /// </summary>
+        public decimal Latest
+        {
+            get { return GetValue(() => Latest); }
+            set { SetValue(() => Latest, value); }
+        }
+
+        /// <summary>
+        /// 涨跌幅（%）
+        /// </summary>
+        public decimal UpPer
+        {
+            get { return GetValue(() => UpPer); }
+            set { SetValue(() => UpPer, value); }
+        }
+
+        /// <summary>
+        /// 涨停价
+        /// </summary>
+        public decimal Up
+        {
+            get { return GetValue(() => Up); }
+            set { SetValue(() => Up, value); }
+        }
+
+        /// <summary>
+        /// 跌停价
+        /// </summary>
+        public decimal Down
+        {
+            get { return GetValue(() => Down); }
+            set { SetValue(() => Down, value); }
+        }
 
         /// <summary>
         /// 清空各档价量，resetName 时重写档位名称
@@ -114,12 +155,25 @@ namespace EIRT.Controls.ViewModel
 
         public void UpdataBuyUI(SpotData stock, int count)
         {
+            FillPx(stock);
             Fill(BuyPostion, stock == null ? null : stock.bidInfos, count);
         }
 
         public void UpdataSellUI(SpotData stock, int count)
         {
+            FillPx(stock);
             Fill(SellPostion, stock == null ? null : stock.offerInfos, count);
+        }
+
+        /// <summary>
+        /// 最新价、涨跌幅、涨跌停价，快照为空时清零
+        /// </summary>
+        private void FillPx(SpotData stock)
+        {
+            Latest = stock == null ? 0 : stock.last;
+            UpPer = stock == null ? 0 : stock.chgPct;
+            Up = stock == null ? 0 : stock.uppx;
+            Down = stock == null ? 0 : stock.downpx;
         }
 
         private static void Fill(ObservableCollection<FivePostionModel> postion, System.Collections.Generic.List<BidOfferInfo> infos, int count)

@@ -136,6 +136,11 @@ namespace T2Server
                     case 332019: return MaxEntrust(p, 100);
                     case 332023: return MaxEntrust(p, 1);
                     case 333003: return SubmitEntrust(p);
+                    case 333012: return Delist(p, "1");
+                    case 333013: return Delist(p, "2");
+                    case 332021:
+                        return Page(orders.Where(o => o.Listed && o.Code == Get(p, "goods_code") && o.Rest > 0)
+                            .OrderBy(o => o.Bs).ThenBy(o => o.Bs == "2" ? o.Price : -o.Price).Select(ListedRow), p);
                     case 84000003:
                     case 333005: return Revoke(p);
                     case 332004: return Page(orders.Where(o => !o.Listed && o.User == Get(p, "user_id") && o.Rest > 0).Select(OrderRow), p);
@@ -356,12 +361,32 @@ namespace T2Server
             }
         }
 
+        /// <summary>摘牌（1 摘牌买入、2 摘牌卖出）：须有该价格的他方挂单，按委托与挂单成交，未成交部分撤销，不留在委托簿上</summary>
+        private DataTable Delist(Dictionary<string, string> p, string bs)
+        {
+            p["entrust_bs"] = bs;
+            decimal price = Dec(Get(p, "entrust_price")) / 100;
+            if (!orders.Any(x => x.Listed && x.Code == Get(p, "goods_code") && x.Bs != bs && x.Rest > 0 && x.Price == price))
+                return Error("没有该价格的挂牌委托");
+            DataTable t = SubmitEntrust(p);
+            Order o = orders.Last();
+            if (t.Columns.Contains("entrust_no") && o.Rest > 0)
+                CancelRest(o);
+            return t;
+        }
+
         /// <summary>撤单：未成交部分撤销，释放其冻结的资金或持仓</summary>
         private DataTable Revoke(Dictionary<string, string> p)
         {
             Order o = orders.FirstOrDefault(x => !x.Listed && x.No == Get(p, "entrust_no") && x.User == Get(p, "user_id"));
             if (o == null) return Error("委托[" + Get(p, "entrust_no") + "]不存在");
             if (o.Rest == 0) return Error("委托[" + o.No + "]已成交或已撤销，不能撤单");
+            CancelRest(o);
+            return Table(new[] { "00400", "0000", "entrust_no" }, new object[] { "01", o.No, o.No });
+        }
+
+        private void CancelRest(Order o)
+        {
             long rest = o.Rest;
             if (o.Bs == "1")
                 FundsOf(o.User)[1] -= o.Price * rest;
@@ -369,7 +394,14 @@ namespace T2Server
                 HoldOf(o.User, o.Account, o.Code).Frozen -= rest;
             o.Cancelled += rest;
             o.Status = o.Dealt > 0 ? "5" : "6";
-            return Table(new[] { "00400", "0000", "entrust_no" }, new object[] { "01", o.No, o.No });
+        }
+
+        /// <summary>他方挂单：剩余数量为可摘数量，价格以分表示</summary>
+        private DataTable ListedRow(Order o)
+        {
+            Goods g = goods[o.Code];
+            return Table(new[] { "entrust_no", "goods_code", "goods_name", "entrust_bs", "entrust_price", "entrust_amount", "market_no" },
+                new object[] { o.No, o.Code, g.Name, o.Bs, o.Price * 100, o.Rest, g.Market });
         }
 
         private DataTable OrderRow(Order o)

@@ -87,6 +87,54 @@ namespace Galriro.SpotSale.T2
         }
 
         /// <summary>
+        /// 查询商品的挂牌委托（他方挂单，摘牌时按档位选取）
+        /// </summary>
+        /// <param name="code">商品代码</param>
+        /// <param name="Callback">回调函数</param>
+        /// <returns></returns>
+        public static bool QueryHangList(string code, OnReceivedDataTableDelegate Callback)
+        {
+            bool bResult = true;
+            if (UcfContext.T2.Connected)
+            {
+                IT2ESBMessage pESBMsg = null;
+                int nMsgType = T2FuncCons.QueryHangList;
+                List<string> lstKY = T2FuncPara.GetT2Para(nMsgType);
+                List<object> lstVal = new List<object>() 
+                {   
+                    GlobalData.UserId,
+                    code,
+                    0,
+                    T2Data.OnceQueryAmount
+                };
+                T2Helper.AddCMDInfo(nMsgType, "3", lstKY, lstVal);
+
+                try
+                {
+                    pESBMsg = UcfContext.T2.GetT2Esbmsg(nMsgType, -1, -1, -1, -1);
+                    pESBMsg.SystemNo = 2;
+                    TradeHelper.GetTradeInfoStr(nMsgType, "C", lstKY, lstVal);
+                    UcfContext.T2.AsyncGetDataTable(pESBMsg, Callback, lstKY, lstVal);
+                }
+                catch (Exception e)
+                {
+                    UcfContext.LogError(e.ToString());
+                    bResult = false;
+                }
+                finally
+                {
+                    UcfContext.T2.ReleaseT2Esbmsg(pESBMsg);
+                }
+            }
+            else
+            {
+                bResult = false;
+            }
+
+            return bResult;
+        }
+
+        /// <summary>
         /// 查询书据详细
         /// </summary>
         /// <param name="code">代码</param>
@@ -1324,8 +1372,16 @@ namespace Galriro.SpotSale.T2
         /// <returns></returns>
         public static bool SubmitEntrust(string tradeAccount, string code, decimal amount, decimal price, string entrustProp, string entrustWay, string entrustBS, out string result)
         {
+            return SubmitEntrust(T2FuncCons.SubmitEntrust, tradeAccount, code, amount, price, entrustProp, entrustWay, entrustBS, out result);
+        }
+
+        /// <summary>
+        /// 以指定功能号提交委托（摘牌：T2FuncCons.FunCancelWithhold 摘牌买入、FunCancelOffset 摘牌卖出）
+        /// </summary>
+        /// <param name="nMsgType">功能号</param>
+        public static bool SubmitEntrust(int nMsgType, string tradeAccount, string code, decimal amount, decimal price, string entrustProp, string entrustWay, string entrustBS, out string result)
+        {
             bool returnBool = false;
-            int nMsgType = T2FuncCons.SubmitEntrust;
             if (UcfContext.T2.Connected)
             {
                 IT2ESBMessage pESBMsg = null;
@@ -1386,7 +1442,7 @@ namespace Galriro.SpotSale.T2
                 }
                 finally
                 {
-                    T2Helper.ChangeCMDDateTable(T2FuncCons.SubmitEntrust, dt);
+                    T2Helper.ChangeCMDDateTable(nMsgType, dt);
                     UcfContext.T2.ReleaseT2Esbmsg(pESBMsg);
                 }
             }

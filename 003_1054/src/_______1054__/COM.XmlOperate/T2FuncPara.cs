@@ -26,6 +26,8 @@ namespace COM.XmlOperate
         public static int SubmitIntime;
         public static int SubmitEntrustFs;
         public static int SubmitEntrust;
+        public static int FunCancelWithhold;
+        public static int FunCancelOffset;
         public static int SubmitDeliver;
         public static int QueryLuck;
         public static int QueryMatch;
@@ -215,6 +217,12 @@ namespace COM.XmlOperate
                         break;
                     case "SubmitEntrustFs":
                         SubmitEntrustFs = funcKey;
+                        break;
+                    case "FunCancelWithhold":
+                        FunCancelWithhold = funcKey;
+                        break;
+                    case "FunCancelOffset":
+                        FunCancelOffset = funcKey;
                         break;
                     case "SubmitIntime":
                         SubmitIntime = funcKey;

@@ -61,6 +61,29 @@ namespace Eirt.SpotSale.ViewModelBase
         }
 
         /// <summary>
+        /// 页面加载时查询
+        /// </summary>
+        public void LoadPage()
+        {
+            Query(null);
+        }
+
+        public void Refresh()
+        {
+            Query(null);
+        }
+
+        public bool CanGetMore()
+        {
+            return !isLast && !isMoreGetting;
+        }
+
+        /// <summary>
+        /// 导出查询结果
+        /// </summary>
+        public abstract bool Export2Excel(string file, out string result);
+
+        /// <summary>
         /// 从头查询
         /// </summary>
         protected virtual void Query(object obj)

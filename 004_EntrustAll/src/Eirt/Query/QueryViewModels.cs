@@ -86,7 +86,7 @@ namespace Eirt.Trade.Query.ViewModel
             LstAsset = dt;
         }
 
-        public bool Export2Excel(string file, out string result)
+        public override bool Export2Excel(string file, out string result)
         {
             return ExcelHelper.GetExprotLst(T2FuncCons.QueryHold, T2FuncCons.DgHold, LstHold, file, out result);
         }
@@ -138,12 +138,7 @@ namespace Eirt.Trade.Query.ViewModel
             set { SetValue(() => VisOrder, value); }
         }
 
-        public void Refresh()
-        {
-            Query(null);
-        }
-
-        public bool Export2Excel(string file, out string result)
+        public override bool Export2Excel(string file, out string result)
         {
             return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayOrder, T2FuncCons.DgTodayOrder, LstData == null ? null : LstData.DefaultView, file, out result);
         }
@@ -185,12 +180,7 @@ namespace Eirt.Trade.Query.ViewModel
             set { SetValue(() => VisDeal, value); }
         }
 
-        public void Refresh()
-        {
-            Query(null);
-        }
-
-        public bool Export2Excel(string file, out string result)
+        public override bool Export2Excel(string file, out string result)
         {
             return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayDeal, T2FuncCons.DgTodayDeal, LstData == null ? null : LstData.DefaultView, file, out result);
         }

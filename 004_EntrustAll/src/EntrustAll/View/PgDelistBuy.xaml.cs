@@ -17,7 +17,7 @@ namespace EntrustAll.View {
 			InitializeComponent();
 
 			// 显示列转化
-			COM.XmlOperate.FormatterHelper.DisplayDatagrid(this.dgOrder.Columns, Galriro.SpotSale.T2.T2FuncCons.QueryTodayOrder, Galriro.SpotSale.T2.T2FuncCons.QueryTodayOrder);
+			COM.XmlOperate.FormatterHelper.DisplayDatagrid(this.dgOrder.Columns, "TodayOrder", Galriro.SpotSale.T2.T2FuncCons.QueryTodayOrder);
 
 			//初始化实体新版
 			this.m_AllModel = new OrderBookPanel(true);

@@ -208,6 +208,27 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.SubmitEntrustFs; }
         }
         /// <summary>
+        /// 摘牌买入
+        /// </summary>
+        public static int FunCancelWithhold
+        {
+            get { return COM.XmlOperate.T2FuncPara.FunCancelWithhold; }
+        }
+        /// <summary>
+        /// 摘牌卖出
+        /// </summary>
+        public static int FunCancelOffset
+        {
+            get { return COM.XmlOperate.T2FuncPara.FunCancelOffset; }
+        }
+        /// <summary>
+        /// 查询商品的挂牌委托（摘牌对象）
+        /// </summary>
+        public static int QueryHangList
+        {
+            get { return COM.XmlOperate.T2FuncPara.QueryHangList; }
+        }
+        /// <summary>
         /// Êí§ÂçïÊí§Êâ©
         /// </summary>
         public static int SubmitCancel
