@@ -6,6 +6,7 @@ using COM.Interface;
 using COM.Model;
 using COM.XmlOperate;
 using EntrustAll.View;
+using Microsoft.Win32;
 
 namespace TraderExe
 {
@@ -37,6 +38,26 @@ namespace TraderExe
         {
             TabItem tab = item as TabItem;
             return tab == null ? null : tab.Tag as Page;
+        }
+
+        /// <summary>
+        /// 导出当前页面的列表
+        /// </summary>
+        private void OnClick_Export(object sender, RoutedEventArgs e)
+        {
+            Page page = GetPage(tabPages.SelectedItem);
+            IExport2File export = page == null ? null : page.DataContext as IExport2File;
+            if (export == null || !export.CanExport())
+            {
+                return;
+            }
+            SaveFileDialog dlg = new SaveFileDialog() { Filter = "CSV|*.csv" };
+            if (dlg.ShowDialog(this) == true)
+            {
+                string result;
+                export.Export2Excel(dlg.FileName, out result);
+                MessageBox.Show(this, result);
+            }
         }
 
         /// <summary>

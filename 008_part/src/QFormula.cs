@@ -503,7 +503,6 @@ namespace QFormula
         internal unsafe Native.NativeIndex* NativeIndexHandle;
         public FormulaIndex()
         {
-            unsafe { this.NativeIndexHandle = NativeModule.New<Native.NativeIndex>(); }
         }
 
     }
@@ -516,7 +515,6 @@ namespace QFormula
         internal unsafe Native.NativeCompiler* NativeCompilerHandle;
         public FormulaCompiler()
         {
-            unsafe { this.NativeCompilerHandle = NativeModule.New<Native.NativeCompiler>(); }
         }
     }
 
@@ -541,7 +539,6 @@ namespace QFormula
         internal unsafe Native.NativeCalcSource* NativeSourceHandle;
         public CalcDataSource()
         {
-            unsafe { this.NativeSourceHandle = NativeModule.New<Native.NativeCalcSource>(); }
         }
 
     }

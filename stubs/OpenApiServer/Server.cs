@@ -50,11 +50,11 @@ namespace OpenApiServer
         /// <summary>
         /// 令牌有效秒数
         /// </summary>
-        public int ExpiresIn { get; set; } = 7200;
+        private const int ExpiresIn = 7200;
 
-        public Server(int port, string dataFile = null)
+        public Server(int port)
         {
-            _data = JObject.Parse(File.ReadAllText(dataFile ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OpenApiServer.json"), Encoding.UTF8));
+            _data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OpenApiServer.json"), Encoding.UTF8));
             _account = (JObject)_data["account"];
             _balance = (decimal)_account["current_balance"];
             _products = _data["products"].Cast<JObject>().ToDictionary(p => (string)p["code"]);

@@ -136,8 +136,8 @@ namespace T2Server
                     case 332019: return MaxEntrust(p, 100);
                     case 332023: return MaxEntrust(p, 1);
                     case 333003: return SubmitEntrust(p);
-                    case 333012: return Delist(p, "1");
-                    case 333013: return Delist(p, "2");
+                    case 333012: return Delist(p, "2");
+                    case 333013: return Delist(p, "1");
                     case 332021:
                         return Page(orders.Where(o => o.Listed && o.Code == Get(p, "goods_code") && o.Rest > 0)
                             .OrderBy(o => o.Bs).ThenBy(o => o.Bs == "2" ? o.Price : -o.Price).Select(ListedRow), p);
@@ -361,7 +361,7 @@ namespace T2Server
             }
         }
 
-        /// <summary>摘牌（1 摘牌买入、2 摘牌卖出）：须有该价格的他方挂单，按委托与挂单成交，未成交部分撤销，不留在委托簿上</summary>
+        /// <summary>摘牌（2 摘买方挂牌卖出、1 摘卖方挂牌买入）：须有该价格的他方挂单，按委托与挂单成交，未成交部分撤销，不留在委托簿上</summary>
         private DataTable Delist(Dictionary<string, string> p, string bs)
         {
             p["entrust_bs"] = bs;

@@ -1376,7 +1376,7 @@ namespace Galriro.SpotSale.T2
         }
 
         /// <summary>
-        /// 以指定功能号提交委托（摘牌：T2FuncCons.FunCancelWithhold 摘牌买入、FunCancelOffset 摘牌卖出）
+        /// 以指定功能号提交委托（摘牌：T2FuncCons.FunCancelWithhold 摘买方挂牌、FunCancelOffset 摘卖方挂牌）
         /// </summary>
         /// <param name="nMsgType">功能号</param>
         public static bool SubmitEntrust(int nMsgType, string tradeAccount, string code, decimal amount, decimal price, string entrustProp, string entrustWay, string entrustBS, out string result)

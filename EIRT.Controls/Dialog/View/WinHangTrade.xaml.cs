@@ -23,7 +23,7 @@ namespace EIRT.Controls.Dialog.View
         private string account;
 
         /// <param name="stock">商品</param>
-        /// <param name="function">摘牌功能号：T2FuncCons.FunCancelWithhold 摘牌买入、FunCancelOffset 摘牌卖出</param>
+        /// <param name="function">摘牌功能号：T2FuncCons.FunCancelWithhold 摘买方挂牌（卖出，PgDelistBuy 显示买盘）、FunCancelOffset 摘卖方挂牌（买入，PgDelistSell 显示卖盘）</param>
         /// <param name="pickFlag">摘所选档位（否则摘最优一档）</param>
         /// <param name="entrustIndex">档位序号</param>
         /// <param name="fixAmount">数量不可修改</param>
@@ -34,7 +34,7 @@ namespace EIRT.Controls.Dialog.View
             this.stock = stock;
             this.function = function;
             this.entrustIndex = pickFlag ? entrustIndex : 0;
-            this.entrustBs = function == T2FuncCons.FunCancelOffset ? IntDef.INT_ENTRUST_DIRECTION_SELL : IntDef.INT_ENTRUST_DIRECTION_BUY;
+            this.entrustBs = function == T2FuncCons.FunCancelWithhold ? IntDef.INT_ENTRUST_DIRECTION_SELL : IntDef.INT_ENTRUST_DIRECTION_BUY;
             this.txtCode.Text = stock.ProdCode;
             this.txtName.Text = stock.ProdName;
             this.numAmount.Value = amount;

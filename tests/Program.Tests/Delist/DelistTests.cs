@@ -48,7 +48,7 @@ namespace Program.Tests.Delist
         /// <summary>WinHangTrade 的提交：以摘牌功能号、挂单价格经 T2Func.SubmitEntrust 发出</summary>
         private static bool Delist(int function, decimal amount, decimal price, out string msg)
         {
-            string bs = function == T2FuncCons.FunCancelOffset ? IntDef.INT_ENTRUST_DIRECTION_SELL : IntDef.INT_ENTRUST_DIRECTION_BUY;
+            string bs = function == T2FuncCons.FunCancelWithhold ? IntDef.INT_ENTRUST_DIRECTION_SELL : IntDef.INT_ENTRUST_DIRECTION_BUY;
             return T2Func.SubmitEntrust(function, "A10001", "600001", amount, price, T2FuncCons.gwtPriceType.a, T2FuncCons.HangType, bs, out msg);
         }
 
@@ -57,21 +57,21 @@ namespace Program.Tests.Delist
         {
             Assert.Equal(new[] { "1:9.50:2000", "2:10.50:3000" }, Listed("600001"));
             string msg;
-            Assert.True(Delist(T2FuncCons.FunCancelWithhold, 1000, 10.5m, out msg), msg);
+            Assert.True(Delist(T2FuncCons.FunCancelOffset, 1000, 10.5m, out msg), msg);
             Assert.Equal(new[] { "1:9.50:2000", "2:10.50:2000" }, Listed("600001"));
             DataRow deal = Wait(cb => T2Func.QueryTodayDeal(cb)).Rows.Cast<DataRow>().Last();
             Assert.Equal("1000|10.50|1", deal["business_amount"] + "|" + deal["business_price"] + "|" + deal["entrust_bs"]);
 
             // 多于挂单的部分不留在委托簿上：冻结的资金放回
-            Assert.True(Delist(T2FuncCons.FunCancelWithhold, 5000, 10.5m, out msg), msg);
+            Assert.True(Delist(T2FuncCons.FunCancelOffset, 5000, 10.5m, out msg), msg);
             Assert.Equal(new[] { "1:9.50:2000" }, Listed("600001"));
             DataRow funds = Wait(cb => T2Func.QueryFunds(cb)).Rows[0];
             Assert.Equal(10000000m - 31500m, Convert.ToDecimal(funds["current_balance"]));
             Assert.Equal(0m, Convert.ToDecimal(funds["frozen_balance"]));
 
-            Assert.False(Delist(T2FuncCons.FunCancelOffset, 500, 9.6m, out msg));
+            Assert.False(Delist(T2FuncCons.FunCancelWithhold, 500, 9.6m, out msg));
             Assert.Equal("没有该价格的挂牌委托", msg);
-            Assert.True(Delist(T2FuncCons.FunCancelOffset, 500, 9.5m, out msg), msg);
+            Assert.True(Delist(T2FuncCons.FunCancelWithhold, 500, 9.5m, out msg), msg);
             Assert.Equal(new[] { "1:9.50:1500" }, Listed("600001"));
             DataRow hold = Wait(cb => T2Func.QueryHold("", cb)).Rows.Cast<DataRow>().First(r => r["goods_code"].ToString() == "600001");
             Assert.Equal(2500m, Convert.ToDecimal(hold["current_amount"]));

@@ -32,7 +32,7 @@ namespace Program.Tests.Entrust
 
             protected override void OnStockCodeChange(string v)
             {
-                curStock = string.IsNullOrEmpty(v) ? null : new Stock() { ProdCode = v, HqTypeCode = "DZQIHVMKT.SPOT", SharesPerHand = 100 };
+                curStock = string.IsNullOrEmpty(v) ? null : new Stock() { ProdCode = v, HqTypeCode = "CNAEQUEMKT.ESA.M", SharesPerHand = 100 };
                 DB.Database.Database.QuoteStock = curStock;
             }
         }

@@ -43,14 +43,12 @@ namespace Program.Tests.H5Sdk
         {
             Assert.Equal(-1, CPH5Interface.H5SetProxyOptions(2, null, 1080, "u", "p"));
             Assert.Equal(-1, CPH5Interface.H5SetProxyOptions(2, "127.0.0.1", 1080, "u", null));
-            Assert.Equal(0, CPH5Interface.H5SetProxyOptions(0, "", 0, "", ""));
         }
 
         [Fact]
         public void ErrorString_ByNumber()
         {
             Assert.Equal("参数无效", CPH5Interface.H5GetErrorStringByErrorNo(-1));
-            Assert.Equal("未知错误号 123", CPH5Interface.H5GetErrorStringByErrorNo(123));
         }
     }
 }

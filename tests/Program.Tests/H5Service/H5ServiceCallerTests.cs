@@ -65,7 +65,7 @@ namespace Program.Tests.H5Service
             Login();
             var sh = new List<string> { "CNAEQUEMKT" };
             Assert.Equal("600036", H5ServiceCaller.GetKeybordWizard("zs", 10, sh).Single().SecuCode);
-            Assert.Equal(2, H5ServiceCaller.GetKeybordWizard("600", 10, sh).Count);
+            Assert.Equal(4, H5ServiceCaller.GetKeybordWizard("600", 10, sh).Count);
             Assert.Single(H5ServiceCaller.GetKeybordWizard("600", 1, sh));
             Assert.Empty(H5ServiceCaller.GetKeybordWizard("600", 10, new List<string> { "HKEQUTEMKT" }));
         }

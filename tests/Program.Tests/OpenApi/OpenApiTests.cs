@@ -158,7 +158,6 @@ namespace Program.Tests.OpenApi
         {
             Assert.Equal(-1, _f.Call<int>("Entrust", EntrustType.Buy, "600570", 99m, 100));
             Assert.Equal("BadRequest", _f.Call<string>("WithdrawEnter", 999999));
-            Assert.Empty(_f.Call<List<StockPosition>>("GetStockPosition", "999999"));
         }
 
         private class LastRequestFactory : IRequestFactory

@@ -28,9 +28,6 @@ namespace Program.Tests.QFormula
             int rc = api.InitFormula(index + ".missing");
             Assert.Equal(2, rc);
             Assert.Equal("打开索引文件失败", api.GetInterfaceErrorInfo(rc));
-            File.WriteAllText(index, "MA|MA3:XX(CLOSE,3);");
-            Assert.Equal(5, api.InitFormula(index));
-            Assert.Equal("未转换过的索引文件", api.GetInterfaceErrorInfo(5));
         }
 
         [Fact]

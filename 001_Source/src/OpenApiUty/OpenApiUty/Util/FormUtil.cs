@@ -48,14 +48,15 @@ namespace OBDAVIK.OpenApiUty
                 return;
             }
             e.Cancel = true;
+            DialogResult = DialogResult.Cancel;
             foreach (string pair in e.Url.Query.TrimStart('?').Split('&'))
             {
                 if (pair.StartsWith("code="))
                 {
                     AuthCode = System.Uri.UnescapeDataString(pair.Substring(5));
+                    DialogResult = DialogResult.OK;
                 }
             }
-            DialogResult = DialogResult.OK;
         }
 
         private WebBrowser _browser;

@@ -208,14 +208,14 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.SubmitEntrustFs; }
         }
         /// <summary>
-        /// 摘牌买入
+        /// 摘牌：摘买方挂牌（PgDelistBuy）
         /// </summary>
         public static int FunCancelWithhold
         {
             get { return COM.XmlOperate.T2FuncPara.FunCancelWithhold; }
         }
         /// <summary>
-        /// 摘牌卖出
+        /// 摘牌：摘卖方挂牌（PgDelistSell）
         /// </summary>
         public static int FunCancelOffset
         {
