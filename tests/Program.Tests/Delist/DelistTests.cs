@@ -1,14 +1,13 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Threading;
 using COM.Model;
 using COM.T2;
 using COM.XmlOperate;
 using Galriro.SpotSale.T2;
-using HSUCF.Communication;
 using HSUCF.WPF.Core;
 using Xunit;
+using static Program.Tests.T2.T2LinkTests;
 
 namespace Program.Tests.Delist
 {
@@ -25,17 +24,6 @@ namespace Program.Tests.Delist
             XMLForTxtHelper.SaveSpotSaleTxt();
             UcfContext.T2.Connect("127.0.0.1:9130");
             GlobalData.UserId = "10001";
-        }
-
-        private static DataTable Wait(Func<OnReceivedDataTableDelegate, bool> call)
-        {
-            DataTable result = null;
-            using (ManualResetEvent done = new ManualResetEvent(false))
-            {
-                Assert.True(call((msg, dt) => { result = dt; done.Set(); }));
-                Assert.True(done.WaitOne(10000));
-            }
-            return result;
         }
 
         /// <summary>商品的他方挂单：方向:价格:剩余数量</summary>

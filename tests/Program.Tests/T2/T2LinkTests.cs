@@ -27,7 +27,7 @@ namespace Program.Tests.T2
         }
 
         /// <summary>异步查询：等回调送来的应答</summary>
-        private static DataTable Wait(Func<OnReceivedDataTableDelegate, bool> call)
+        internal static DataTable Wait(Func<OnReceivedDataTableDelegate, bool> call)
         {
             DataTable result = null;
             using (ManualResetEvent done = new ManualResetEvent(false))
