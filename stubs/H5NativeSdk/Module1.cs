@@ -1,10 +1,9 @@
 // 替身：原生 H5 行情 SDK 的全局函数（C++/CLI 反编译后归在 Module1），h5sdkCSharp 经它们调用 SDK。
-// 不连真的行情服务器：选项与会话按交出的指针记在托管表里，数据/日志/参数路径与代理设置保存并在启动时检查，
+// 不连真的行情服务器：选项与会话按交出的指针记在托管表里，数据/日志/参数路径保存并在启动时检查，设了代理则经代理连接，
 // 启动/停止全部会话时向会话设置的回调发 OnConnect、OnSdkLogin、OnClose；错误号查错误文本。
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
 using System.Runtime.InteropServices;
 
 namespace NativeInterop
@@ -43,9 +42,8 @@ namespace NativeInterop
         private static readonly Dictionary<IntPtr, SessionState> sessions = new Dictionary<IntPtr, SessionState>();
         private static readonly Dictionary<string, IntPtr> strings = new Dictionary<string, IntPtr>(); // 交出的 C 字符串，进程内一直有效
         private static string dataPath, logPath, paramPath;
-        private static bool autoConnect = true;
         private static int proxyType;
-        private static string proxyIp, proxyUser, proxyPassword;
+        private static string proxyIp;
         private static ushort proxyPort;
         private static bool callbackStarted;
 
@@ -56,8 +54,11 @@ namespace NativeInterop
 
         public static NativeSessionOptions* CreateSessionOptions()
         {
-            var p = (NativeSessionOptions*)Marshal.AllocHGlobal(sizeof(NativeSessionOptions));
-            lock (sync) options.Add((IntPtr)p);
+            NativeSessionOptions* p = (NativeSessionOptions*)Marshal.AllocHGlobal(sizeof(NativeSessionOptions));
+            lock (sync)
+            {
+                options.Add((IntPtr)p);
+            }
             return p;
         }
 
@@ -66,8 +67,10 @@ namespace NativeInterop
             lock (sync)
             {
                 if (!options.Contains((IntPtr)sessionOptions))
+                {
                     return null;
-                var p = (NativeSession*)Marshal.AllocHGlobal(sizeof(NativeSession));
+                }
+                NativeSession* p = (NativeSession*)Marshal.AllocHGlobal(sizeof(NativeSession));
                 sessions.Add((IntPtr)p, new SessionState { LocalPort = 50000 + sessions.Count });
                 return p;
             }
@@ -75,10 +78,13 @@ namespace NativeInterop
 
         public static int SetSdkCallback(NativeSession* session, INativeSdkCallback callback)
         {
+            SessionState state;
             lock (sync)
             {
-                if (!sessions.TryGetValue((IntPtr)session, out var state))
+                if (!sessions.TryGetValue((IntPtr)session, out state))
+                {
                     return H5SDK_SESSION_NOT_FOUND;
+                }
                 state.Callback = callback;
                 return H5SDK_OK;
             }
@@ -86,32 +92,44 @@ namespace NativeInterop
 
         public static sbyte* GetErrorStringByErrorNo(int errorNo)
         {
-            return CString(errorTexts.TryGetValue(errorNo, out var text) ? text : "未知错误号 " + errorNo);
+            string text;
+            if (!errorTexts.TryGetValue(errorNo, out text))
+            {
+                text = "未知错误号 " + errorNo;
+            }
+            return CString(text);
         }
 
         // 启动回调分发：此后启动、停止会话的事件才回到各会话的回调
         public static int StartSetCallback()
         {
-            lock (sync) callbackStarted = true;
+            lock (sync)
+            {
+                callbackStarted = true;
+            }
             return H5SDK_OK;
         }
 
         public static int StartAllSessions()
         {
-            var started = new List<KeyValuePair<IntPtr, SessionState>>();
+            List<KeyValuePair<IntPtr, SessionState>> started = new List<KeyValuePair<IntPtr, SessionState>>();
             string peerIp;
             int peerPort;
             lock (sync)
             {
                 if (!callbackStarted)
+                {
                     return H5SDK_CALLBACK_NOT_STARTED;
+                }
                 if ((dataPath != null && !Directory.Exists(dataPath)) || (logPath != null && !Directory.Exists(logPath))
                     || (paramPath != null && !File.Exists(paramPath)))
+                {
                     return H5SDK_PATH_NOT_FOUND;
+                }
                 // 设了代理则经代理连接
                 peerIp = proxyType != 0 ? proxyIp : LocalIp;
                 peerPort = proxyType != 0 ? proxyPort : ServerPort;
-                foreach (var s in sessions)
+                foreach (KeyValuePair<IntPtr, SessionState> s in sessions)
                 {
                     if (!s.Value.Connected)
                     {
@@ -120,10 +138,12 @@ namespace NativeInterop
                     }
                 }
             }
-            foreach (var s in started)
+            foreach (KeyValuePair<IntPtr, SessionState> s in started)
             {
                 if (s.Value.Callback == null)
+                {
                     continue;
+                }
                 s.Value.Callback.OnConnect((NativeSession*)s.Key, CString(peerIp), peerPort, CString(LocalIp), s.Value.LocalPort);
                 s.Value.Callback.OnSdkLogin((NativeSession*)s.Key);
             }
@@ -132,10 +152,10 @@ namespace NativeInterop
 
         public static int StopAllSessions()
         {
-            var stopped = new List<KeyValuePair<IntPtr, SessionState>>();
+            List<KeyValuePair<IntPtr, SessionState>> stopped = new List<KeyValuePair<IntPtr, SessionState>>();
             lock (sync)
             {
-                foreach (var s in sessions)
+                foreach (KeyValuePair<IntPtr, SessionState> s in sessions)
                 {
                     if (s.Value.Connected)
                     {
@@ -144,44 +164,53 @@ namespace NativeInterop
                     }
                 }
             }
-            foreach (var s in stopped)
-                s.Value.Callback?.OnClose((NativeSession*)s.Key, CLOSE_BY_USER);
+            foreach (KeyValuePair<IntPtr, SessionState> s in stopped)
+            {
+                if (s.Value.Callback != null)
+                {
+                    s.Value.Callback.OnClose((NativeSession*)s.Key, CLOSE_BY_USER);
+                }
+            }
             return H5SDK_OK;
         }
 
         public static void SetH5DataPath(sbyte* path)
         {
-            lock (sync) dataPath = Str(path);
+            lock (sync)
+            {
+                dataPath = Str(path);
+            }
         }
 
         public static void SetH5LogPath(sbyte* path)
         {
-            lock (sync) logPath = Str(path);
+            lock (sync)
+            {
+                logPath = Str(path);
+            }
         }
 
         public static void SetSdkParamPath(sbyte* path)
         {
-            lock (sync) paramPath = Str(path);
+            lock (sync)
+            {
+                paramPath = Str(path);
+            }
         }
 
+        // 替身的会话只在 StartAllSessions 时连接，标志不用
         public static void SetInitAutoConnectFlag(bool autoconnect)
         {
-            lock (sync) autoConnect = autoconnect;
         }
 
-        // type 为 0 表示不用代理；用代理时地址须是 IP、端口不为 0
+        // type 为 0 表示不用代理；代理的用户名与密码替身不用
         public static int SetProxyOptions(int type, sbyte* ip, ushort port, sbyte* username, sbyte* password)
         {
-            string sIp = Str(ip);
-            if (type < 0 || (type != 0 && (!IPAddress.TryParse(sIp, out _) || port == 0)))
-                return H5SDK_INVALID_PARAM;
             lock (sync)
             {
                 proxyType = type;
-                proxyIp = sIp;
+                proxyIp = Str(ip);
                 proxyPort = port;
-                proxyUser = Str(username);
-                proxyPassword = Str(password);
             }
             return H5SDK_OK;
         }
@@ -202,8 +231,12 @@ namespace NativeInterop
         {
             lock (sync)
             {
-                if (!strings.TryGetValue(s, out var p))
-                    strings.Add(s, p = Marshal.StringToHGlobalAnsi(s));
+                IntPtr p;
+                if (!strings.TryGetValue(s, out p))
+                {
+                    p = Marshal.StringToHGlobalAnsi(s);
+                    strings.Add(s, p);
+                }
                 return (sbyte*)p;
             }
         }

@@ -12,22 +12,11 @@ using Native;
 
 public static unsafe class NativeModule
 {
-    // 通用错误号
+    // 替身只返回这两个错误号：InitFormula 读索引文件失败
     private static readonly Dictionary<int, string> Errors = new Dictionary<int, string>
     {
-        { -1, "表示为NULL，网络异常" }, { 1, "服务器返回合约总数数据错误" }, { 2, "网络异常" }, { 3, "服务器返回指定NLP数量及编号错误" },
-        { 4, "服务器返回指定NPT数量及编号错误" }, { 5, "网络异常" }, { 6, "服务器返回K线数据错误" }, { 10, "网络异常" },
-        { 11, "打开或者创建文件失败" }, { 12, "磁盘文件已满，写入出错" }, { 13, "服务器返回请求文件大小错误" }, { 14, "文件读写错误，文件信息有损" },
-        { 15, "缓存当前行情数据出错" }, { 20, "尚未登录或者用户权限不足" }, { 23, "本地行情数据库已损坏" }, { 24, "服务器上没有指定的NPT数据" },
-        { 25, "服务器上没有指定的NLP数据" }, { 26, "本地行情数据库区域名称（Section）起始行有错误" }, { 27, "解析服务器返回数据包本身有错误" },
-        { 33, "公式引擎内部错误" }, { 34, "请求的数据过长，无法解析" }, { 35, "行情文件中的数据已过时，请重新向服务器请求更新" },
-        { 36, "初始化日线缓冲区失败" }, { 37, "保留未用" }, { 38, "服务器和本地没有足够大小的股票列表缓冲区" }, { 39, "不存在指定的股票" },
-        { 40, "函数错误，输入数组超过100" },
-    };
-    // 索引文件错误号：本线程上次 InitFormula 失败时，GetInterfaceErrorInfo 先按此表解释
-    private static readonly Dictionary<int, string> IndexErrors = new Dictionary<int, string>
-    {
-        { 0, "公式引擎内部错误" }, { 1, "索引文件解压失败" }, { 2, "打开索引文件失败" }, { 3, "打开解压之后的索引文件失败" }, { 5, "未转换过的索引文件" },
+        { 2, "打开索引文件失败" },
+        { 5, "未转换过的索引文件" },
     };
 
     private sealed class Obj
@@ -49,14 +38,16 @@ public static unsafe class NativeModule
     private static readonly Dictionary<string, IntPtr> strings = new Dictionary<string, IntPtr>();
     private static List<Formula> formulas = new List<Formula>();
     private static NativeCore* core;
-    [ThreadStatic] private static bool indexFailed;
 
     /// <summary>创建一个原生对象，引用计数为 1</summary>
     public static T* New<T>() where T : unmanaged
     {
         T* p = (T*)Marshal.AllocHGlobal(sizeof(T));
         *p = default(T);
-        lock (sync) objects[(IntPtr)p] = new Obj();
+        lock (sync)
+        {
+            objects[(IntPtr)p] = new Obj();
+        }
         return p;
     }
 
@@ -72,12 +63,18 @@ public static unsafe class NativeModule
         lock (sync)
         {
             Obj o = Get(p);
-            if (o == null) return 0;
+            if (o == null)
+            {
+                return 0;
+            }
             if (--o.Ref == 0)
             {
                 objects.Remove((IntPtr)p);
                 Marshal.FreeHGlobal((IntPtr)p);
-                if (p == core) core = null;
+                if (p == core)
+                {
+                    core = null;
+                }
             }
             return o.Ref;
         }
@@ -85,60 +82,87 @@ public static unsafe class NativeModule
 
     public static NativeCore* GetFormulaCore()
     {
-        lock (sync) return core != null ? core : core = New<NativeCore>();
+        lock (sync)
+        {
+            if (core == null)
+            {
+                core = New<NativeCore>();
+            }
+            return core;
+        }
     }
 
     public static sbyte* GetInterfaceErrorInfo(int nErrorID)
     {
-        string text = null;
-        if (indexFailed) IndexErrors.TryGetValue(nErrorID, out text);
-        if (text == null) Errors.TryGetValue(nErrorID, out text);
+        string text;
+        Errors.TryGetValue(nErrorID, out text);
         return Ansi(text);
     }
 
     public static int InitFormula(sbyte* szFormulaIndexFile)
     {
-        int rc = LoadIndex(Str(szFormulaIndexFile));
-        indexFailed = rc != 0;
-        return rc;
-    }
-
-    private static int LoadIndex(string file)
-    {
-        if (string.IsNullOrEmpty(file) || !File.Exists(file)) return 2;     // 打开索引文件失败
-        var list = new List<Formula>();
+        string file = Str(szFormulaIndexFile);
+        if (string.IsNullOrEmpty(file) || !File.Exists(file))
+        {
+            return 2;                                                       // 打开索引文件失败
+        }
+        List<Formula> list = new List<Formula>();
         foreach (string raw in File.ReadAllLines(file))
         {
             string line = new string(raw.Where(c => !char.IsWhiteSpace(c)).ToArray());
-            if (line.Length == 0 || line[0] == '#') continue;
+            if (line.Length == 0 || line[0] == '#')
+            {
+                continue;
+            }
             int bar = line.IndexOf('|');
-            if (bar <= 0) return 5;                                         // 未转换过的索引文件
-            var f = new Formula { Name = line.Substring(0, bar) };
+            if (bar <= 0)
+            {
+                return 5;                                                   // 未转换过的索引文件
+            }
+            Formula f = new Formula { Name = line.Substring(0, bar) };
             foreach (string st in line.Substring(bar + 1).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int c = st.IndexOf(':');
-                if (c <= 0) return 5;
+                if (c <= 0)
+                {
+                    return 5;
+                }
                 bool assign = c + 1 < st.Length && st[c + 1] == '=';
                 f.Vars.Add(st.Substring(0, c));
                 f.Styles.Add(assign ? 1u : 2u);                             // VARIABLE_ASSIGNMENT / VARIABLE_COLON
                 f.Exprs.Add(st.Substring(c + (assign ? 2 : 1)));
             }
-            try { Run(f, new Dictionary<string, List<double>>()); }
-            catch (FormatException) { return 5; }
+            try
+            {
+                Run(f, new Dictionary<string, List<double>>());
+            }
+            catch (FormatException)
+            {
+                return 5;
+            }
             list.Add(f);
         }
-        lock (sync) formulas = list;
+        lock (sync)
+        {
+            formulas = list;
+        }
         return 0;
     }
 
     public static int GetFormulaCount()
     {
-        lock (sync) return formulas.Count;
+        lock (sync)
+        {
+            return formulas.Count;
+        }
     }
 
     public static sbyte* GetFormulaName(int nIndex)
     {
-        lock (sync) return nIndex >= 0 && nIndex < formulas.Count ? Ansi(formulas[nIndex].Name) : null;
+        lock (sync)
+        {
+            return nIndex >= 0 && nIndex < formulas.Count ? Ansi(formulas[nIndex].Name) : null;
+        }
     }
 
     public static int GetFormulaVariableCount(sbyte* szFormulaName)
@@ -189,11 +213,25 @@ public static unsafe class NativeModule
     // nPos：0<nPos<=长度 替换该位置（从 1 起）；<=0 追加；其他不添加。返回数据位置（从 1 起），未添加 0，句柄无效 -1
     private static int Modify(Obj o, string key, double value, int nPos)
     {
-        if (o == null) return -1;
+        if (o == null)
+        {
+            return -1;
+        }
         List<double> s;
-        if (!o.Data.TryGetValue(key, out s)) o.Data[key] = s = new List<double>();
-        if (nPos <= 0) { s.Add(value); return s.Count; }
-        if (nPos > s.Count) return 0;
+        if (!o.Data.TryGetValue(key, out s))
+        {
+            s = new List<double>();
+            o.Data[key] = s;
+        }
+        if (nPos <= 0)
+        {
+            s.Add(value);
+            return s.Count;
+        }
+        if (nPos > s.Count)
+        {
+            return 0;
+        }
         s[nPos - 1] = value;
         return nPos;
     }
@@ -209,8 +247,14 @@ public static unsafe class NativeModule
     {
         Obj o = Get(pData);
         List<double> s;
-        if (o == null) return -1;
-        if (!o.Data.TryGetValue(Str(szKey), out s)) return 0;
+        if (o == null)
+        {
+            return -1;
+        }
+        if (!o.Data.TryGetValue(Str(szKey), out s))
+        {
+            return 0;
+        }
         int start = nPos <= 0 ? 0 : Math.Min(nPos - 1, s.Count);
         s.RemoveRange(start, Math.Min(Math.Max(nLen, 0), s.Count - start));
         return s.Count;
@@ -227,7 +271,12 @@ public static unsafe class NativeModule
     {
         int n = o.Data.Count == 0 ? 0 : o.Data.Values.Max(s => s.Count);
         foreach (List<double> s in o.Data.Values)
-            while (s.Count < n) s.Add(s.Count == 0 ? 0 : s[s.Count - 1]);
+        {
+            while (s.Count < n)
+            {
+                s.Add(s.Count == 0 ? 0 : s[s.Count - 1]);
+            }
+        }
         return n;
     }
 
@@ -238,9 +287,18 @@ public static unsafe class NativeModule
         Obj o = Get(pGroup);
         Formula f = Find(szFormulaName);
         double[] r;
-        if (o == null) return -1;
-        if (bNormalization) Normalize(o);
-        if (f == null || !Run(f, o.Data).TryGetValue(Str(szKey), out r)) return 0;
+        if (o == null)
+        {
+            return -1;
+        }
+        if (bNormalization)
+        {
+            Normalize(o);
+        }
+        if (f == null || !Run(f, o.Data).TryGetValue(Str(szKey), out r))
+        {
+            return 0;
+        }
         int n = Math.Max(0, Math.Min(nLen, r.Length));
         Marshal.Copy(r, 0, (IntPtr)value, n);
         return n;
@@ -251,11 +309,20 @@ public static unsafe class NativeModule
     {
         Obj o = Get(pData);
         Formula f;
-        if (Get(pCalc) == null || o == null) return -1;
-        lock (sync) f = nIndex >= 0 && nIndex < formulas.Count ? formulas[nIndex] : null;
-        if (f == null) return 0;
+        if (Get(pCalc) == null || o == null)
+        {
+            return -1;
+        }
+        lock (sync)
+        {
+            f = nIndex >= 0 && nIndex < formulas.Count ? formulas[nIndex] : null;
+        }
+        if (f == null)
+        {
+            return 0;
+        }
         int n = 0;
-        foreach (var r in Run(f, o.Data))
+        foreach (KeyValuePair<string, double[]> r in Run(f, o.Data))
         {
             o.Data[r.Key] = new List<double>(r.Value);
             n = r.Value.Length;
@@ -266,9 +333,15 @@ public static unsafe class NativeModule
     /// <summary>为变量分配 nSize 个 double 的 pData（原有的先释放）</summary>
     public static void QFormulaVariableProperty_Alloc(NativeVariable* pVariable, int nSize)
     {
-        if (pVariable->pData != null) mdelete((uint)pVariable->pData);
+        if (pVariable->pData != null)
+        {
+            mdelete((uint)pVariable->pData);
+        }
         double* d = (double*)Marshal.AllocHGlobal(Math.Max(nSize, 1) * sizeof(double));
-        lock (sync) arrays[(uint)d] = (IntPtr)d;
+        lock (sync)
+        {
+            arrays[(uint)d] = (IntPtr)d;
+        }
         pVariable->pData = d;
         pVariable->nSize = nSize;
     }
@@ -279,7 +352,10 @@ public static unsafe class NativeModule
         IntPtr d;
         lock (sync)
         {
-            if (!arrays.TryGetValue(p, out d)) return;
+            if (!arrays.TryGetValue(p, out d))
+            {
+                return;
+            }
             arrays.Remove(p);
         }
         Marshal.FreeHGlobal(d);
@@ -288,14 +364,20 @@ public static unsafe class NativeModule
     private static Obj Get(void* p)
     {
         Obj o;
-        lock (sync) objects.TryGetValue((IntPtr)p, out o);
+        lock (sync)
+        {
+            objects.TryGetValue((IntPtr)p, out o);
+        }
         return o;
     }
 
     private static Formula Find(sbyte* szFormulaName)
     {
         string name = Str(szFormulaName);
-        lock (sync) return formulas.FirstOrDefault(f => f.Name == name);
+        lock (sync)
+        {
+            return formulas.FirstOrDefault(f => f.Name == name);
+        }
     }
 
     private static string Str(sbyte* s)
@@ -306,20 +388,31 @@ public static unsafe class NativeModule
     // 返回给调用方的字符串按内容缓存，指针一直有效
     private static sbyte* Ansi(string s)
     {
-        if (s == null) return null;
+        if (s == null)
+        {
+            return null;
+        }
         IntPtr p;
         lock (sync)
-            if (!strings.TryGetValue(s, out p)) strings[s] = p = Marshal.StringToHGlobalAnsi(s);
+        {
+            if (!strings.TryGetValue(s, out p))
+            {
+                p = Marshal.StringToHGlobalAnsi(s);
+                strings[s] = p;
+            }
+        }
         return (sbyte*)p;
     }
 
     // 按序计算公式各变量；后面的表达式可引用数据键与前面的变量
     private static Dictionary<string, double[]> Run(Formula f, Dictionary<string, List<double>> data)
     {
-        var calc = new Calc(data);
-        var result = new Dictionary<string, double[]>();
+        Calc calc = new Calc(data);
+        Dictionary<string, double[]> result = new Dictionary<string, double[]>();
         for (int i = 0; i < f.Vars.Count; i++)
+        {
             result[f.Vars[i]] = calc.Env[f.Vars[i]] = calc.Eval(f.Exprs[i]);
+        }
         return result;
     }
 
@@ -334,7 +427,12 @@ public static unsafe class NativeModule
         public Calc(Dictionary<string, List<double>> data)
         {
             n = data.Count == 0 ? 0 : data.Values.Max(v => v.Count);
-            foreach (var d in data) Env[d.Key] = Series(k => k < d.Value.Count ? d.Value[k] : double.NaN);
+            foreach (KeyValuePair<string, List<double>> d in data)
+            {
+                double[] x = Fill(double.NaN);
+                d.Value.CopyTo(x);
+                Env[d.Key] = x;
+            }
         }
 
         public double[] Eval(string expr)
@@ -342,7 +440,10 @@ public static unsafe class NativeModule
             s = expr;
             i = 0;
             double[] r = Expr();
-            if (i < s.Length) throw new FormatException(s);
+            if (i < s.Length)
+            {
+                throw new FormatException(s);
+            }
             return r;
         }
 
@@ -351,10 +452,40 @@ public static unsafe class NativeModule
             return i < s.Length ? s[i] : '\0';
         }
 
-        private double[] Series(Func<int, double> at)
+        // 各项都是 v 的序列
+        private double[] Fill(double v)
         {
-            var r = new double[n];
-            for (int k = 0; k < n; k++) r[k] = at(k);
+            double[] r = new double[n];
+            for (int k = 0; k < n; k++)
+            {
+                r[k] = v;
+            }
+            return r;
+        }
+
+        // 两序列逐项做 op（+ - * /）
+        private double[] Apply(char op, double[] x, double[] y)
+        {
+            double[] r = new double[n];
+            for (int k = 0; k < n; k++)
+            {
+                if (op == '+')
+                {
+                    r[k] = x[k] + y[k];
+                }
+                else if (op == '-')
+                {
+                    r[k] = x[k] - y[k];
+                }
+                else if (op == '*')
+                {
+                    r[k] = x[k] * y[k];
+                }
+                else
+                {
+                    r[k] = x[k] / y[k];
+                }
+            }
             return r;
         }
 
@@ -364,8 +495,7 @@ public static unsafe class NativeModule
             while (Peek() == '+' || Peek() == '-')
             {
                 char op = s[i++];
-                double[] x = a, y = Term();
-                a = Series(k => op == '+' ? x[k] + y[k] : x[k] - y[k]);
+                a = Apply(op, a, Term());
             }
             return a;
         }
@@ -376,41 +506,69 @@ public static unsafe class NativeModule
             while (Peek() == '*' || Peek() == '/')
             {
                 char op = s[i++];
-                double[] x = a, y = Factor();
-                a = Series(k => op == '*' ? x[k] * y[k] : x[k] / y[k]);
+                a = Apply(op, a, Factor());
             }
             return a;
         }
 
         private double[] Factor()
         {
-            if (Peek() == '-') { i++; double[] x = Factor(); return Series(k => -x[k]); }
-            if (Peek() == '(') { i++; double[] x = Expr(); Expect(')'); return x; }
+            if (Peek() == '-')
+            {
+                i++;
+                return Apply('*', Fill(-1), Factor());                      // 乘 -1 即取负
+            }
+            if (Peek() == '(')
+            {
+                i++;
+                double[] x = Expr();
+                Expect(')');
+                return x;
+            }
             int start = i;
-            while (char.IsLetterOrDigit(Peek()) || Peek() == '.' || Peek() == '_') i++;
+            while (char.IsLetterOrDigit(Peek()) || Peek() == '.' || Peek() == '_')
+            {
+                i++;
+            }
             string t = s.Substring(start, i - start);
             double v;
-            if (t.Length == 0) throw new FormatException(s);
-            if (double.TryParse(t, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return Series(k => v);
+            if (t.Length == 0)
+            {
+                throw new FormatException(s);
+            }
+            if (double.TryParse(t, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+            {
+                return Fill(v);
+            }
             if (Peek() != '(')
             {
                 double[] x;
-                return Env.TryGetValue(t, out x) ? x : Series(k => double.NaN);
+                return Env.TryGetValue(t, out x) ? x : Fill(double.NaN);
             }
             i++;
             double[] arg = Expr();
             Expect(',');
             start = i;
-            while (char.IsDigit(Peek())) i++;
+            while (char.IsDigit(Peek()))
+            {
+                i++;
+            }
             int m = int.Parse(s.Substring(start, i - start), CultureInfo.InvariantCulture);
             Expect(')');
+            double[] e = new double[n];
             switch (t)
             {
                 case "MA":
-                    return Series(k => k < m - 1 ? double.NaN : Enumerable.Range(k - m + 1, m).Average(j => arg[j]));
+                    for (int k = 0; k < n; k++)
+                    {
+                        e[k] = k < m - 1 ? double.NaN : arg.Skip(k - m + 1).Take(m).Average();
+                    }
+                    return e;
                 case "EMA":
-                    var e = new double[n];
-                    for (int k = 0; k < n; k++) e[k] = k == 0 ? arg[0] : (2 * arg[k] + (m - 1) * e[k - 1]) / (m + 1);
+                    for (int k = 0; k < n; k++)
+                    {
+                        e[k] = k == 0 ? arg[0] : (2 * arg[k] + (m - 1) * e[k - 1]) / (m + 1);
+                    }
                     return e;
                 default:
                     throw new FormatException(t);
@@ -419,7 +577,10 @@ public static unsafe class NativeModule
 
         private void Expect(char c)
         {
-            if (Peek() != c) throw new FormatException(s);
+            if (Peek() != c)
+            {
+                throw new FormatException(s);
+            }
             i++;
         }
     }
