@@ -5,7 +5,7 @@ namespace HSUCF.WPF.Controls
 {
     public static class HsMessageBox
     {
-        public static MessageBoxResult Show(string message, string caption = "", MessageBoxButton button = MessageBoxButton.OK)
+        public static MessageBoxResult Show(string message, string caption, MessageBoxButton button)
         {
             return MessageBox.Show(message, caption, button);
         }
@@ -13,8 +13,6 @@ namespace HSUCF.WPF.Controls
         public static MessageBoxResult Show(Window owner, string message, string caption = "", MessageBoxButton button = MessageBoxButton.OK,
             MessageBoxImage image = MessageBoxImage.None, MessageBoxResult defaultResult = MessageBoxResult.None)
         {
-            if (owner == null)
-                return MessageBox.Show(message, caption, button, image, defaultResult);
             return MessageBox.Show(owner, message, caption, button, image, defaultResult);
         }
     }

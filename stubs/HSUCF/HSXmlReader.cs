@@ -27,7 +27,9 @@ namespace HSUCF.Tools
         public XmlNodeList GetXmlNodeList(string xpath)
         {
             if (Document == null || Document.DocumentElement == null)
+            {
                 return null;
+            }
             XmlNodeList list = Document.DocumentElement.SelectNodes(xpath);
             return list.Count > 0 ? list : Document.SelectNodes(xpath);
         }

@@ -42,13 +42,9 @@ namespace HSUCF.WPF.Core
             return true;
         }
 
-        /// <summary>XAML 传入的参数常为字符串，按 T 转换</summary>
         public void Execute(object parameter)
         {
-            if (parameter == null || parameter is T)
-                _execute((T)parameter);
-            else
-                _execute((T)Convert.ChangeType(parameter, typeof(T)));
+            _execute((T)parameter);
         }
     }
 }

@@ -13,19 +13,18 @@ namespace HSUCF.WPF.Core
             get { return t2; }
         }
 
-        /// <summary>当前登录的账号</summary>
-        public static string User { get; private set; }
-
+        /// <summary>当前账号：程序不读回，替身不保存</summary>
         public static void SetUser(string account)
         {
-            User = account;
         }
 
         /// <summary>取得某主题的 MC2 订阅者；T2 未连接时抛出 MC2Exception</summary>
         public static IMC2Subscriber GetSubscriber(string topic, int timeout)
         {
             if (!t2.Connected)
+            {
                 throw new MC2Exception("T2未连接，不能订阅主题 " + topic);
+            }
             return new MC2Subscriber(t2.Server);
         }
     }

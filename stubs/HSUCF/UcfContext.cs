@@ -25,7 +25,9 @@ namespace HSUCF.WPF.Core
                         XmlDocument doc = new XmlDocument();
                         doc.Load(file);
                         foreach (XmlElement add in doc.SelectNodes("/configuration/appSettings/add"))
+                        {
                             settings[add.GetAttribute("key")] = add.GetAttribute("value");
+                        }
                     }
                     configSettings = settings;
                 }

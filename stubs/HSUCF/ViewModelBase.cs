@@ -12,10 +12,6 @@ namespace HSUCF.WPF.Core
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public ViewModelBase()
-        {
-        }
-
         protected T GetValue<T>(Expression<Func<T>> property)
         {
             object value;
@@ -33,7 +29,9 @@ namespace HSUCF.WPF.Core
         {
             PropertyChangedEventHandler handler = PropertyChanged;
             if (handler != null)
+            {
                 handler(this, new PropertyChangedEventArgs(propertyName));
+            }
         }
 
         private static string GetName<T>(Expression<Func<T>> property)

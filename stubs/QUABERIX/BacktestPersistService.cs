@@ -14,15 +14,18 @@ namespace QUABERIX.Engine.BackTesting
 
     public class BacktestPersistService
     {
-        public static BacktestPersistService Instance { get; } = new BacktestPersistService();
+        public static readonly BacktestPersistService Instance = new BacktestPersistService();
 
         private readonly string _file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "strategies.xml");
         private readonly XmlSerializer _serializer = new XmlSerializer(typeof(List<BacktestRecord>));
 
         public List<BacktestRecord> GetStrategies()
         {
-            if (!File.Exists(_file)) return new List<BacktestRecord>();
-            using (var stream = File.OpenRead(_file))
+            if (!File.Exists(_file))
+            {
+                return new List<BacktestRecord>();
+            }
+            using (FileStream stream = File.OpenRead(_file))
             {
                 return (List<BacktestRecord>)_serializer.Deserialize(stream);
             }
@@ -35,15 +38,15 @@ namespace QUABERIX.Engine.BackTesting
 
         public void AddStrategy(StrategyInfo strategy)
         {
-            var records = GetStrategies();
+            List<BacktestRecord> records = GetStrategies();
             records.Add(new BacktestRecord { StrategyInfo = strategy });
             Write(records);
         }
 
         public void UpdateStrategy(StrategyInfo strategy)
         {
-            var records = GetStrategies();
-            foreach (var record in records.Where(o => o.StrategyInfo.StrategyId == strategy.StrategyId))
+            List<BacktestRecord> records = GetStrategies();
+            foreach (BacktestRecord record in records.Where(o => o.StrategyInfo.StrategyId == strategy.StrategyId))
             {
                 record.StrategyInfo = strategy;
             }
@@ -52,14 +55,14 @@ namespace QUABERIX.Engine.BackTesting
 
         public void DeleteStrategy(string strategyId)
         {
-            var records = GetStrategies();
+            List<BacktestRecord> records = GetStrategies();
             records.RemoveAll(o => o.StrategyInfo.StrategyId == strategyId);
             Write(records);
         }
 
         private void Write(List<BacktestRecord> records)
         {
-            using (var stream = File.Create(_file))
+            using (FileStream stream = File.Create(_file))
             {
                 _serializer.Serialize(stream, records);
             }

@@ -7,7 +7,6 @@ namespace QUABERIX.Engine.BackTesting
     public abstract class BaseStrategyEngine
     {
         public event EventHandler<List<IMessage>> MessageEvent;
-        public event EventHandler<DebugMessage> DebugEvent;
         public event EventHandler<ResultMessage> ResultEvent;
 
         public abstract string Name { get; }
@@ -22,17 +21,27 @@ namespace QUABERIX.Engine.BackTesting
 
         protected virtual void OnMessageEvent(List<IMessage> messages)
         {
-            MessageEvent?.Invoke(this, messages);
+            EventHandler<List<IMessage>> handler = MessageEvent;
+            if (handler != null)
+            {
+                handler(this, messages);
+            }
         }
 
+        /// <summary>
+        /// 替身宿主不处理调试消息
+        /// </summary>
         protected virtual void OnDebugEvent(DebugMessage message)
         {
-            DebugEvent?.Invoke(this, message);
         }
 
         protected virtual void OnResultEvent(ResultMessage result)
         {
-            ResultEvent?.Invoke(this, result);
+            EventHandler<ResultMessage> handler = ResultEvent;
+            if (handler != null)
+            {
+                handler(this, result);
+            }
         }
     }
 

@@ -50,11 +50,9 @@ namespace QUABERIX.Engine.BackTesting
         public ProfilerMessage(DateTime time, string card)
         {
             Time = time;
-            Card = card;
         }
 
         public DateTime Time { get; set; }
-        public string Card { get; set; }
     }
 
     public enum DebugStatus
@@ -68,11 +66,9 @@ namespace QUABERIX.Engine.BackTesting
         public DebugMessage(DebugStatus status, string filePath)
         {
             Status = status;
-            FilePath = filePath;
         }
 
         public DateTime Time { get; set; }
         public DebugStatus Status { get; set; }
-        public string FilePath { get; set; }
     }
 }

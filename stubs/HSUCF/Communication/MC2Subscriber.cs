@@ -8,14 +8,14 @@ namespace HSUCF.Communication
 {
     public class SubscribeRecvData
     {
-        public string TopicName { get; set; }
     }
 
     public delegate void OnReceivedPubMsgEventHandler(int subscribeID, byte[] data, SubscribeRecvData appendData);
 
     public class MC2Exception : Exception
     {
-        public MC2Exception(string message) : base(message)
+        public MC2Exception(string message)
+            : base(message)
         {
         }
     }
@@ -63,14 +63,18 @@ namespace HSUCF.Communication
         public int Subscribe(MC2SubscribeParameter param, uint timeout)
         {
             lock (_topics)
+            {
                 _topics[param.TopicName] = new Dictionary<string, string>(param.Filters);
+            }
             return ++_lastId;
         }
 
         public void CancelSubscribe(string topicName)
         {
             lock (_topics)
+            {
                 _topics.Remove(topicName);
+            }
         }
 
         public void Dispose()
@@ -82,12 +86,24 @@ namespace HSUCF.Communication
         {
             Dictionary<string, string> filters;
             lock (_topics)
-                if (!_topics.TryGetValue(topic, out filters)) return;
+            {
+                if (!_topics.TryGetValue(topic, out filters))
+                {
+                    return;
+                }
+            }
             foreach (KeyValuePair<string, string> f in filters)
-                if (!msg.Columns.Contains(f.Key) || Convert.ToString(msg.Rows[0][f.Key]) != f.Value) return;
+            {
+                if (!msg.Columns.Contains(f.Key) || Convert.ToString(msg.Rows[0][f.Key]) != f.Value)
+                {
+                    return;
+                }
+            }
             OnReceivedPubMsgEventHandler handler = OnPublished;
             if (handler != null)
-                handler(_lastId, T2Packer.Pack(msg), new SubscribeRecvData { TopicName = topic });
+            {
+                handler(_lastId, T2Packer.Pack(msg), new SubscribeRecvData());
+            }
         }
     }
 }

@@ -32,15 +32,12 @@ namespace HSUCF.Communication
             return Connected;
         }
 
-        public void Close()
-        {
-            _server = null;
-        }
-
         public IT2ESBMessage GetT2Esbmsg(int functionId, int branchNo, int systemNo, int subSystemNo, int packetId)
         {
             if (!Connected)
-                throw new T2Exception(-1, "T2未连接");
+            {
+                throw new T2Exception("T2未连接");
+            }
             return new T2ESBMessage(functionId);
         }
 
@@ -58,9 +55,9 @@ namespace HSUCF.Communication
         {
             T2ServerHost server = _server;
             if (server == null)
-                throw new T2Exception(-1, "T2未连接");
-            if (msg == null || keys == null || values == null || keys.Count != values.Count)
-                throw new T2Exception(-2, "请求参数与参数值个数不一致");
+            {
+                throw new T2Exception("T2未连接");
+            }
             DataTable table = server.Call(msg.FunctionID, keys, values);
             ((T2ESBMessage)msg).MsgBody = T2Packer.Pack(table);
             return table;
@@ -69,23 +66,21 @@ namespace HSUCF.Communication
         /// <summary>异步请求：应答在线程池上交给回调；失败时回调收到 null</summary>
         public void AsyncGetDataTable(IT2ESBMessage msg, OnReceivedDataTableDelegate callback, IList<string> keys, IList<object> values)
         {
-            if (!Connected)
-                throw new T2Exception(-1, "T2未连接");
-            List<string> k = keys == null ? null : new List<string>(keys);
-            List<object> v = values == null ? null : new List<object>(values);
-            ThreadPool.QueueUserWorkItem(_ =>
+            ThreadPool.QueueUserWorkItem(state =>
             {
                 DataTable table = null;
                 try
                 {
-                    table = GetDataTable(msg, k, v);
+                    table = GetDataTable(msg, keys, values);
                 }
                 catch (Exception ex)
                 {
                     HSUCF.WPF.Core.UcfContext.LogError("T2异步请求失败：" + msg.FunctionID, ex);
                 }
                 if (callback != null)
+                {
                     callback(msg, table);
+                }
             });
         }
 

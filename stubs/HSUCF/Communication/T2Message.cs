@@ -2,7 +2,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Text;
 
 namespace HSUCF.Communication
 {
@@ -31,13 +30,11 @@ namespace HSUCF.Communication
 
     public class T2Exception : Exception
     {
-        public int ErrorNo { get; private set; }
         public string ErrorInfo { get; private set; }
 
-        public T2Exception(int errorNo, string errorInfo)
+        public T2Exception(string errorInfo)
             : base(errorInfo)
         {
-            ErrorNo = errorNo;
             ErrorInfo = errorInfo;
         }
     }
@@ -54,10 +51,6 @@ namespace HSUCF.Communication
     {
         public static byte[] Pack(DataTable table)
         {
-            if (table == null)
-                return new byte[0];
-            if (string.IsNullOrEmpty(table.TableName))
-                table.TableName = "result";
             using (MemoryStream ms = new MemoryStream())
             {
                 table.WriteXml(ms, XmlWriteMode.WriteSchema);
@@ -74,12 +67,16 @@ namespace HSUCF.Communication
         public T2UnPacker(byte[] data)
         {
             if (data == null || data.Length == 0)
+            {
                 return;
+            }
             try
             {
                 DataTable table = new DataTable();
                 using (MemoryStream ms = new MemoryStream(data))
+                {
                     table.ReadXml(ms);
+                }
                 _table = table;
             }
             catch (Exception)
@@ -101,7 +98,9 @@ namespace HSUCF.Communication
         public string GetStr(string fieldName)
         {
             if (IsEmpty || _table.Rows.Count == 0 || !_table.Columns.Contains(fieldName))
+            {
                 return string.Empty;
+            }
             return Convert.ToString(_table.Rows[0][fieldName]);
         }
     }

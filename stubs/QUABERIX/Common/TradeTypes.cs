@@ -22,7 +22,7 @@ namespace QUABERIX.Engine.BackTesting.Common
 
     public class Portfolio
     {
-        public List<Account> Accounts { get; set; } = new List<Account>();
+        public List<Account> Accounts { get; set; }
     }
 
     public class Account
@@ -31,7 +31,7 @@ namespace QUABERIX.Engine.BackTesting.Common
         public double TotalCash { get; set; }
         public double FrozenCash { get; set; }
         public double TransactionCost { get; set; }
-        public List<Position> Positions { get; set; } = new List<Position>();
+        public List<Position> Positions { get; set; }
     }
 
     public class Position

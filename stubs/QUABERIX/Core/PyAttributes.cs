@@ -14,7 +14,7 @@ namespace QUABERIX.Core.Python
             Name = name;
         }
 
-        public string Name { get; }
+        public string Name { get; private set; }
     }
 
     /// <summary>
@@ -28,7 +28,7 @@ namespace QUABERIX.Core.Python
             Format = format;
         }
 
-        public string Format { get; }
+        public string Format { get; private set; }
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ namespace QUABERIX.Core.Python
         /// </summary>
         public static Dictionary<string, object> ToDict(this PyDict dict)
         {
-            var result = new Dictionary<string, object>();
+            Dictionary<string, object> result = new Dictionary<string, object>();
             foreach (PyObject key in dict.Keys())
             {
                 result[key.ToString()] = ToValue(dict.GetItem(key));
@@ -30,11 +30,26 @@ namespace QUABERIX.Core.Python
 
         private static object ToValue(PyObject value)
         {
-            if (value.IsNone()) return null;
-            if (PyDict.IsDictType(value)) return new PyDict(value).ToDict();
-            if (PyList.IsListType(value) || PyTuple.IsTupleType(value)) return new PyIterable(value).Select(ToValue).ToList();
-            if (PyFloat.IsFloatType(value)) return value.As<double>();
-            if (PyInt.IsIntType(value)) return value.As<long>();
+            if (value.IsNone())
+            {
+                return null;
+            }
+            if (PyDict.IsDictType(value))
+            {
+                return new PyDict(value).ToDict();
+            }
+            if (PyList.IsListType(value) || PyTuple.IsTupleType(value))
+            {
+                return new PyIterable(value).Select(ToValue).ToList();
+            }
+            if (PyFloat.IsFloatType(value))
+            {
+                return value.As<double>();
+            }
+            if (PyInt.IsIntType(value))
+            {
+                return value.As<long>();
+            }
             return value.ToString();
         }
 
@@ -48,22 +63,32 @@ namespace QUABERIX.Core.Python
         /// </summary>
         public static object Deserialize(this IDictionary<string, object> data, Type type)
         {
-            var result = Activator.CreateInstance(type);
-            foreach (var property in type.GetProperties())
+            object result = Activator.CreateInstance(type);
+            foreach (PropertyInfo property in type.GetProperties())
             {
-                var name = property.GetCustomAttribute<PyPropertyAttribute>()?.Name;
-                if (name == null || !data.TryGetValue(name, out var value) || value == null) continue;
-                property.SetValue(result, property.IsDefined(typeof(PyArrayAttribute))
-                    ? ToArray((IEnumerable<object>)value, property.PropertyType.GetElementType())
-                    : Convert(value, property.PropertyType, property.GetCustomAttribute<PyDateTimeAttribute>()?.Format));
+                PyPropertyAttribute key = property.GetCustomAttribute<PyPropertyAttribute>();
+                object value;
+                if (key == null || !data.TryGetValue(key.Name, out value) || value == null)
+                {
+                    continue;
+                }
+                if (property.IsDefined(typeof(PyArrayAttribute)))
+                {
+                    property.SetValue(result, ToArray((IEnumerable<object>)value, property.PropertyType.GetElementType()));
+                }
+                else
+                {
+                    PyDateTimeAttribute date = property.GetCustomAttribute<PyDateTimeAttribute>();
+                    property.SetValue(result, Convert(value, property.PropertyType, date == null ? null : date.Format));
+                }
             }
             return result;
         }
 
         private static Array ToArray(IEnumerable<object> items, Type elementType)
         {
-            var list = items.ToList();
-            var array = Array.CreateInstance(elementType, list.Count);
+            List<object> list = items.ToList();
+            Array array = Array.CreateInstance(elementType, list.Count);
             for (int i = 0; i < list.Count; i++)
             {
                 array.SetValue(Convert(list[i], elementType, null), i);
@@ -73,7 +98,10 @@ namespace QUABERIX.Core.Python
 
         private static object Convert(object value, Type type, string format)
         {
-            if (value is IDictionary<string, object> dict) return dict.Deserialize(type);
+            if (value is IDictionary<string, object>)
+            {
+                return ((IDictionary<string, object>)value).Deserialize(type);
+            }
             if (type == typeof(DateTime))
             {
                 return format == null ? System.Convert.ToDateTime(value, CultureInfo.InvariantCulture)
@@ -81,7 +109,7 @@ namespace QUABERIX.Core.Python
             }
             if (type.IsEnum)
             {
-                return value is string name ? Enum.Parse(type, name, true) : Enum.ToObject(type, System.Convert.ToInt64(value));
+                return value is string ? Enum.Parse(type, (string)value, true) : Enum.ToObject(type, System.Convert.ToInt64(value));
             }
             return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }

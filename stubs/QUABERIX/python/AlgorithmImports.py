@@ -20,12 +20,6 @@ class Logger(object):
     def info(self, msg):
         self.context.log("INFO", msg, "user_log")
 
-    def warn(self, msg):
-        self.context.log("WARNING", msg, "user_log")
-
-    def error(self, msg):
-        self.context.log("ERROR", msg, "user_log")
-
 
 class Context(object):
     def __init__(self, host):

@@ -11,7 +11,6 @@ SETTINGS_DATE_FORMAT = "%m%d%y%H%M%S"
 
 class QUABERIXAlgorithmWrapper(object):
     def setup(self, mode, context):
-        self.mode = mode
         self.context = context
 
     def init(self, settings):

@@ -61,7 +61,7 @@ namespace Program.Tests.T2
             Assert.True(T2Operate.GetTradeTimeList());
             Assert.Equal(new[] { 930, 1300 }, GlobalData.TradeGroup.Select(t => t.OpenTime));
 
-            UcfContext.T2.Close();
+            UcfContext.T2.Connect("");
             try
             {
                 Assert.False(T2Operate.CheckLogin("1", "trader01", "123456", "", "", out result));
