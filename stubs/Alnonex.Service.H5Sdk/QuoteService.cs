@@ -57,7 +57,7 @@ namespace Alnonex.Service.H5Sdk
             {
                 if (QuoteStore.Prods.Count == 0)
                 {
-                    QuoteStore.Load(Path.Combine(H5SdkConfigManager.Folder, (string)config.Attribute("DataFile")));
+                    QuoteStore.Load(Path.Combine(H5SdkConfigManager.Folder, (string)config.Attribute("DataFile")), T2Server.T2ServerHost.At((string)config.Attribute("T2Address")));
                 }
                 connectSession = sessions[0];
                 connectSession.Session = new H5Connection { PeerIP = connectSession.Ip, PeerPort = connectSession.Port };

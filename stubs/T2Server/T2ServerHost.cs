@@ -106,6 +106,32 @@ namespace T2Server
             }
         }
 
+        /// <summary>
+        /// 商品的行情档位：他方挂单中该方向的未成交部分按价格合并，最优在前（买方价高者、卖方价低者），每档为价格与剩余数量
+        /// </summary>
+        public List<KeyValuePair<decimal, long>> Levels(string code, string bs)
+        {
+            lock (sync)
+            {
+                return orders.Where(o => o.Listed && o.Code == code && o.Bs == bs && o.Rest > 0)
+                    .GroupBy(o => o.Price).OrderBy(g => bs == "2" ? g.Key : -g.Key)
+                    .Select(g => new KeyValuePair<decimal, long>(g.Key, g.Sum(o => o.Rest))).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 商品的价格步长；不是本后台的商品返回 0
+        /// </summary>
+        public decimal PriceStep(string code)
+        {
+            Goods g;
+            if (!goods.TryGetValue(code, out g))
+            {
+                return 0;
+            }
+            return g.Tick;
+        }
+
         /// <summary>处理一次请求：功能号与请求字段（同名字段以后出现的为准）</summary>
         public DataTable Call(int functionId, IList<string> keys, IList<object> values)
         {
@@ -135,7 +161,7 @@ namespace T2Server
                     case 332017: return GoodsInfo(p);
                     case 332019: return MaxEntrust(p, 100);
                     case 332023: return MaxEntrust(p, 1);
-                    case 333003: return SubmitEntrust(p);
+                    case 333003: return SubmitEntrust(p, false);
                     case 333012: return Delist(p, "2");
                     case 333013: return Delist(p, "1");
                     case 332021:
@@ -236,18 +262,20 @@ namespace T2Server
             return t;
         }
 
-        /// <summary>商品信息：价格步长以千分之一元、涨跌停价以分表示（客户端再除以 1000、100）</summary>
+        /// <summary>商品信息：价格步长以千分之一元、涨跌停价以分表示（客户端再除以 1000、100）；没有该商品时无行</summary>
         private DataTable GoodsInfo(Dictionary<string, string> p)
         {
+            DataTable t = Table(new[] { "stock_code", "stock_name", "market_no", "order_step", "limit_up_price", "limit_down_price", "step_quantity", "quantity_minimum", "stop_flag", "bind_flag",
+                "PROD_CODE", "PROD_NAME", "STKEX_CODE", "PRICE_TICK", "LIMIT_PRICE_UP", "LIMIT_PRICE_DOWN", "MIN_QTY", "ENTRUST_MIN_QTY" });
             Goods g;
-            if (!goods.TryGetValue(Get(p, "goods_code"), out g))
-                return Error("商品[" + Get(p, "goods_code") + "]不存在");
-            string bind = AccountsOf(Get(p, "user_id"), g.Market).Any() ? "1" : "0";
-            string stop = g.Stop ? "1" : "0";
-            return Table(new[] { "stock_code", "stock_name", "market_no", "order_step", "limit_up_price", "limit_down_price", "step_quantity", "quantity_minimum", "stop_flag", "bind_flag",
-                "PROD_CODE", "PROD_NAME", "STKEX_CODE", "PRICE_TICK", "LIMIT_PRICE_UP", "LIMIT_PRICE_DOWN", "MIN_QTY", "ENTRUST_MIN_QTY" },
-                new object[] { g.Code, g.Name, g.Market, g.Tick * 1000, g.Up * 100, g.Down * 100, g.StepQty, g.MinQty, stop, bind,
-                g.Code, g.Name, g.Market, g.Tick * 1000, g.Up * 100, g.Down * 100, g.StepQty, g.MinQty });
+            if (goods.TryGetValue(Get(p, "goods_code"), out g))
+            {
+                string bind = AccountsOf(Get(p, "user_id"), g.Market).Any() ? "1" : "0";
+                string stop = g.Stop ? "1" : "0";
+                t.Rows.Add(g.Code, g.Name, g.Market, g.Tick * 1000, g.Up * 100, g.Down * 100, g.StepQty, g.MinQty, stop, bind,
+                    g.Code, g.Name, g.Market, g.Tick * 1000, g.Up * 100, g.Down * 100, g.StepQty, g.MinQty);
+            }
+            return t;
         }
 
         private decimal[] FundsOf(string user)
@@ -264,9 +292,14 @@ namespace T2Server
             return Table(new[] { "user_id", "current_balance", "enable_balance", "frozen_balance" }, new object[] { user, f[0], f[0] - f[1], f[1] });
         }
 
+        private Hold FindHold(string user, string account, string code)
+        {
+            return holds.FirstOrDefault(x => x.User == user && x.Account == account && x.Code == code);
+        }
+
         private Hold HoldOf(string user, string account, string code)
         {
-            Hold h = holds.FirstOrDefault(x => x.User == user && x.Account == account && x.Code == code);
+            Hold h = FindHold(user, account, code);
             if (h == null)
                 holds.Add(h = new Hold { User = user, Account = account, Code = code });
             return h;
@@ -282,16 +315,16 @@ namespace T2Server
             decimal[] f = FundsOf(Get(p, "user_id"));
             decimal enable = f[0] - f[1];
             long buy = price > 0 ? (long)(enable / price) / g.StepQty * g.StepQty : 0;
-            Hold h = HoldOf(Get(p, "user_id"), Get(p, "trade_account"), g.Code);
-            long sell = (h.Current - h.Frozen) / g.StepQty * g.StepQty;
+            Hold h = FindHold(Get(p, "user_id"), Get(p, "trade_account"), g.Code);
+            long sell = h == null ? 0 : (h.Current - h.Frozen) / g.StepQty * g.StepQty;
             return Table(new[] { "max_quantity", "MAX_ENTRUST_QTY", "max_qty", "exchange_qty", "enable_buy_h", "enable_sell_h", "min_limit_amount", "enable_balance" },
                 new object[] { buy, buy, buy, sell, buy, sell, g.MinQty, enable * 100 });
         }
         #endregion
 
         #region 委托、撤单、成交
-        /// <summary>委托：价格以分传入；1 买冻结资金，2 卖冻结持仓；与他方挂单价格相交即成交</summary>
-        private DataTable SubmitEntrust(Dictionary<string, string> p)
+        /// <summary>委托：价格以分传入；1 买冻结资金，2 卖冻结持仓；与他方挂单价格相交即成交（onlyAtPrice 时只与该价格一档）</summary>
+        private DataTable SubmitEntrust(Dictionary<string, string> p, bool onlyAtPrice)
         {
             string user = Get(p, "user_id"), account = Get(p, "trade_account"), bs = Get(p, "entrust_bs");
             Goods g;
@@ -311,22 +344,23 @@ namespace T2Server
             }
             else if (bs == "2")
             {
-                Hold h = HoldOf(user, account, g.Code);
-                if (h.Current - h.Frozen < amount) return Error("可用持仓不足");
+                Hold h = FindHold(user, account, g.Code);
+                if (h == null || h.Current - h.Frozen < amount) return Error("可用持仓不足");
                 h.Frozen += amount;
             }
             else
                 return Error("买卖方向[" + bs + "]错误");
             Order o = new Order { No = (++orderSeq).ToString(), User = user, Account = account, Code = g.Code, Bs = bs, Price = price, Amount = amount, Way = Get(p, "entrust_way"), Status = "2", Time = DateTime.Now.ToString("HHmmss") };
             orders.Add(o);
-            Match(o);
+            Match(o, onlyAtPrice);
             return Table(new[] { "00400", "0000", "entrust_no" }, new object[] { "01", o.No, o.No });
         }
 
-        private void Match(Order o)
+        /// <summary>与他方挂单成交，价优者先；onlyAtPrice 时只与委托价格这一档成交（摘牌）</summary>
+        private void Match(Order o, bool onlyAtPrice)
         {
             foreach (Order l in orders.Where(x => x.Listed && x.Code == o.Code && x.Bs != o.Bs && x.Rest > 0
-                && (o.Bs == "1" ? x.Price <= o.Price : x.Price >= o.Price)).OrderBy(x => o.Bs == "1" ? x.Price : -x.Price).ToList())
+                && (o.Bs == "1" ? x.Price <= o.Price : x.Price >= o.Price) && (!onlyAtPrice || x.Price == o.Price)).OrderBy(x => o.Bs == "1" ? x.Price : -x.Price).ToList())
             {
                 long qty = Math.Min(o.Rest, l.Rest);
                 if (qty <= 0) break;
@@ -361,14 +395,14 @@ namespace T2Server
             }
         }
 
-        /// <summary>摘牌（2 摘买方挂牌卖出、1 摘卖方挂牌买入）：须有该价格的他方挂单，按委托与挂单成交，未成交部分撤销，不留在委托簿上</summary>
+        /// <summary>摘牌（2 摘买方挂牌卖出、1 摘卖方挂牌买入）：须有该价格的他方挂单，只与这一档成交，未成交部分撤销，不留在委托簿上</summary>
         private DataTable Delist(Dictionary<string, string> p, string bs)
         {
             p["entrust_bs"] = bs;
             decimal price = Dec(Get(p, "entrust_price")) / 100;
             if (!orders.Any(x => x.Listed && x.Code == Get(p, "goods_code") && x.Bs != bs && x.Rest > 0 && x.Price == price))
                 return Error("没有该价格的挂牌委托");
-            DataTable t = SubmitEntrust(p);
+            DataTable t = SubmitEntrust(p, true);
             Order o = orders.Last();
             if (t.Columns.Contains("entrust_no") && o.Rest > 0)
                 CancelRest(o);
@@ -409,7 +443,7 @@ namespace T2Server
             Goods g = goods[o.Code];
             decimal dealPrice = deals.Where(d => d.EntrustNo == o.No).Select(d => d.Price * d.Amount).Sum();
             return Table(new[] { "entrust_no", "entrust_date", "entrust_time", "goods_code", "goods_name", "entrust_bs", "entrust_price", "entrust_amount", "business_price", "business_amount", "cancel_amount", "entrust_status", "trade_account", "entrust_way", "market_no" },
-                new object[] { o.No, date, o.Time, o.Code, g.Name, o.Bs, o.Price * 100, o.Amount, o.Dealt > 0 ? dealPrice / o.Dealt : 0m, o.Dealt, o.Cancelled, o.Status, o.Account, o.Way, g.Market });
+                new object[] { o.No, date, o.Time, o.Code, g.Name, o.Bs, o.Price, o.Amount, o.Dealt > 0 ? dealPrice / o.Dealt : 0m, o.Dealt, o.Cancelled, o.Status, o.Account, o.Way, g.Market });
         }
 
         private DataTable DealRow(Deal d)

@@ -2,15 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Alnonex.Framework.H5Common;
+using Alnonex.Framework.H5Service;
 using COM.Model;
 using COM.T2;
 using COM.TradeCore;
 using COM.XmlOperate;
 using Eirt.Trade.Query.ViewModel;
+using EIRT.Controls.BizHelper;
+using EIRT.Controls.Converter;
 using EIRT.Controls.ViewModel;
+using EntrustAll.ViewModel;
+using Program.Tests.Delist;
 using HSUCF.WPF.Core;
 using Xunit;
 
@@ -56,6 +63,92 @@ namespace Program.Tests.Entrust
             for (int i = 0; i < 200 && !done(); i++)
                 Thread.Sleep(50);
             Assert.True(done());
+        }
+
+        /// <summary>商品信息的应答把 MaketId 设为商品的市场，其改变时的处理（OnMarketIdChange）要用 WPF 的 Application.Current，
+        /// Mono 下不能运行：先给视图模型应答将带的市场，应答不再改变它</summary>
+        private static void SetMarket(HangEntrustViewModel vm, string market)
+        {
+            typeof(HangEntrustViewModel).GetField("marketId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(vm, market);
+        }
+
+        /// <summary>
+        /// 在报买挂牌页面选定商品，返回 HQForTradeHelper 交给页面的快照（页面的 UpdatePirce 已按当前行情股票的每手股数填入分笔）。
+        /// UpdatePirce 接着调用的 UpdatePriceAndTransaction 里有 Application.Current：Mono 下没有 WPF，该方法不能编译，行情在此止步
+        /// </summary>
+        private static SpotData QuoteOnBuyPage(Action<HangEntrustViewModel> select)
+        {
+            UcfContext.T2.Connect("127.0.0.1:9100");
+            GlobalData.UserId = "10001";
+            DB.Database.Database.QuoteStock = null;
+            var vm = new EntrustAll.ViewModel2.SpotHangEntrustViewModel();
+            vm.EntrustDirection = "0";
+            SetMarket(vm, "1");
+            vm.IsLatest = true;
+            SpotData seen = null;
+            HQForTradeHelper.OnRecivedHq onQuote = (s, first) => seen = s;
+            HQForTradeHelper.Instance.ReciveCurStock += onQuote;
+            // 登录时替身的行情重新计时：一个间隔内没有推送
+            Assert.True(H5ServiceCaller.H5LoginIn("TraderH5App", "h5-demo-secret", ""));
+            vm.LoadPage();
+            try
+            {
+                select(vm);
+            }
+            catch (FileNotFoundException e)
+            {
+                Assert.Contains("PresentationFramework", e.Message);
+            }
+            finally
+            {
+                vm.UnLoadPage();
+                HQForTradeHelper.Instance.ReciveCurStock -= onQuote;
+            }
+            WaitFor(() => vm.StockName != "" && vm.TradeAccount.Count > 0);
+            return seen;
+        }
+
+        /// <summary>快照带着分笔，UpdatePriceAndTransaction 先做的深拷贝成功，五档即 T2 的他方挂单</summary>
+        private static void AssertQuote(string code, SpotData spot)
+        {
+            Assert.Equal(code, spot.ProdCode);
+            Assert.NotEmpty(spot.Transactions);
+            Assert.Equal(DelistTests.Listed(code), DelistTests.Levels(spot.DeepClone()));
+        }
+
+        [Fact]
+        public void Quote_CodeTypedWithNoStockPicked_ReachesThePage()
+        {
+            SpotData spot = QuoteOnBuyPage(vm => vm.StockCode = "600001");
+            Assert.Equal("600001", DB.Database.Database.QuoteStock.ProdCode);
+            AssertQuote("600001", spot);
+        }
+
+        /// <summary>键盘精灵选中（TradeOperate.Choose 的非 WPF 步骤）：设为当前行情股票、代码框显示代码、调用页面给的 Update</summary>
+        [Fact]
+        public void Quote_CodePickedInTheWizard_ReachesThePage()
+        {
+            SpotData spot = QuoteOnBuyPage(vm =>
+            {
+                DB.Database.Database.QuoteStock = MarketHelper.GetStock("600002");
+                vm.StockCode = "600002";
+                vm.Update();
+            });
+            AssertQuote("600002", spot);
+        }
+
+        /// <summary>行情有而 T2 没有的商品：报卖挂牌页面收到无行的商品信息，走无商品的分支（清空步长与涨跌停）</summary>
+        [Fact]
+        public void SellPage_GoodsT2DoesNotHold_TakesTheNoGoodsBranch()
+        {
+            UcfContext.T2.Connect("127.0.0.1:9100");
+            GlobalData.UserId = "10001";
+            var vm = new App.HangTrade.SpotHangEntrustViewModel();
+            SetMarket(vm, "");
+            vm.UpPrice = 11m;
+            vm.StockCode = "600570";
+            WaitFor(() => vm.UpPrice == 0);
+            Assert.Equal(1m, vm.StepPrice);
         }
 
         [Fact]
@@ -149,7 +242,7 @@ namespace Program.Tests.Entrust
                 Assert.True(orders.HasMore());
                 orders.GetMore();
                 WaitFor(() => orders.LstData.Rows.Count == 2 && !orders.IsMoreGetting());
-                Assert.Equal(new[] { 1050m, 960m }, orders.LstData.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["entrust_price"])));
+                Assert.Equal(new[] { 10.50m, 9.60m }, orders.LstData.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["entrust_price"])));
                 orders.GetMore();
                 WaitFor(() => !orders.IsMoreGetting() && !orders.HasMore());
                 Assert.Equal(2, orders.LstData.Rows.Count);

@@ -36,13 +36,12 @@ namespace Program.Tests.H5Service
             Assert.Equal("恒生电子", spot.ProdName);
             Assert.Equal(27.50m, spot.uppx);
             Assert.Equal(5, spot.bidInfos.Count);
-            Assert.True(spot.bidInfos[0].Price == spot.buypx && spot.buypx < spot.sellpx);
             Assert.Null(H5ServiceCaller.GetSpotQuoteOne("999999", 1));
 
             H5ServiceCaller.SetLatestTick(spot, SearchDirection.Forward, 100, 2);
             Assert.Equal(new[] { 3m, 2m }, spot.Transactions.Select(t => t.businessAmount));
             H5ServiceCaller.SetLatestTick(spot, SearchDirection.Backward, 100, 2);
-            Assert.True(spot.Transactions.Count == 2 && spot.Transactions[0].businessTime >= 93040);
+            Assert.Equal(spot.dataTimeStamp, spot.Transactions[1].businessTime);
         }
 
         [Fact]

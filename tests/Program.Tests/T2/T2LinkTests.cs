@@ -91,7 +91,7 @@ namespace Program.Tests.T2
             DataTable second = Wait(cb => T2Func.QueryCanRevoke(cb, T2Data.OnceQueryAmount));
             Assert.Equal(1, second.Rows.Count);
             Assert.Equal(entrustNo, second.Rows[0]["entrust_no"]);
-            Assert.Equal("900", second.Rows[0]["entrust_price"].ToString().Split('.')[0]);
+            Assert.Equal(9m, Convert.ToDecimal(second.Rows[0]["entrust_price"]));
             Assert.Equal(500, Wait(cb => T2Func.QueryTodayOrder("19", cb)).Rows.Count);
 
             Assert.True(T2Func.HangSubmitRevoke("A10002", entrustNo, out result, "600001"), result);
@@ -138,6 +138,12 @@ namespace Program.Tests.T2
             Assert.Equal(0.01m, Convert.ToDecimal(goods["order_step"]) / 1000);
             Assert.Equal(11m, Convert.ToDecimal(goods["LIMIT_PRICE_UP"]) / 100);
             Assert.Equal("100", goods["quantity_minimum"].ToString());
+
+            Assert.Empty(Wait(cb => T2Func.GetGoodsInfo("600570", cb)).Rows);
+            // 最大可委托量的查询不增加持仓
+            int holds = Wait(cb => T2Func.QueryHold("19", cb)).Rows.Count;
+            Assert.Equal("0", Wait(cb => T2Func.GetMaxEntrust("A10001", "600009", 5m, cb)).Rows[0]["enable_sell_h"].ToString());
+            Assert.Equal(holds, Wait(cb => T2Func.QueryHold("19", cb)).Rows.Count);
 
             Assert.True(T2Operate.TradeAccountCheck(new TradeAccountModel { UserCode = "0" }, "600001"));
             Assert.True(T2Operate.GoodsIsStop("600009"));

@@ -375,6 +375,7 @@ namespace App.HangTrade
                 {
                     curStock = DB.Database.Database.QuoteStock.ProdCode == obj ? DB.Database.Database.QuoteStock : MarketHelper.GetStock(obj);
                 }
+                DB.Database.Database.QuoteStock = curStock;
 
 
                 SubHQ(true);

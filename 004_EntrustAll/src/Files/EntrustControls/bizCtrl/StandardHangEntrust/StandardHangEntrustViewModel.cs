@@ -621,6 +621,7 @@ namespace EntrustAll.ViewModel2
                 if (Database.QuoteStock == null)
                 {
                     curStock = EIRT.Controls.Converter.MarketHelper.GetStock(v);
+                    Database.QuoteStock = curStock;
                 }
                 else
                 {
