@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Data;
 using System.Linq;
 using Alnonex.Framework.H5Service;
 using COM.Model;
 using COM.T2;
 using COM.XmlOperate;
 using H5SDK.Connection;
+using HSUCF.Communication;
 using HSUCF.WPF.Core;
 
 namespace TraderExe
@@ -41,7 +43,33 @@ namespace TraderExe
             SpotSaleXmlHelper.LoadPreXml();
             T2Operate.GetTradeTimeList();
             T2Operate.GetOperatorBillInfo(GlobalData.UserId);
+            T2Operate.GetGoodsAccount("", OnReceivedTradeAccount);
             return true;
+        }
+
+        /// <summary>
+        /// 用户在各市场的交易账号，页面按市场从中选取
+        /// </summary>
+        private static void OnReceivedTradeAccount(IT2ESBMessage msg, DataTable dt)
+        {
+            List<TradeAccountModel> list = new List<TradeAccountModel>();
+            if (dt != null && dt.Columns.Contains("stock_account"))
+            {
+                foreach (DataRow row in dt.Rows)
+                {
+                    list.Add(new TradeAccountModel()
+                    {
+                        UserID = row["user_id"].ToString(),
+                        UserCode = row["fund_account"].ToString(),
+                        TradeAccount = row["stock_account"].ToString(),
+                        Prop = row["stock_prop"].ToString(),
+                        MarketID = row["market_no"].ToString(),
+                        SettlementAccount = row["seat_no"].ToString(),
+                        ShowAccount = row["stock_account"].ToString()
+                    });
+                }
+            }
+            GlobalData.LstTradeAccout = list;
         }
 
         /// <summary>

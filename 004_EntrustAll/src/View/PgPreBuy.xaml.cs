@@ -43,6 +43,7 @@ namespace EntrustAll.View
             FormatterHelper.DisplayDatagrid(dgHold.Columns, StringTable.GetString(1102), 990000);
 
             viewModel = new PreBuyViewModel();
+            viewModel.EntrustDirection = "0";
             this.DataContext = viewModel;
             ctrlTime.PriceClick += new Action<EntrustParaType, decimal>(viewModel.ApplyEntrustParam);
             ctrlTime.Close += new Action(CtrlTime_Close);

@@ -151,6 +151,29 @@ namespace Program.Tests.Entrust
             Assert.Equal(1m, vm.StepPrice);
         }
 
+        /// <summary>报卖挂牌页面卖出持有的商品：账号取自页面加载时的账号查询，最大可委托量为可卖持仓，委托经 SendEntrust 以卖出方向到 T2</summary>
+        [Fact]
+        public void SellPage_SellsAHeldGoods_UpToTheSellableHolding()
+        {
+            UcfContext.T2.Connect("127.0.0.1:9108");
+            GlobalData.UserId = "10001";
+            var vm = new App.HangTrade.SpotHangEntrustViewModel();
+            SetMarket(vm, "1");
+            vm.LoadTradeAccounts();
+            WaitFor(() => vm.TradeAccount.Count > 0);
+            vm.StockCode = "600002";
+            vm.SelectAccount = vm.TradeAccount[vm.SelectedIndex];
+            WaitFor(() => vm.MaxAmount == 1000);
+            vm.Price = 55m;
+            vm.Amount = 2000;
+            string msg = string.Empty;
+            Assert.False(vm.CheckAmount(ref msg));
+            vm.Amount = 100;
+            Assert.True(vm.SendEntrust(out msg), msg);
+            DataRow order = T2.T2LinkTests.Wait(cb => Galriro.SpotSale.T2.T2Func.QueryTodayOrder("19", cb)).Rows.Cast<DataRow>().Last();
+            Assert.Equal("600002|2|55|100", order["goods_code"] + "|" + order["entrust_bs"] + "|" + Convert.ToDecimal(order["entrust_price"]) + "|" + order["entrust_amount"]);
+        }
+
         [Fact]
         public void BuyChecks_InOrderWithTipsAndFocus()
         {

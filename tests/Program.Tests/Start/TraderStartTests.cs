@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Alnonex.Framework.H5Service;
 using Alnonex.Service.H5Sdk;
 using COM.Model;
@@ -21,9 +23,13 @@ namespace Program.Tests.Start
             // InitialXml 的这一步（其余步骤建 WPF 菜单，Mono 下不能运行）
             XmlGrobal.H5_Server = H5SdkConfigManager.GetH5Server();
 
+            GlobalData.LstTradeAccout = new List<TradeAccountModel>();
             string result;
             Assert.True(TraderStart.LoginT2(out result), result);
             Assert.Equal("trader01", GlobalData.Account);
+            for (int i = 0; i < 100 && GlobalData.LstTradeAccout.Count == 0; i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.Equal("1:A10001", string.Join(";", GlobalData.LstTradeAccout.Select(a => a.MarketID + ":" + a.TradeAccount)));
             Assert.True(TraderStart.LoginH5());
             Assert.Equal("CNAEQUEMKT", SnapShotCaches.Instance.AllmarketList[0].FinanceMic);
 

@@ -59,8 +59,8 @@ namespace Trading.PreBuy
                 string isOk;
                 int err;
                 string dirflag;
-                dirflag = a.IsNoName ? "B" : "S";
-                bool isOk1 = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "B", "S", dirflag, "", "", out isOk, out err);
+                dirflag = a.IsNoName ? "1" : "0";
+                bool isOk1 = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "1", "0", dirflag, "", "", out isOk, out err);
                 //显示提示
                 if (TradeSettings.DisplayResult)
                 {
@@ -110,8 +110,8 @@ namespace Trading.PreBuy
             {
                 foreach (var item in this.lstPreBuy)
                 {
-                    string dirflag = item.IsNoName ? "B" : "S" ;
-                    this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "B", "S", dirflag, "", "", out ret, out returnError);
+                    string dirflag = item.IsNoName ? "1" : "0" ;
+                    this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "1", "0", dirflag, "", "", out ret, out returnError);
 
                     if (!this.isOK)
                     {
@@ -126,8 +126,8 @@ namespace Trading.PreBuy
                 {
                     if (item.IsCheck)
                     {
-                        string dirflag = item.IsNoName ? "B" : "S"; 
-                        this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "B", "S", dirflag, "", "", out ret, out returnError);
+                        string dirflag = item.IsNoName ? "1" : "0"; 
+                        this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "1", "0", dirflag, "", "", out ret, out returnError);
                         if (!this.isOK)
                         {
                             errMsg = ret;

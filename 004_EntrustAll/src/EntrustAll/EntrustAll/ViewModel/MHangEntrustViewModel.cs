@@ -62,7 +62,7 @@ namespace App.HangTrade
             {
                 LstAccount.Clear();
             }
-            LstAccount = GlobalData.LstTradeAccout;
+            LstAccount = new List<TradeAccountModel>(GlobalData.LstTradeAccout);
 
             var lst = IniOperate.GetPagePartList(enumBizType.PAGEHANGENTRUST, "委托信息");
             if (lst == null)
@@ -255,10 +255,10 @@ namespace App.HangTrade
 
         public override bool SendEntrust(out string msg)
         {
-            string iseq = IsNoName ? "挂牌" : "委买";
+            string iseq = IsNoName ? "0" : "1";
             int eno;
             isOK = Eirt.Trade.HangT2.T2Func.SubmitHangEntrust(SelectAccount.TradeAccount, StockCode,
-                Amount, Price, "挂牌", "委买", iseq,
+                Amount, Price, "1", "1", iseq,
                 string.Empty, string.Empty, out msg, out eno);
             return isOK;
         }
@@ -300,7 +300,7 @@ namespace App.HangTrade
 
             if (SelectAccount != null)
             {
-                GetBalance(StockCode, this.SelectAccount.TradeAccount, "0");
+                GetBalance(StockCode, this.SelectAccount.TradeAccount, "1");
                 GetMaxBuy(StockCode, this.SelectAccount.TradeAccount);
             }
             DB.Database.Database.OnQuoteStockChangeEvent += OnQuoteStockChange;
@@ -319,7 +319,7 @@ namespace App.HangTrade
             OnDgIndexChange(DgIndex);
             if (SelectAccount != null)
             {
-                GetBalance(StockCode, SelectAccount.TradeAccount, "0");
+                GetBalance(StockCode, SelectAccount.TradeAccount, "1");
                 GetMaxBuy(StockCode, SelectAccount.TradeAccount);
             }
         }
@@ -343,7 +343,7 @@ namespace App.HangTrade
             if (obj != null)
             {
                 GetMaxBuy(StockCode, obj.TradeAccount);
-                GetBalance(StockCode, obj.TradeAccount, "0");
+                GetBalance(StockCode, obj.TradeAccount, "1");
             }
         }
 
@@ -363,7 +363,7 @@ namespace App.HangTrade
                 if (SelectAccount != null)
                 {
                     GetMaxBuy(obj, SelectAccount.TradeAccount);
-                    GetBalance(obj, this.SelectAccount.TradeAccount, "0");
+                    GetBalance(obj, this.SelectAccount.TradeAccount, "1");
                 }
                 GetStockInfo(obj);
 
@@ -432,9 +432,9 @@ namespace App.HangTrade
             T2Helper.ChangeCMDDateTable(T2FuncCons.GetMaxEntrust, Data);
             if (Data != null && Data.Rows.Count > 0)
             {
-                if (Data.Columns.Contains("MAX_ENTRUST_QTY"))
+                if (Data.Columns.Contains("enable_sell_h"))
                 {
-                    maxAmount = Convert.ToInt32(Data.Rows[0]["MAX_ENTRUST_QTY"]);
+                    maxAmount = Convert.ToInt32(Data.Rows[0]["enable_sell_h"]);
                 }
             }
             MaxAmount = maxAmount;

@@ -250,7 +250,7 @@ namespace COM.Model
         public static List<TradeAccountModel> GetMarketTradeAccount(string marketId)
         {
             if (string.IsNullOrEmpty(marketId))
-                return LstTradeAccout;
+                return new List<TradeAccountModel>(LstTradeAccout);
             var list = new List<TradeAccountModel>();
             foreach (var item in LstTradeAccout)
             {
