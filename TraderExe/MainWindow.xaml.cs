@@ -61,6 +61,20 @@ namespace TraderExe
         }
 
         /// <summary>
+        /// 当前页面的列表还有未取的记录时，取下一页
+        /// </summary>
+        private void OnClick_More(object sender, RoutedEventArgs e)
+        {
+            Page page = GetPage(tabPages.SelectedItem);
+            IExTradeFunc more = page == null ? null : page.DataContext as IExTradeFunc;
+            if (more == null || !more.CanGetMore() || !more.HasMore() || more.IsMoreGetting())
+            {
+                return;
+            }
+            more.GetMore();
+        }
+
+        /// <summary>
         /// 离开的页面卸载，显示的页面加载并按设置更新界面
         /// </summary>
         private void TabPages_SelectionChanged(object sender, SelectionChangedEventArgs e)

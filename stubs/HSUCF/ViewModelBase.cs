@@ -1,4 +1,4 @@
-// 替身：HSUCF 框架的 ViewModelBase（属性值按属性名保存，设置时发出 PropertyChanged）
+// 替身：HSUCF 框架的 ViewModelBase（属性值按属性名保存，设置时发出 PropertyChanged；T2 应答的线程也设置属性，存取加锁）
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,13 +15,19 @@ namespace HSUCF.WPF.Core
         protected T GetValue<T>(Expression<Func<T>> property)
         {
             object value;
-            return _values.TryGetValue(GetName(property), out value) ? (T)value : default(T);
+            lock (_values)
+            {
+                return _values.TryGetValue(GetName(property), out value) ? (T)value : default(T);
+            }
         }
 
         protected void SetValue<T>(Expression<Func<T>> property, T value)
         {
             string name = GetName(property);
-            _values[name] = value;
+            lock (_values)
+            {
+                _values[name] = value;
+            }
             OnPropertyChanged(name);
         }
 

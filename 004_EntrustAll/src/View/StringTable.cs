@@ -11,8 +11,8 @@ namespace EntrustAll.View
         private static readonly Dictionary<int, string> Strings = new Dictionary<int, string>
         {
             { 352, "Width" },
-            { 466, "PgEntrustBuy" },
-            { 478, "TimeFace" },
+            { 466, "Hang" },
+            { 478, "IsShowTimePostion" },
             { 516, "LabelBuyBrush" },
             { 550, "ShareCodePart" },
             { 562, "ShareNamePart" },

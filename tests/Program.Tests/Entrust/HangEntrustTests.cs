@@ -266,6 +266,11 @@ namespace Program.Tests.Entrust
                 orders.GetMore();
                 WaitFor(() => orders.LstData.Rows.Count == 2 && !orders.IsMoreGetting());
                 Assert.Equal(new[] { 10.50m, 9.60m }, orders.LstData.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["entrust_price"])));
+                // 导出按页面所画表格的布局，列名为布局的表头
+                MyColumnLayout.CreateInstance().LoadLayout();
+                string file = Path.Combine(Path.GetTempPath(), "TodayOrder.csv");
+                Assert.True(orders.Export2Excel(file, out msg), msg);
+                Assert.StartsWith("委托编号,委托时间,商品代码", File.ReadAllLines(file)[0]);
                 orders.GetMore();
                 WaitFor(() => !orders.IsMoreGetting() && !orders.HasMore());
                 Assert.Equal(2, orders.LstData.Rows.Count);

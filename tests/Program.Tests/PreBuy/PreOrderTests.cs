@@ -105,5 +105,16 @@ namespace Program.Tests.PreBuy
                 File.Delete(file);
             }
         }
+
+        /// <summary>预约页面关闭分笔面板（CtrlTime_Close，WPF）写的设置，即页面 Update 显示面板时读的 TradeSettings.IsShowTimePostion</summary>
+        [Fact]
+        public void ClosingTheTimePanel_WritesTheSettingThePagesRead()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            new XMLOperate().ReadSysTemParam();
+            Assert.True(TradeSettings.IsShowTimePostion);
+            XmlGrobal.OrdRansact[EntrustAll.View.StringTable.GetString(466)][EntrustAll.View.StringTable.GetString(478)] = false;
+            Assert.False(TradeSettings.IsShowTimePostion);
+        }
     }
 }

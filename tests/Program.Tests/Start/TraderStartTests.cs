@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Alnonex.Framework.H5Service;
 using Alnonex.Service.H5Sdk;
@@ -39,6 +40,20 @@ namespace Program.Tests.Start
             for (int i = 0; i < 100 && T2Operate.LoginUserHeartBeat(); i++)
                 System.Threading.Thread.Sleep(50);
             Assert.False(T2Operate.LoginUserHeartBeat());
+        }
+
+        /// <summary>再次启动：股票状态文件的 CRC 已记在 Config/DataCheck.xml，文件未变就不再下载</summary>
+        [Fact]
+        public void SecondStart_LeavesTheUnchangedStockStatusFile()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            XmlGrobal.H5_Server = H5SdkConfigManager.GetH5Server();
+            Assert.True(TraderStart.LoginH5());
+            string file = Path.Combine("Config", "StockStatus.xml");
+            DateTime stamp = new DateTime(2026, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            File.SetLastWriteTimeUtc(file, stamp);
+            Assert.True(TraderStart.LoginH5());
+            Assert.Equal(stamp, File.GetLastWriteTimeUtc(file));
         }
     }
 }

@@ -88,12 +88,12 @@ namespace Eirt.Trade.Query.ViewModel
 
         public override bool Export2Excel(string file, out string result)
         {
-            return ExcelHelper.GetExprotLst(T2FuncCons.QueryHold, T2FuncCons.DgHold, LstHold, file, out result);
+            return ExcelHelper.GetExprotLst(T2FuncCons.QueryHold, "HoldDG", LstHold, file, out result);
         }
 
         public bool ExportAsset2Excel(string file, out string result)
         {
-            return ExcelHelper.GetExprotLst(T2FuncCons.QueryAsset, T2FuncCons.DgAsset, LstAsset == null ? null : LstAsset.DefaultView, file, out result);
+            return ExcelHelper.GetExprotLst(T2FuncCons.QueryAsset, "AssetDG", LstAsset == null ? null : LstAsset.DefaultView, file, out result);
         }
 
         public string GetUseFor()
@@ -140,7 +140,7 @@ namespace Eirt.Trade.Query.ViewModel
 
         public override bool Export2Excel(string file, out string result)
         {
-            return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayOrder, T2FuncCons.DgTodayOrder, LstData == null ? null : LstData.DefaultView, file, out result);
+            return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayOrder, "TodayOrder", LstData == null ? null : LstData.DefaultView, file, out result);
         }
 
         public string GetUseFor()
@@ -182,7 +182,7 @@ namespace Eirt.Trade.Query.ViewModel
 
         public override bool Export2Excel(string file, out string result)
         {
-            return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayDeal, T2FuncCons.DgTodayDeal, LstData == null ? null : LstData.DefaultView, file, out result);
+            return ExcelHelper.GetExprotLst(T2FuncCons.QueryTodayDeal, "TodayDeal", LstData == null ? null : LstData.DefaultView, file, out result);
         }
 
         public string GetUseFor()

@@ -61,7 +61,7 @@ namespace EntrustAll.View
 
         void ctrlTime_Close()
         {
-            XmlGrobal.OrdRansact["SpotTrade"]["bShowTime"] = false;
+            XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsShowTimePostion] = false;
         }
 
         void txtPrice_KeyDown(object sender, KeyEventArgs e)

@@ -79,7 +79,7 @@ namespace EntrustAll.View
         /// </summary>
         void TimeEntrust_CloseEvent()
         {
-            XmlGrobal.OrdRansact["PgEntrustBuy"]["TimeFace"] = false;
+            XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsShowTimePostion] = false;
         }
         /// <summary>
         /// 按下数字键自动更改价格列表
