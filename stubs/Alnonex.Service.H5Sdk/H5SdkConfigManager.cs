@@ -12,9 +12,15 @@ namespace Alnonex.Service.H5Sdk
         /// <summary>
         /// 配置与数据文件所在目录
         /// </summary>
-        internal static string Folder => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "H5Sdk");
+        internal static string Folder
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "H5Sdk"); }
+        }
 
-        internal static XElement Load() => XDocument.Load(Path.Combine(Folder, "H5SdkConfig.xml")).Root;
+        internal static XElement Load()
+        {
+            return XDocument.Load(Path.Combine(Folder, "H5SdkConfig.xml")).Root;
+        }
 
         /// <summary>
         /// 得到行情服务器列表（地址及市场）

@@ -11,7 +11,7 @@ namespace Alnonex.Service.H5Sdk
         public string Name { get; set; }
         public string Ip { get; set; }
         public ushort Port { get; set; }
-        public List<H5Market> Markets { get; set; } = new List<H5Market>();
+        public List<H5Market> Markets { get; set; }
 
         /// <summary>
         /// 已建立的连接（登录后才有）

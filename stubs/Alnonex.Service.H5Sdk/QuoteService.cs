@@ -2,13 +2,13 @@
 // 不走网络，按 H5Sdk/ 下的配置与数据文件在进程内应答，登录后按配置的间隔自行变动价格并回调订阅者
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 using Alnonex.Framework.H5Common;
 using Alnonex.Framework.H5Common.Events;
 using Alnonex.H5.SDK;
@@ -20,27 +20,34 @@ namespace Alnonex.Service.H5Sdk
         public static event EventHandler OnUserAuthChanged;
         public static event EventHandler<ServerInitializedEvent> OnServerInitialized;
 
-        /// <summary>是否已连接并登录</summary>
+        /// <summary>
+        /// 是否已连接并登录
+        /// </summary>
         public static bool connectStatic;
-        /// <summary>当前连接的服务器</summary>
+
+        /// <summary>
+        /// 当前连接的服务器
+        /// </summary>
         public static H5Session connectSession;
 
         private static readonly object sync = new object();
-        private static string proxyPassword;
-        private static List<H5Session> endpoints = new List<H5Session>();
         private static Timer timer;
         private static readonly Dictionary<Action<SpotData>, HashSet<string>> spotSubs = new Dictionary<Action<SpotData>, HashSet<string>>();
         private static readonly Dictionary<Action<SpotData>, HashSet<string>> transSubs = new Dictionary<Action<SpotData>, HashSet<string>>();
 
         #region 接入与登录
+        /// <summary>
+        /// 代理口令：替身在进程内应答，不经代理
+        /// </summary>
         public static void InitialSdkproxy(string password)
         {
-            proxyPassword = password;
         }
 
+        /// <summary>
+        /// 接入点：替身在登录时才用所给的服务器
+        /// </summary>
         public static void InitEndpoint(List<H5Session> sessions)
         {
-            endpoints = sessions ?? new List<H5Session>();
         }
 
         /// <summary>
@@ -48,7 +55,7 @@ namespace Alnonex.Service.H5Sdk
         /// </summary>
         public static bool SDKLogin(List<H5Session> sessions, string appKey, string appSecret, int timeoutMs)
         {
-            var config = H5SdkConfigManager.Load();
+            XElement config = H5SdkConfigManager.Load();
             if (sessions == null || sessions.Count == 0 || appKey != (string)config.Attribute("AppKey") || appSecret != (string)config.Attribute("AppSecret"))
             {
                 return false;
@@ -63,11 +70,22 @@ namespace Alnonex.Service.H5Sdk
                 connectSession.Session = new H5Connection { PeerIP = connectSession.Ip, PeerPort = connectSession.Port };
                 connectStatic = true;
                 int interval = (int)config.Attribute("TickInterval");
-                timer?.Dispose();
-                timer = new Timer(_ => MoveQuotes(), null, interval, interval);
+                if (timer != null)
+                {
+                    timer.Dispose();
+                }
+                timer = new Timer(MoveQuotes, null, interval, interval);
             }
-            OnUserAuthChanged?.Invoke(null, EventArgs.Empty);
-            OnServerInitialized?.Invoke(null, new ServerInitializedEvent(GetServerInfo(connectSession.Ip, connectSession.Port.ToString(), timeoutMs)));
+            EventHandler authChanged = OnUserAuthChanged;
+            if (authChanged != null)
+            {
+                authChanged(null, EventArgs.Empty);
+            }
+            EventHandler<ServerInitializedEvent> initialized = OnServerInitialized;
+            if (initialized != null)
+            {
+                initialized(null, new ServerInitializedEvent(GetServerInfo(connectSession.Ip, connectSession.Port.ToString(), timeoutMs)));
+            }
             return true;
         }
 
@@ -75,7 +93,10 @@ namespace Alnonex.Service.H5Sdk
         {
             lock (sync)
             {
-                timer?.Dispose();
+                if (timer != null)
+                {
+                    timer.Dispose();
+                }
                 timer = null;
                 connectStatic = false;
                 if (connectSession != null)
@@ -85,7 +106,11 @@ namespace Alnonex.Service.H5Sdk
                 spotSubs.Clear();
                 transSubs.Clear();
             }
-            OnUserAuthChanged?.Invoke(null, EventArgs.Empty);
+            EventHandler authChanged = OnUserAuthChanged;
+            if (authChanged != null)
+            {
+                authChanged(null, EventArgs.Empty);
+            }
         }
 
         private static void EnsureLogin()
@@ -112,7 +137,12 @@ namespace Alnonex.Service.H5Sdk
             EnsureLogin();
             lock (sync)
             {
-                return QuoteStore.Find(spotSecu.SecuCode, spotSecu.MarketMic)?.Copy();
+                QuoteProd prod = QuoteStore.Find(spotSecu.SecuCode, spotSecu.MarketMic);
+                if (prod == null)
+                {
+                    return null;
+                }
+                return prod.Copy();
             }
         }
 
@@ -122,19 +152,28 @@ namespace Alnonex.Service.H5Sdk
         public static void GetAsyncSpotQuote(SpotSecu spotSecu)
         {
             EnsureLogin();
-            ThreadPool.QueueUserWorkItem(_ =>
+            ThreadPool.QueueUserWorkItem(PushSpotQuote, spotSecu);
+        }
+
+        private static void PushSpotQuote(object state)
+        {
+            SpotSecu spotSecu = (SpotSecu)state;
+            List<Action<SpotData>> callbacks;
+            SpotData data;
+            lock (sync)
             {
-                List<Action<SpotData>> callbacks;
-                SpotData data;
-                lock (sync)
+                QuoteProd prod = QuoteStore.Find(spotSecu.SecuCode, spotSecu.MarketMic);
+                if (prod == null)
                 {
-                    var prod = QuoteStore.Find(spotSecu.SecuCode, spotSecu.MarketMic);
-                    if (prod == null) return;
-                    data = prod.Copy();
-                    callbacks = spotSubs.Where(s => s.Value.Contains(prod.Key)).Select(s => s.Key).ToList();
+                    return;
                 }
-                callbacks.ForEach(c => c(data));
-            });
+                data = prod.Copy();
+                callbacks = spotSubs.Where(s => s.Value.Contains(prod.Key)).Select(s => s.Key).ToList();
+            }
+            foreach (Action<SpotData> c in callbacks)
+            {
+                c(data);
+            }
         }
 
         /// <summary>
@@ -145,8 +184,8 @@ namespace Alnonex.Service.H5Sdk
             EnsureLogin();
             lock (sync)
             {
-                var prod = QuoteStore.Find(spotData.ProdCode, string.IsNullOrEmpty(spotData.MarketMic) ? H5CommonData.GetMarketMicByNo(spotData.MarketNo) : spotData.MarketMic);
-                var ticks = prod == null ? new List<Transaction>() : prod.Ticks;
+                QuoteProd prod = QuoteStore.Find(spotData.ProdCode, string.IsNullOrEmpty(spotData.MarketMic) ? H5CommonData.GetMarketMicByNo(spotData.MarketNo) : spotData.MarketMic);
+                List<Transaction> ticks = prod == null ? new List<Transaction>() : prod.Ticks;
                 int from = direction == SearchDirection.ENUM_BACKWARD ? Math.Max(0, ticks.Count - start - count) : start;
                 int to = direction == SearchDirection.ENUM_BACKWARD ? ticks.Count - start : start + count;
                 spotData.Transactions = ticks.Skip(from).Take(Math.Max(0, to - from)).Select(t => new Transaction
@@ -168,19 +207,23 @@ namespace Alnonex.Service.H5Sdk
             EnsureLogin();
             lock (sync)
             {
-                var prod = QuoteStore.Find(prodCode, hqTypeCode);
-                var market = QuoteStore.Market(hqTypeCode);
+                QuoteProd prod = QuoteStore.Find(prodCode, hqTypeCode);
+                MarketInfo market = QuoteStore.Market(hqTypeCode);
                 if (prod == null || dateOffset != 0 || (date != 0 && date != market.MarketDate))
                 {
                     return new List<Trend>();
                 }
-                decimal vol = 0, amt = 0;
-                var list = new List<Trend>();
-                foreach (var t in prod.Trends)
+                decimal vol = 0;
+                decimal amt = 0;
+                List<Trend> list = new List<Trend>();
+                foreach (Trend t in prod.Trends)
                 {
                     vol += t.businessAmount;
                     amt += t.businessBalance;
-                    if (t.minTime < minTime) continue;
+                    if (t.minTime < minTime)
+                    {
+                        continue;
+                    }
                     list.Add(new Trend
                     {
                         marketDate = market.MarketDate,
@@ -212,22 +255,19 @@ namespace Alnonex.Service.H5Sdk
         public static List<StockBase> SynGetSortGroup(string formatedMic, List<StockBase> prodGrp, string sortFieldName, int sortType)
         {
             EnsureLogin();
-            var flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
-            PropertyInfo spotField = typeof(SpotData).GetProperty(sortFieldName, flags), trendField = typeof(Trend).GetProperty(sortFieldName, flags);
-            if (spotField == null && trendField == null)
-            {
-                throw new ArgumentException("不支持的排序域: " + sortFieldName);
-            }
+            BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
+            PropertyInfo spotField = typeof(SpotData).GetProperty(sortFieldName, flags);
+            PropertyInfo trendField = typeof(Trend).GetProperty(sortFieldName, flags);
             lock (sync)
             {
                 Func<StockBase, decimal?> key = s =>
                 {
-                    var p = QuoteStore.Find(s.ProdCode, formatedMic);
+                    QuoteProd p = QuoteStore.Find(s.ProdCode, formatedMic);
                     object v = p == null ? null : spotField != null ? spotField.GetValue(p.Spot) : p.Trends.Count > 0 ? trendField.GetValue(p.Trends[p.Trends.Count - 1]) : null;
                     return v == null ? (decimal?)null : Convert.ToDecimal(v);
                 };
-                var known = prodGrp.Where(s => key(s) != null);
-                var sorted = sortType == 1 ? known.OrderByDescending(key) : known.OrderBy(key);
+                IEnumerable<StockBase> known = prodGrp.Where(s => key(s) != null);
+                IEnumerable<StockBase> sorted = sortType == 1 ? known.OrderByDescending(key) : known.OrderBy(key);
                 return sorted.Concat(prodGrp.Where(s => key(s) == null)).ToList();
             }
         }
@@ -240,9 +280,9 @@ namespace Alnonex.Service.H5Sdk
             EnsureLogin();
             lock (sync)
             {
-                var prod = QuoteStore.Find(prodCode, mic);
-                var bars = prod == null ? new List<Kentity>() : Bars(prod, peroid);
-                var kLine = NewKLine(prod, prodCode, mic, peroid);
+                QuoteProd prod = QuoteStore.Find(prodCode, mic);
+                List<Kentity> bars = prod == null ? new List<Kentity>() : Bars(prod, peroid);
+                KLine kLine = NewKLine(prod, prodCode, mic, peroid);
                 kLine.kmode = kmode;
                 kLine.kList = direction == SearchDirection.ENUM_BACKWARD ? bars.Skip(Math.Max(0, bars.Count - count)).ToList() : bars.Take(count).ToList();
                 kLine.allDataFlag = kLine.kList.Count == bars.Count ? 1 : 0;
@@ -255,8 +295,8 @@ namespace Alnonex.Service.H5Sdk
             EnsureLogin();
             lock (sync)
             {
-                var prod = QuoteStore.Find(prodCode, mic);
-                var kLine = NewKLine(prod, prodCode, mic, peroid);
+                QuoteProd prod = QuoteStore.Find(prodCode, mic);
+                KLine kLine = NewKLine(prod, prodCode, mic, peroid);
                 kLine.kList = prod == null ? new List<Kentity>() : Bars(prod, peroid, startDate, endDate);
                 kLine.allDataFlag = 1;
                 return kLine;
@@ -265,7 +305,7 @@ namespace Alnonex.Service.H5Sdk
 
         private static KLine NewKLine(QuoteProd prod, string prodCode, string mic, Peroid peroid)
         {
-            return new KLine { stockCode = prodCode, marketNo = H5CommonData.GetMarketNoByMic(mic), sharesPerHand = prod?.Spot.sharesPerHand ?? 0, peroid = peroid };
+            return new KLine { stockCode = prodCode, marketNo = H5CommonData.GetMarketNoByMic(mic), sharesPerHand = prod == null ? 0 : prod.Spot.sharesPerHand, peroid = peroid };
         }
 
         /// <summary>
@@ -274,17 +314,18 @@ namespace Alnonex.Service.H5Sdk
         private static List<Kentity> Bars(QuoteProd prod, Peroid peroid, int startDate = 0, int endDate = int.MaxValue)
         {
             int marketDate = QuoteStore.Market(prod.Spot.MarketMic).MarketDate;
-            var minutes = new Dictionary<Peroid, int> { { Peroid.ENUM_PEROID_1MIN, 1 }, { Peroid.ENUM_PEROID_5MIN, 5 }, { Peroid.ENUM_PEROID_15MIN, 15 }, { Peroid.ENUM_PEROID_30MIN, 30 }, { Peroid.ENUM_PEROID_60MIN, 60 } };
+            Dictionary<Peroid, int> minutes = new Dictionary<Peroid, int> { { Peroid.ENUM_PEROID_1MIN, 1 }, { Peroid.ENUM_PEROID_5MIN, 5 }, { Peroid.ENUM_PEROID_15MIN, 15 }, { Peroid.ENUM_PEROID_30MIN, 30 }, { Peroid.ENUM_PEROID_60MIN, 60 } };
             IEnumerable<IGrouping<int, Kentity>> groups;
-            if (minutes.TryGetValue(peroid, out int n))
+            int n;
+            if (minutes.TryGetValue(peroid, out n))
             {
                 groups = prod.Trends.Where(t => marketDate >= startDate && marketDate <= endDate).Select(t => new Kentity { date = marketDate, minTime = t.minTime, openPx = t.hqPx, highPx = t.hqPx, lowPx = t.hqPx, closePx = t.hqPx, businessAmount = (long)t.businessAmount, businessBalance = (long)t.businessBalance })
                     .GroupBy(k => (k.minTime / 100 * 60 + k.minTime % 100) / n);
             }
             else
             {
-                var s = prod.Spot;
-                var days = prod.Days.ToList();
+                SpotData s = prod.Spot;
+                List<Kentity> days = prod.Days.ToList();
                 if (s.vol > 0)
                 {
                     days.Add(new Kentity { date = marketDate, openPx = s.open, highPx = s.high, lowPx = s.low, closePx = s.last, businessAmount = (long)s.vol, businessBalance = (long)s.Amount });
@@ -294,12 +335,12 @@ namespace Alnonex.Service.H5Sdk
                 groups = days.GroupBy(k => peroid == Peroid.ENUM_PEROID_WEEK ? (int)(day(k).AddDays(-(((int)day(k).DayOfWeek + 6) % 7)) - DateTime.MinValue).TotalDays
                     : peroid == Peroid.ENUM_PEROID_MONTH ? k.date / 100 : peroid == Peroid.ENUM_PEROID_YEAR ? k.date / 10000 : k.date);
             }
-            var bars = new List<Kentity>();
-            foreach (var g in groups)
+            List<Kentity> bars = new List<Kentity>();
+            foreach (IGrouping<int, Kentity> g in groups)
             {
-                var first = g.First();
-                var last = g.Last();
-                var bar = new Kentity
+                Kentity first = g.First();
+                Kentity last = g.Last();
+                Kentity bar = new Kentity
                 {
                     date = last.date,
                     minTime = first.minTime,
@@ -320,17 +361,35 @@ namespace Alnonex.Service.H5Sdk
         #endregion
 
         #region 订阅
-        public static void OverSpotSubList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc) => Subscribe(spotSubs, SubType.Over, listSpotSecu, callBackFunc);
+        public static void OverSpotSubList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc)
+        {
+            Subscribe(spotSubs, SubType.Over, listSpotSecu, callBackFunc);
+        }
 
-        public static void AddSpotSubList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc) => Subscribe(spotSubs, SubType.Add, listSpotSecu, callBackFunc);
+        public static void AddSpotSubList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc)
+        {
+            Subscribe(spotSubs, SubType.Add, listSpotSecu, callBackFunc);
+        }
 
-        public static void CancelSpotSubList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc) => Subscribe(spotSubs, SubType.Cancel, listSpotSecu, callBackFunc);
+        public static void CancelSpotSubList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc)
+        {
+            Subscribe(spotSubs, SubType.Cancel, listSpotSecu, callBackFunc);
+        }
 
-        public static void AddSpotTransList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc) => Subscribe(transSubs, SubType.Add, listSpotSecu, callBackFunc);
+        public static void AddSpotTransList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc)
+        {
+            Subscribe(transSubs, SubType.Add, listSpotSecu, callBackFunc);
+        }
 
-        public static void OverSpotTransList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc) => Subscribe(transSubs, SubType.Over, listSpotSecu, callBackFunc);
+        public static void OverSpotTransList(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc)
+        {
+            Subscribe(transSubs, SubType.Over, listSpotSecu, callBackFunc);
+        }
 
-        public static void CancelSpotTrans(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc) => Subscribe(transSubs, SubType.Cancel, listSpotSecu, callBackFunc);
+        public static void CancelSpotTrans(IEnumerable<SpotSecu> listSpotSecu, Action<SpotData> callBackFunc)
+        {
+            Subscribe(transSubs, SubType.Cancel, listSpotSecu, callBackFunc);
+        }
 
         /// <summary>
         /// 按回调登记所订品种：Over 覆盖、Add 叠加、Cancel 取消
@@ -340,14 +399,22 @@ namespace Alnonex.Service.H5Sdk
             EnsureLogin();
             lock (sync)
             {
-                if (!subs.TryGetValue(callBackFunc, out var keys) || type == SubType.Over)
+                HashSet<string> keys;
+                if (!subs.TryGetValue(callBackFunc, out keys) || type == SubType.Over)
                 {
-                    subs[callBackFunc] = keys = new HashSet<string>();
+                    keys = new HashSet<string>();
+                    subs[callBackFunc] = keys;
                 }
-                foreach (var s in list)
+                foreach (SpotSecu s in list)
                 {
-                    if (type == SubType.Cancel) keys.Remove(s.GetSubKey);
-                    else keys.Add(s.GetSubKey);
+                    if (type == SubType.Cancel)
+                    {
+                        keys.Remove(s.GetSubKey);
+                    }
+                    else
+                    {
+                        keys.Add(s.GetSubKey);
+                    }
                 }
                 if (keys.Count == 0)
                 {
@@ -359,34 +426,30 @@ namespace Alnonex.Service.H5Sdk
         /// <summary>
         /// 服务器行情变动一次并推送：行情订阅收到新快照，分笔订阅收到带本次成交（量为手）的快照
         /// </summary>
-        private static void MoveQuotes()
+        private static void MoveQuotes(object state)
         {
-            var pushes = new List<Tuple<Action<SpotData>, SpotData>>();
+            List<Tuple<Action<SpotData>, SpotData>> pushes = new List<Tuple<Action<SpotData>, SpotData>>();
             lock (sync)
             {
-                if (!connectStatic) return;
-                foreach (var m in QuoteStore.Tick(DateTime.Now))
+                if (!connectStatic)
+                {
+                    return;
+                }
+                foreach (KeyValuePair<QuoteProd, Transaction> m in QuoteStore.Tick(DateTime.Now))
                 {
                     pushes.AddRange(spotSubs.Where(s => s.Value.Contains(m.Key.Key)).Select(s => Tuple.Create(s.Key, m.Key.Copy())));
-                    foreach (var s in transSubs.Where(s => s.Value.Contains(m.Key.Key)))
+                    foreach (KeyValuePair<Action<SpotData>, HashSet<string>> s in transSubs.Where(s => s.Value.Contains(m.Key.Key)))
                     {
-                        var data = m.Key.Copy();
-                        var t = m.Value;
+                        SpotData data = m.Key.Copy();
+                        Transaction t = m.Value;
                         data.Transactions = new List<Transaction> { new Transaction { businessTime = t.businessTime, hqPx = t.hqPx, businessAmount = t.businessAmount / data.sharesPerHand, businessCount = 1, businessDirection = t.businessDirection } };
                         pushes.Add(Tuple.Create(s.Key, data));
                     }
                 }
             }
-            foreach (var p in pushes)
+            foreach (Tuple<Action<SpotData>, SpotData> p in pushes)
             {
-                try
-                {
-                    p.Item1(p.Item2);
-                }
-                catch (Exception ex)
-                {
-                    Trace.WriteLine(ex.ToString());
-                }
+                p.Item1(p.Item2);
             }
         }
         #endregion
@@ -436,29 +499,36 @@ namespace Alnonex.Service.H5Sdk
         /// </summary>
         public static ServerInfo GetServerInfo(string ip, string port, int timeOut)
         {
-            var server = H5SdkConfigManager.GetH5Server().FirstOrDefault(s => s.Ip == ip && s.Port.ToString() == port);
+            H5Session server = H5SdkConfigManager.GetH5Server().FirstOrDefault(s => s.Ip == ip && s.Port.ToString() == port);
             if (server == null)
             {
                 throw new Exception("连接服务器 " + ip + ":" + port + " 超时");
             }
             lock (sync)
             {
+                List<Finance> finances = new List<Finance>();
+                foreach (H5Market m in server.Markets)
+                {
+                    MarketInfo market = QuoteStore.Market(m.Mic);
+                    if (market == null)
+                    {
+                        continue;
+                    }
+                    List<TradeSection> sections = market.HQTypeGroup.SelectMany(h => h.TradeSectionGroup).ToList();
+                    finances.Add(new Finance
+                    {
+                        FinanceMic = market.FinanceMic,
+                        FinanceName = market.FinanceName,
+                        InitDate = market.InitDate,
+                        BusinessTime = (sections.Sum(t => t.CloseMin - t.OpenMin) + 14) / 15,
+                        Time = sections.Count > 0 ? sections[0].OpenTime : 0
+                    });
+                }
                 return new ServerInfo
                 {
                     SrvName = server.Name,
                     SrvTime = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmss")),
-                    FinanceGrp = server.Markets.Select(m => QuoteStore.Market(m.Mic)).Where(m => m != null).Select(m =>
-                    {
-                        var sections = m.HQTypeGroup.SelectMany(h => h.TradeSectionGroup).ToList();
-                        return new Finance
-                        {
-                            FinanceMic = m.FinanceMic,
-                            FinanceName = m.FinanceName,
-                            InitDate = m.InitDate,
-                            BusinessTime = (sections.Sum(t => t.CloseMin - t.OpenMin) + 14) / 15,
-                            Time = sections.Count > 0 ? sections[0].OpenTime : 0
-                        };
-                    }).ToList()
+                    FinanceGrp = finances
                 };
             }
         }
@@ -492,7 +562,7 @@ namespace Alnonex.Service.H5Sdk
         public static string GetLicenseNoFile(int fileType, string fileName, int length, int crc)
         {
             EnsureLogin();
-            var file = GetMsgFile(connectSession.Markets[0].Mic, (uint)fileType, string.IsNullOrEmpty(fileName) ? "License.dat" : fileName, (uint)length, (uint)crc, 5000, "gbk");
+            MsgFile file = GetMsgFile(connectSession.Markets[0].Mic, (uint)fileType, string.IsNullOrEmpty(fileName) ? "License.dat" : fileName, (uint)length, (uint)crc, 5000, "gbk");
             return file.OriginalData == null ? string.Empty : Encoding.UTF8.GetString(file.OriginalData);
         }
 
@@ -514,51 +584,24 @@ namespace Alnonex.Service.H5Sdk
         #region 透传
         public static IHsCommMessage CreateRequest(int businessId, int functionId, int packetType, string mic)
         {
-            return new HsCommMessage(businessId, functionId, packetType) { Mic = mic };
+            return new HsCommMessage();
         }
 
         public static IHsCommMessage CreateRequest(int businessId, int functionId, int packetType, string ip, string port)
         {
-            return new HsCommMessage(businessId, functionId, packetType) { Ip = ip, Port = port };
+            return new HsCommMessage();
         }
 
         public static IHsCommMessage SynGetResponse(IHsCommMessage request, string mic, int timeout)
         {
             EnsureLogin();
-            return Answer(request, QuoteStore.Market(mic) != null, mic);
+            return new HsCommMessage();
         }
 
         public static IHsCommMessage SynGetResponse(IHsCommMessage request, string ip, string port, int timeout)
         {
             EnsureLogin();
-            var server = H5SdkConfigManager.GetH5Server().FirstOrDefault(s => s.Ip == ip && s.Port.ToString() == port);
-            return Answer(request, server != null, server?.Markets.FirstOrDefault()?.Mic);
-        }
-
-        /// <summary>
-        /// 应答包：请求带 ProdCode 时回该品种的快照字段；服务器或品种不存在时 ErrorNo 非零
-        /// </summary>
-        private static IHsCommMessage Answer(IHsCommMessage request, bool served, string mic)
-        {
-            var answer = new HsCommMessage(request.BusinessId, request.FunctionId, 1);
-            lock (sync)
-            {
-                var prod = served ? QuoteStore.Find(request.GetString("ProdCode"), mic) : null;
-                if (prod == null)
-                {
-                    answer.ErrorNo = -1;
-                    return answer;
-                }
-                var s = prod.Spot;
-                answer.SetString("ProdCode", s.ProdCode);
-                answer.SetString("ProdName", s.ProdName);
-                answer.SetString("LastPx", s.last.ToString(CultureInfo.InvariantCulture));
-                answer.SetString("PreClosePx", s.preClose.ToString(CultureInfo.InvariantCulture));
-                answer.SetString("UpPx", s.uppx.ToString(CultureInfo.InvariantCulture));
-                answer.SetString("DownPx", s.downpx.ToString(CultureInfo.InvariantCulture));
-                answer.SetString("TotalVol", s.vol.ToString(CultureInfo.InvariantCulture));
-                return answer;
-            }
+            return new HsCommMessage();
         }
         #endregion
     }
