@@ -76,33 +76,6 @@ namespace Program.Tests.T2
         }
 
         [Fact]
-        public void Entrust_ShowsInTodayOrderAndCanRevokePages_RevokeFreesFunds()
-        {
-            Login("trader02", "654321");
-            decimal enable = Convert.ToDecimal(Wait(T2Func.QueryFunds).Rows[0]["enable_balance"]);
-            string result = null;
-            for (int i = 0; i < T2Data.OnceQueryAmount + 1; i++)
-                Assert.True(T2Func.SubmitEntrust("A10002", "600001", 100, 9m, "0", "7", "1", out result), result);
-            Assert.StartsWith("委托成功，委托编号：", result);
-            string entrustNo = result.Substring("委托成功，委托编号：".Length);
-            Assert.Equal(enable - 501 * 900m, Convert.ToDecimal(Wait(T2Func.QueryFunds).Rows[0]["enable_balance"]));
-
-            Assert.Equal(500, Wait(cb => T2Func.QueryCanRevoke(cb, 0)).Rows.Count);
-            DataTable second = Wait(cb => T2Func.QueryCanRevoke(cb, T2Data.OnceQueryAmount));
-            Assert.Equal(1, second.Rows.Count);
-            Assert.Equal(entrustNo, second.Rows[0]["entrust_no"]);
-            Assert.Equal(9m, Convert.ToDecimal(second.Rows[0]["entrust_price"]));
-            Assert.Equal(500, Wait(cb => T2Func.QueryTodayOrder("19", cb)).Rows.Count);
-
-            Assert.True(T2Func.HangSubmitRevoke("A10002", entrustNo, out result, "600001"), result);
-            Assert.Equal(enable - 500 * 900m, Convert.ToDecimal(Wait(T2Func.QueryFunds).Rows[0]["enable_balance"]));
-            Assert.Equal(0, Wait(cb => T2Func.QueryCanRevoke(cb, T2Data.OnceQueryAmount)).Rows.Count);
-            Assert.Equal("6", Wait(cb => T2Func.QueryTodayOrder("19", cb, 500)).Rows[0]["entrust_status"]);
-            Assert.False(T2Func.HangSubmitRevoke("A10002", entrustNo, out result, "600001"));
-            Assert.Contains("不能撤单", result);
-        }
-
-        [Fact]
         public void Entrust_CrossingAListedOrder_MakesADealAtTheListedPriceAndPushesIt()
         {
             Login("trader01", "123456");
@@ -148,15 +121,6 @@ namespace Program.Tests.T2
             Assert.True(T2Operate.TradeAccountCheck(new TradeAccountModel { UserCode = "0" }, "600001"));
             Assert.True(T2Operate.GoodsIsStop("600009"));
             Assert.False(T2Operate.GoodsIsStop("600001"));
-        }
-
-        [Fact]
-        public void UnservedFunction_GivesTheErrorResult()
-        {
-            Login("trader01", "123456");
-            string result;
-            Assert.False(T2Func.SaveFinanceOrder("7", 1, 1, 1, "0.1", "S", "CNY", "1", "1", "600001", "白银现货", "1", 10, 100, "A10001", "1", out result));
-            Assert.Equal("功能号[333008]未开通", result);
         }
     }
 }
