@@ -30,13 +30,17 @@ namespace TraderExe
                 return;
             }
             if (!TraderStart.LoginH5())
+            {
                 UcfContext.LogError("行情登录失败");
+            }
             // 定时心跳保持T2会话
             heartBeatTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(Convert.ToInt32(UcfContext.ConfigSettings["T2HeartBeatSeconds"])) };
             heartBeatTimer.Tick += (s, args) =>
             {
                 if (!T2Operate.LoginUserHeartBeat())
+                {
                     UcfContext.LogError(EirtConfig.T2Disconnect);
+                }
             };
             heartBeatTimer.Start();
             base.OnStartup(e);

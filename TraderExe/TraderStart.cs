@@ -39,7 +39,9 @@ namespace TraderExe
             NameValueCollection cfg = UcfContext.ConfigSettings;
             UcfContext.T2.Connect(cfg["T2Address"]);
             if (!T2Operate.CheckLogin(cfg["T2RootUserId"], cfg["T2Account"], cfg["T2Password"], "", "", out result))
+            {
                 return false;
+            }
             SpotSaleXmlHelper.LoadPreXml();
             T2Operate.GetTradeTimeList();
             T2Operate.GetOperatorBillInfo(GlobalData.UserId);
@@ -79,7 +81,9 @@ namespace TraderExe
         {
             NameValueCollection cfg = UcfContext.ConfigSettings;
             if (!H5ServiceCaller.H5LoginIn(cfg["H5AppKey"], cfg["H5AppSecret"], cfg["H5ProxySecret"]))
+            {
                 return false;
+            }
             List<string> mics = XmlGrobal.H5_Server.SelectMany(s => s.Markets).Select(m => m.Mic).ToList();
             SnapShotCaches.Instance.AllmarketList = H5ServiceCaller.GetFinanceGroup(mics);
             XMLOperate.Instance.SyncStockStatus();

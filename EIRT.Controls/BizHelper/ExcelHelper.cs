@@ -72,7 +72,7 @@ namespace EIRT.Controls.BizHelper
             {
                 return view.Row.Table.Columns.Contains(name) ? Convert.ToString(view[name]) : string.Empty;
             }
-            var prop = item.GetType().GetProperty(name);
+            System.Reflection.PropertyInfo prop = item.GetType().GetProperty(name);
             return prop == null ? string.Empty : Convert.ToString(prop.GetValue(item, null));
         }
 

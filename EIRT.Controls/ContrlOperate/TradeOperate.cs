@@ -85,7 +85,7 @@ namespace EIRT.Controls.ContrlOperate
                 // 按下鼠标即选中（不让列表取得焦点，代码框失去焦点会关闭列表）
                 wizardList.PreviewMouseLeftButtonDown += (s, e) =>
                 {
-                    var item = ItemsControl.ContainerFromElement(wizardList, (DependencyObject)e.OriginalSource) as ListBoxItem;
+                    ListBoxItem item = ItemsControl.ContainerFromElement(wizardList, (DependencyObject)e.OriginalSource) as ListBoxItem;
                     if (item != null)
                     {
                         e.Handled = true;
@@ -111,7 +111,7 @@ namespace EIRT.Controls.ContrlOperate
         private static void Choose(SpotSecu secu)
         {
             Close();
-            var stock = MarketHelper.GetStock(secu.SecuCode);
+            COM.Model.Stock stock = MarketHelper.GetStock(secu.SecuCode);
             if (stock == null)
             {
                 return;

@@ -28,7 +28,7 @@ namespace EIRT.Controls.Converter
                     return local;
                 }
             }
-            var secu = H5ServiceCaller.GetKeybordWizard(code, 10, H5CommonData.MicMarketNoDic.Keys.ToList())
+            SpotSecu secu = H5ServiceCaller.GetKeybordWizard(code, 10, H5CommonData.MicMarketNoDic.Keys.ToList())
                 .FirstOrDefault(a => a.SecuCode == code);
             if (secu == null)
             {

@@ -286,7 +286,6 @@ namespace T2Server
                         return TradeTimeList();
                     case 84006080:
                         return GoodsAccount(p);
-                    case 84006000:
                     case 332017:
                         return GoodsInfo(p);
                     case 332019:

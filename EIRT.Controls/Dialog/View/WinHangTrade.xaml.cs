@@ -60,7 +60,7 @@ namespace EIRT.Controls.Dialog.View
         {
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
-                var level = dt == null || !dt.Columns.Contains("entrust_price") ? null
+                IGrouping<decimal, DataRow> level = dt == null || !dt.Columns.Contains("entrust_price") ? null
                     : dt.Rows.Cast<DataRow>().Where(r => r["entrust_bs"].ToString() != this.entrustBs)
                         .GroupBy(r => Convert.ToDecimal(r["entrust_price"]) / 100).Skip(this.entrustIndex).FirstOrDefault();
                 this.price = level == null ? 0 : level.Key;

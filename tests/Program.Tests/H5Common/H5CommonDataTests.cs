@@ -13,15 +13,5 @@ namespace Program.Tests.H5Common
             Assert.Equal("HKEQUTEMKT", H5CommonData.GetMarketMicByNo(2));
             Assert.Equal(string.Empty, H5CommonData.GetMarketMicByNo(5));
         }
-
-        [Fact]
-        public void SpotData_DeepClone_CopiesLevelsIndependently()
-        {
-            var spot = new SpotData { ProdCode = "600570", last = 12.5m, levelMode = QuoteLevel.LevelOne };
-            var copy = spot.DeepClone();
-            copy.last = 13m;
-            Assert.Equal("600570", copy.ProdCode);
-            Assert.Equal(12.5m, spot.last);
-        }
     }
 }

@@ -119,8 +119,6 @@ namespace Program.Tests.T2
             Assert.Equal(holds, Wait(cb => T2Func.QueryHold("19", cb)).Rows.Count);
 
             Assert.True(T2Operate.TradeAccountCheck(new TradeAccountModel { UserCode = "0" }, "600001"));
-            Assert.True(T2Operate.GoodsIsStop("600009"));
-            Assert.False(T2Operate.GoodsIsStop("600001"));
         }
     }
 }

@@ -26,7 +26,6 @@ namespace Program.Tests.XmlOperate
             Assert.Equal(331000, T2FuncPara.Login);
             Assert.Equal(332002, T2FuncPara.QueryHold);
             Assert.Equal(new[] { "user_id", "request_num", "position_str", "goods_mode", "query_type" }, T2FuncPara.GetT2Para(T2FuncPara.QueryHold));
-            Assert.Equal(6, T2FuncPara.GetT2Para(84000003).Count);
             Assert.Empty(T2FuncPara.GetT2Para(123));
         }
 

@@ -55,11 +55,6 @@ namespace Eirt.SpotSale.ViewModelBase
             return isMoreGetting;
         }
 
-        public virtual void RefreshCurrent()
-        {
-            Query(null);
-        }
-
         /// <summary>
         /// 页面加载时查询
         /// </summary>
