@@ -141,10 +141,14 @@ namespace Alnonex.Service.H5Sdk
                         HqTypeCode = (string)p.Attribute("Type"),
                         sharesPerHand = (int)p.Attribute("Hand"),
                         preClose = D(p, "PreClose"),
+                        open = D(p, "Open"),
+                        high = D(p, "High"),
+                        low = D(p, "Low"),
                         last = D(p, "Last"),
                         uppx = D(p, "Up"),
                         downpx = D(p, "Down"),
                         vol = D(p, "Vol"),
+                        Amount = D(p, "Amt"),
                         levelMode = QuoteLevel.LevelOne,
                         bidInfos = p.Elements("Bid").Select(b => new BidOfferInfo { Price = D(b, "Px"), Amount = (long)D(b, "Vol") }).ToList(),
                         offerInfos = p.Elements("Offer").Select(b => new BidOfferInfo { Price = D(b, "Px"), Amount = (long)D(b, "Vol") }).ToList()
@@ -215,7 +219,10 @@ namespace Alnonex.Service.H5Sdk
                 };
                 p.Ticks.Add(t);
                 s.last = px;
+                s.high = Math.Max(s.high, px);
+                s.low = Math.Min(s.low, px);
                 s.vol += vol;
+                s.Amount += vol * px;
                 int min = now.Hour * 100 + now.Minute;
                 Trend trend = p.Trends.LastOrDefault();
                 if (trend == null || trend.minTime != min)
