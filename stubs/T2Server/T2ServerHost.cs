@@ -220,15 +220,14 @@ namespace T2Server
         }
 
         /// <summary>
-        /// 商品的行情档位：他方挂单中该方向的未成交部分按价格合并，最优在前（买方价高者、卖方价低者），每档为价格与剩余数量
+        /// 商品的行情档位：该方向未成交完的他方挂单按价格合并，最优在前，每档为价格与剩余数量
         /// </summary>
         public List<KeyValuePair<decimal, long>> Levels(string code, string bs)
         {
             lock (sync)
             {
-                return orders.Where(o => o.Listed && o.Code == code && o.Bs == bs && o.Rest > 0)
+                return OpenListings(code).Where(o => o.Bs == bs)
                     .GroupBy(o => o.Price)
-                    .OrderBy(g => bs == "2" ? g.Key : -g.Key)
                     .Select(g => new KeyValuePair<decimal, long>(g.Key, g.Sum(o => o.Rest)))
                     .ToList();
             }
@@ -299,10 +298,7 @@ namespace T2Server
                     case 333013:
                         return Delist(p, "1");
                     case 332021:
-                        return Page(orders.Where(o => o.Listed && o.Code == Get(p, "goods_code") && o.Rest > 0)
-                            .OrderBy(o => o.Bs)
-                            .ThenBy(o => o.Bs == "2" ? o.Price : -o.Price)
-                            .Select(ListedRow), p);
+                        return Page(OpenListings(Get(p, "goods_code")).Select(ListedRow), p);
                     case 332008:
                         return Page(orders.Where(o => !o.Listed && o.User == Get(p, "user_id")
                             && (Get(p, "entrust_bs") == "" || o.Bs == Get(p, "entrust_bs"))
@@ -578,10 +574,9 @@ namespace T2Server
         /// </summary>
         private void Match(Order o, bool onlyAtPrice)
         {
-            List<Order> listed = orders.Where(x => x.Listed && x.Code == o.Code && x.Bs != o.Bs && x.Rest > 0
+            List<Order> listed = OpenListings(o.Code).Where(x => x.Bs != o.Bs
                     && (o.Bs == "1" ? x.Price <= o.Price : x.Price >= o.Price)
                     && (!onlyAtPrice || x.Price == o.Price))
-                .OrderBy(x => o.Bs == "1" ? x.Price : -x.Price)
                 .ToList();
             foreach (Order l in listed)
             {
@@ -645,7 +640,7 @@ namespace T2Server
         {
             p["entrust_bs"] = bs;
             decimal price = Dec(Get(p, "entrust_price")) / 100;
-            if (!orders.Any(x => x.Listed && x.Code == Get(p, "goods_code") && x.Bs != bs && x.Rest > 0 && x.Price == price))
+            if (!OpenListings(Get(p, "goods_code")).Any(x => x.Bs != bs && x.Price == price))
             {
                 return Error("没有该价格的挂牌委托");
             }
@@ -681,6 +676,16 @@ namespace T2Server
             {
                 o.Status = "6";
             }
+        }
+
+        /// <summary>
+        /// 商品未成交完的他方挂单：先买后卖，各方价优者在前（买方价高、卖方价低）
+        /// </summary>
+        private IEnumerable<Order> OpenListings(string code)
+        {
+            return orders.Where(o => o.Listed && o.Code == code && o.Rest > 0)
+                .OrderBy(o => o.Bs)
+                .ThenBy(o => o.Bs == "2" ? o.Price : -o.Price);
         }
 
         /// <summary>
