@@ -15,16 +15,22 @@ namespace QFormula
         ///<returns>返回当前添加/更新的数据位置.</returns>
         public unsafe int ModifyKeyValue(string szKey, double dValue, int nPos)
         {
-            return NativeModule.ModifyKeyValue(this.NativeDataHandle,
-                (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szKey), dValue, nPos);
+            sbyte* szzKey = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szKey);
+            int index = NativeModule.ModifyKeyValue(this.NativeDataHandle,
+                szzKey, dValue, nPos);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)szzKey);
+            return index;
         }
 
         ///<summary>从nPos处(&lt;=0为头部)移去szKey的nLen个数据,后面的数据前移.</summary>
         ///<returns>返回剩余的数据长度.</returns>
         public unsafe int MemmoveKey(string szKey, int nLen, int nPos)
         {
-            return NativeModule.MemmoveKey(this.NativeDataHandle,
-                (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szKey), nLen, nPos);
+            sbyte* szzKey = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szKey);
+            int nRest = NativeModule.MemmoveKey(this.NativeDataHandle,
+                szzKey, nLen, nPos);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)szzKey);
+            return nRest;
         }
     }
 
@@ -81,16 +87,22 @@ namespace QFormula
         /// <returns>返回取到的数据个数;0表示公式或变量不存在;-1表示数据集为NULL.</returns>
         public unsafe int GetFormulaDataItem(FormulaDataGroup pFormulaDataGroup, string szFormulaName, string szKey, double[] value, int nLen, bool bNormalization)
         {
+            sbyte* szzFormulaName = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName);
+            sbyte* szzKey = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szKey);
+            int n;
             fixed (double* pValue = value)
             {
-                return NativeModule.GetFormulaDataItem(
+                n = NativeModule.GetFormulaDataItem(
                     pFormulaDataGroup.NativeGroupHandle,
-                    (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName),
-                    (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szKey),
+                    szzFormulaName,
+                    szzKey,
                     pValue,
                     Math.Min(nLen, value.Length),
                     bNormalization);
             }
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)szzFormulaName);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)szzKey);
+            return n;
         }
     }
 }
