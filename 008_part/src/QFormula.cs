@@ -454,11 +454,13 @@ namespace QFormula
 
         #region IDisposable 成员
 
-        protected virtual void Dispose(bool disposing)
+        protected virtual unsafe void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && this.NativePointer != null)
             {
                 Free();
+                NativeModule.Release(this.NativePointer);
+                this.NativePointer = null;
             }
         }
 
@@ -609,8 +611,11 @@ namespace QFormula
         public unsafe System.Int32 InitFormula(
             System.String szFormulaIndexFile)
         {
-            return NativeModule.InitFormula(
-                (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaIndexFile));
+            sbyte* szzFormulaIndexFile = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaIndexFile);
+            System.Int32 nResult = NativeModule.InitFormula(
+                szzFormulaIndexFile);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzFormulaIndexFile);
+            return nResult;
         }
         /// <summary>
         /// 获得所有公式的个数.
@@ -642,8 +647,11 @@ namespace QFormula
         public unsafe System.Int32 GetFormulaVariableCount(
             System.String szFormulaName)
         {
-            return NativeModule.GetFormulaVariableCount(
-                (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName));
+            sbyte* szzFormulaName = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName);
+            System.Int32 nCount = NativeModule.GetFormulaVariableCount(
+                szzFormulaName);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzFormulaName);
+            return nCount;
         }
         /// <summary>
         /// 获得指定公式中数值变量的第nIndex处的变量名.
@@ -656,10 +664,12 @@ namespace QFormula
             System.Int32 nIndex)
         {
             sbyte* RetString;
+            sbyte* szzFormulaName = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName);
 
             RetString = NativeModule.GetFormulaVariableName(
-                (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName),
+                szzFormulaName,
                 nIndex);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzFormulaName);
 
             return System.Runtime.InteropServices.Marshal.PtrToStringAnsi(System.IntPtr.Add((System.IntPtr)RetString, 0));
         }
@@ -675,9 +685,11 @@ namespace QFormula
             System.Int32 nIndex)
         {
             System.UInt32 nStyle;
+            sbyte* szzFormulaName = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName);
             nStyle = NativeModule.GetFormulaVariableStyleByIndex(
-                (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName),
+                szzFormulaName,
                 nIndex);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzFormulaName);
 
             return nStyle;
         }
@@ -696,10 +708,13 @@ namespace QFormula
 
             sbyte* szzVariableName;
             szzVariableName = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szVariableName);
+            sbyte* szzFormulaName = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName);
 
             nStyle = NativeModule.GetFormulaVariableStyleByName(
-                (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(szFormulaName),
+                szzFormulaName,
                 szzVariableName);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzFormulaName);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzVariableName);
 
             return nStyle;
         }
@@ -760,6 +775,7 @@ namespace QFormula
                 szzKey,
                 dValue,
                 nPos);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzKey);
 
             return index;
         }
@@ -781,6 +797,7 @@ namespace QFormula
             bresult = NativeModule.RemoveFormulaData(
                 pFormulaDataGroup.NativeGroupHandle,
                 szzKey);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzKey);
 
             return bresult;
         }
