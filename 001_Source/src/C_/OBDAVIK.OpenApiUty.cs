@@ -123,12 +123,12 @@ namespace OBDAVIK.OpenApiUty.Internal
 					{
 						if (!request.Parameters.Keys[i].IsEmpty() && !request.Parameters.Get(i).IsEmpty())
 						{
-							stringBuilder.Append(string.Format(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2032), request.Parameters.Keys[i], request.Parameters.Get(i)));
+							stringBuilder.Append(string.Format(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2032), WebUtility.UrlEncode(request.Parameters.Keys[i]), WebUtility.UrlEncode(request.Parameters.Get(i))));
 						}
 					}
 					else
 					{
-						stringBuilder.Append(string.Format(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2032), request.Parameters.Keys[i], request.Parameters.Get(i)));
+						stringBuilder.Append(string.Format(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2032), WebUtility.UrlEncode(request.Parameters.Keys[i]), WebUtility.UrlEncode(request.Parameters.Get(i))));
 					}
 				}
 				if (stringBuilder.Length > 1)

@@ -160,6 +160,27 @@ namespace Program.Tests.OpenApi
             Assert.Equal("BadRequest", _f.Call<string>("WithdrawEnter", 999999));
         }
 
+        [Fact]
+        public void AuthorizationCode_RedirectUriWithQueryArrivesWhole()
+        {
+            string redirect = _f.Domain + "callback?app=quote&lang=zh";
+            var api = new QUOTEApi(new RequestFactory(), new ClientConfiguration(_f.Domain, "quote_app", "quote_secret", GrantType.AuthorizationCode, "openapi", redirect));
+            string location = Location(_f.Domain + "OAuth/Authorize?response_type=code&client_id=quote_app&redirect_uri=" + Uri.EscapeDataString(redirect));
+            api.AuthProvider.AuthCode = location.Substring(location.IndexOf("code=") + 5, 32);
+            Assert.False(string.IsNullOrEmpty(api.GetToken(new NameValueCollection())));
+            Assert.StartsWith(redirect + "&code=", Location(api.GetLoginLinkUri("s2")));
+        }
+
+        private static string Location(string url)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.AllowAutoRedirect = false;
+            using (var response = request.GetResponse())
+            {
+                return response.Headers["Location"];
+            }
+        }
+
         private class LastRequestFactory : IRequestFactory
         {
             public IRequest Last;

@@ -2,6 +2,7 @@ namespace OBDAVIK.OpenApiUty.Http
 {
 	using System;
 	using System.Collections.Specialized;
+	using System.Net;
 	using System.Text;
 	using OBDAVIK.OpenApiUty.Extensions;
 	using OBDAVIK.OpenApiUty.Type;
@@ -133,7 +134,10 @@ namespace OBDAVIK.OpenApiUty.Http
 			StringBuilder parameters = new StringBuilder();
 			for (int i = 0; i < Parameters.Count; i++)
 			{
-				parameters.Append(@"{0}={1}&".Fill(Parameters.GetKey(i), Parameters.Get(i)));
+				foreach (string value in Parameters.GetValues(i) ?? new string[1])
+				{
+					parameters.Append(@"{0}={1}&".Fill(WebUtility.UrlEncode(Parameters.GetKey(i)), WebUtility.UrlEncode(value)));
+				}
 			}
 
 			if (parameters.Length > 0)
