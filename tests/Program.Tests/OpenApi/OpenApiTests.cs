@@ -171,6 +171,20 @@ namespace Program.Tests.OpenApi
             Assert.StartsWith(redirect + "&code=", Location(api.GetLoginLinkUri("s2")));
         }
 
+        [Fact]
+        public void PasswordCalls_PostPasswordsInBody()
+        {
+            var factory = new LastRequestFactory();
+            var api = new SECUApi(factory, new ClientConfiguration(_f.Domain, "secu_app", "secu_secret", GrantType.ClientCredentials, "", "http://127.0.0.1/cb"));
+            api.GetToken(new NameValueCollection());
+            api.PasswordMod("111111", "2", "222222");
+            Assert.Equal(Method.POST, factory.Last.Method);
+            api.BankbalanceQry("0", "1", "10001", "111111", "654321", "6222000000000001");
+            Assert.Equal(Method.POST, factory.Last.Method);
+            api.Banktransfer("1", "0", "10001", "1", 100m, "111111", "654321", "6222000000000001");
+            Assert.Equal(Method.POST, factory.Last.Method);
+        }
+
         private static string Location(string url)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);

@@ -160,7 +160,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "bankAccount", bankAccount.ToString() },
             };
 
-            return Excute(new Endpoint(Configuration.Domain, "bankbalanceQry"), new NameValueCollection(), parameters, Method.GET);
+            return Excute(new Endpoint(Configuration.Domain, "bankbalanceQry"), new NameValueCollection(), parameters, Method.POST);
         }
         public IResponse Banktransfer(
             string bankNo, 
@@ -185,7 +185,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "bankAccount", bankAccount.ToString() },
             };
 
-            return Excute(new Endpoint(Configuration.Domain, "banktransfer"), new NameValueCollection(), parameters, Method.GET);
+            return Excute(new Endpoint(Configuration.Domain, "banktransfer"), new NameValueCollection(), parameters, Method.POST);
         }
         public IResponse BanktransferQry(
             string bankNo, 
@@ -365,7 +365,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "newPassword", newPassword.ToString() },
             };
 
-            return Excute(new Endpoint(Configuration.Domain, "passwordMod"), new NameValueCollection(), parameters, Method.GET);
+            return Excute(new Endpoint(Configuration.Domain, "passwordMod"), new NameValueCollection(), parameters, Method.POST);
         }
         public IResponse StockcodeEnter(
             string entrustProp, 
