@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Configuration;
 using OBDAVIK.OpenApiUty.Auth;
 using OBDAVIK.OpenApiUty.Configuration;
 using OBDAVIK.OpenApiUty.Http;
@@ -82,8 +83,8 @@ namespace OBDAVIK.OpenApiUty.Client
         protected override void BeforeExcute(IRequest request, IClientConfiguration configuration, NameValueCollection headers, NameValueCollection parameters)
         {
             base.BeforeExcute(request, configuration, headers, parameters);
-            request.AddParameters("client_secret", "111");
-            request.AddParameters("client_id", "111");
+            request.AddParameters("client_secret", ConfigurationManager.AppSettings["SecuRequestClientSecret"]);
+            request.AddParameters("client_id", ConfigurationManager.AppSettings["SecuRequestClientId"]);
         }
         public IResponse AlmostbuyQry(
             string exchangeType, 
