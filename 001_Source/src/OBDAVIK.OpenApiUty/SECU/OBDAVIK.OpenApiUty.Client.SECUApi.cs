@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
+using System.Globalization;
 using OBDAVIK.OpenApiUty.Auth;
 using OBDAVIK.OpenApiUty.Configuration;
 using OBDAVIK.OpenApiUty.Http;
@@ -99,7 +100,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "exchangeType", exchangeType.ToString() },
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
-                { "entrustPrice", entrustPrice.ToString() },
+                { "entrustPrice", entrustPrice.ToString(CultureInfo.InvariantCulture) },
                 { "entrustProp", entrustProp.ToString() },
             };
 
@@ -180,7 +181,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "moneyType", moneyType.ToString() },
                 { "clientAccount", clientAccount.ToString() },
                 { "transferDirection", transferDirection.ToString() },
-                { "occurBalance", occurBalance.ToString() },
+                { "occurBalance", occurBalance.ToString(CultureInfo.InvariantCulture) },
                 { "fundPassword", fundPassword.ToString() },
                 { "bankPassword", bankPassword.ToString() },
                 { "bankAccount", bankAccount.ToString() },
@@ -278,7 +279,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
                 { "entrustAmount", entrustAmount.ToString() },
-                { "entrustPrice", entrustPrice.ToString() },
+                { "entrustPrice", entrustPrice.ToString(CultureInfo.InvariantCulture) },
                 { "entrustBs", entrustBs.ToString() },
                 { "entrustProp", entrustProp.ToString() },
             };
