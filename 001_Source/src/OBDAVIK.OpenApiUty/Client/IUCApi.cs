@@ -53,7 +53,7 @@ namespace OBDAVIK.OpenApiUty.Client
             var parameters = new NameValueCollection();
             parameters.Add("compbusinType",compbusinType.ToString());
             parameters.Add("requestNum",requestNum.ToString());
-            parameters.Add("positionStr",positionStr.ToString());
+            parameters.Add("positionStr",positionStr);
 
             return Excute(Iuchttpservice_servicesAllcompanyGetEndpoint,new NameValueCollection(),parameters,OBDAVIK.OpenApiUty.Type.Method.GET);
         }
@@ -69,7 +69,7 @@ namespace OBDAVIK.OpenApiUty.Client
         {
             var parameters = new NameValueCollection();
             parameters.Add("requestNum",requestNum.ToString());
-            parameters.Add("positionStr",positionStr.ToString());
+            parameters.Add("positionStr",positionStr);
 
             return Excute(Iuchttpservice_servicesAuth_joinsys_qryEndpoint,new NameValueCollection(),parameters,OBDAVIK.OpenApiUty.Type.Method.GET);
         }
@@ -89,7 +89,7 @@ namespace OBDAVIK.OpenApiUty.Client
             parameters.Add("sender-comp-id",sendercompId.ToString());
             parameters.Add("businsysNo",businsysNo.ToString());
             parameters.Add("requestNum",requestNum.ToString());
-            parameters.Add("positionStr",positionStr.ToString());
+            parameters.Add("positionStr",positionStr);
 
             return Excute(Iuchttpservice_servicesAuth_trustsys_qryEndpoint,new NameValueCollection(),parameters,OBDAVIK.OpenApiUty.Type.Method.POST);
         }

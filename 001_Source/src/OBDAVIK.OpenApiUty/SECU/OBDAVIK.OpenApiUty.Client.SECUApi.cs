@@ -128,7 +128,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "startDate", startDate.ToString() },
                 { "endDate", endDate.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -199,7 +199,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "bankNo", bankNo.ToString() },
                 { "requestNum", requestNum.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
             };
 
             return Excute(new Endpoint(Configuration.Domain, "banktransferQry"), new NameValueCollection(), parameters, Method.GET);
@@ -215,7 +215,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "startDate", startDate.ToString() },
                 { "endDate", endDate.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -234,7 +234,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "exchangeType", exchangeType.ToString() },
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -257,7 +257,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "exchangeType", exchangeType.ToString() },
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -303,7 +303,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "stockCode", stockCode.ToString() },
                 { "actionIn", actionIn.ToString() },
                 { "locateEntrustNo", locateEntrustNo.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -331,7 +331,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "startDate", startDate.ToString() },
                 { "endDate", endDate.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -348,7 +348,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "startDate", startDate.ToString() },
                 { "endDate", endDate.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -395,7 +395,7 @@ namespace OBDAVIK.OpenApiUty.Client
             var parameters = new NameValueCollection
             {
                 { "exchangeType", exchangeType.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -414,7 +414,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "exchangeType", exchangeType.ToString() },
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 

@@ -33,8 +33,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(BondInfo, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -59,8 +59,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(CompanyAnnouncement, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -153,8 +153,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(CompanyRegularAnnouncement, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -212,8 +212,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(EquityInfo, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -237,8 +237,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(FinancialNews, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -262,8 +262,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(FundInfo, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -287,8 +287,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(HkF10CompanyAnnouncement, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -312,8 +312,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(Hkf10CompanyNews, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -338,8 +338,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(HkF10IndustryNews, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -363,8 +363,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(IndurstryInfo, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -388,8 +388,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(MacroInformation, new NameValueCollection(), queryCollection, Method.GET);
         }
 
@@ -413,8 +413,8 @@ namespace OBDAVIK.OpenApiUty.Client
             queryCollection.Add("pageNo", pageNo.ToString());
             queryCollection.Add("pageCount", pageCount.ToString());
             queryCollection.Add("order", order.ToString());
-            queryCollection.Add("startId", startId.ToString());
-            queryCollection.Add("id", id.ToString());
+            queryCollection.Add("startId", startId);
+            queryCollection.Add("id", id);
             return Excute(MarketResearch, new NameValueCollection(), queryCollection, Method.GET);
         }
 
