@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 
@@ -167,6 +168,7 @@ namespace OBDAVIK.OpenApiUty
             }
             catch (Exception e)
             {
+                Console.WriteLine(e);
                 return null;
             }
 
@@ -194,7 +196,7 @@ namespace OBDAVIK.OpenApiUty
             }
             catch (Exception e)
             {
-                return 0;
+                return -1;
             }
 
         }
@@ -307,7 +309,7 @@ namespace OBDAVIK.OpenApiUty
         public static string WithdrawEnter(int entrustNo)
         {
             IResponse resp = api.WithdrawEnter("", entrustNo, "", 0);
-            if (resp.Status != HttpStatusCode.OK || resp.Content.Contains("status_code"))
+            if (resp.Status != HttpStatusCode.OK)
             {
                 Log(resp);
                 return resp.Status.ToString();
@@ -330,8 +332,8 @@ namespace OBDAVIK.OpenApiUty
         {
             List<StockEntrustHis> list = new List<StockEntrustHis>();
 
-            int _start = int.Parse(start.ToString("yyyyMMdd"));
-            int _end = int.Parse(end.ToString("yyyyMMdd"));
+            int _start = int.Parse(start.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            int _end = int.Parse(end.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
             IResponse resp = api.EntrusthisQry(_start, _end, "", "", "", "", 9999);
             if (resp.Status != HttpStatusCode.OK || resp.Content.Contains("status_code"))
@@ -358,8 +360,8 @@ namespace OBDAVIK.OpenApiUty
         {
             List<StockBusinessHis> list = new List<StockBusinessHis>();
 
-            int _start = int.Parse(start.ToString("yyyyMMdd"));
-            int _end = int.Parse(end.ToString("yyyyMMdd"));
+            int _start = int.Parse(start.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            int _end = int.Parse(end.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 
             IResponse resp = api.BusinesshisQry(_start, _end, "", 9999);
             if (resp.Status != HttpStatusCode.OK || resp.Content.Contains("status_code"))
