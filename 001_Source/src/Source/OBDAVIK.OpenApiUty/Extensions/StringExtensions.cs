@@ -54,6 +54,7 @@ namespace OBDAVIK.OpenApiUty.Extensions
 
 			byte[] data = UTF8Encoding.UTF8.GetBytes(input);
 			data = md5Hasher.ComputeHash(data);
+			md5Hasher.Dispose();
 
 			return BitConverter.ToString(data).Replace(@"-", "").ToLowerInvariant();
 		}
