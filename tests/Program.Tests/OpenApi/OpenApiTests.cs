@@ -160,6 +160,41 @@ namespace Program.Tests.OpenApi
             Assert.Equal("BadRequest", _f.Call<string>("WithdrawEnter", 999999));
         }
 
+        [Fact]
+        public void AuthorizationCode_RedirectUriWithQueryArrivesWhole()
+        {
+            string redirect = _f.Domain + "callback?app=quote&lang=zh";
+            var api = new QUOTEApi(new RequestFactory(), new ClientConfiguration(_f.Domain, "quote_app", "quote_secret", GrantType.AuthorizationCode, "openapi", redirect));
+            string location = Location(_f.Domain + "OAuth/Authorize?response_type=code&client_id=quote_app&redirect_uri=" + Uri.EscapeDataString(redirect));
+            api.AuthProvider.AuthCode = location.Substring(location.IndexOf("code=") + 5, 32);
+            Assert.False(string.IsNullOrEmpty(api.GetToken(new NameValueCollection())));
+            Assert.StartsWith(redirect + "&code=", Location(api.GetLoginLinkUri("s2")));
+        }
+
+        [Fact]
+        public void PasswordCalls_PostPasswordsInBody()
+        {
+            var factory = new LastRequestFactory();
+            var api = new SECUApi(factory, new ClientConfiguration(_f.Domain, "secu_app", "secu_secret", GrantType.ClientCredentials, "", "http://127.0.0.1/cb"));
+            api.GetToken(new NameValueCollection());
+            api.PasswordMod("111111", "2", "222222");
+            Assert.Equal(Method.POST, factory.Last.Method);
+            api.BankbalanceQry("0", "1", "10001", "111111", "654321", "6222000000000001");
+            Assert.Equal(Method.POST, factory.Last.Method);
+            api.Banktransfer("1", "0", "10001", "1", 100m, "111111", "654321", "6222000000000001");
+            Assert.Equal(Method.POST, factory.Last.Method);
+        }
+
+        private static string Location(string url)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.AllowAutoRedirect = false;
+            using (var response = request.GetResponse())
+            {
+                return response.Headers["Location"];
+            }
+        }
+
         private class LastRequestFactory : IRequestFactory
         {
             public IRequest Last;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Specialized;
+using System.Configuration;
+using System.Globalization;
 using OBDAVIK.OpenApiUty.Auth;
 using OBDAVIK.OpenApiUty.Configuration;
 using OBDAVIK.OpenApiUty.Http;
@@ -82,8 +84,8 @@ namespace OBDAVIK.OpenApiUty.Client
         protected override void BeforeExcute(IRequest request, IClientConfiguration configuration, NameValueCollection headers, NameValueCollection parameters)
         {
             base.BeforeExcute(request, configuration, headers, parameters);
-            request.AddParameters("client_secret", "111");
-            request.AddParameters("client_id", "111");
+            request.AddParameters("client_secret", ConfigurationManager.AppSettings["SecuRequestClientSecret"]);
+            request.AddParameters("client_id", ConfigurationManager.AppSettings["SecuRequestClientId"]);
         }
         public IResponse AlmostbuyQry(
             string exchangeType, 
@@ -98,7 +100,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "exchangeType", exchangeType.ToString() },
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
-                { "entrustPrice", entrustPrice.ToString() },
+                { "entrustPrice", entrustPrice.ToString(CultureInfo.InvariantCulture) },
                 { "entrustProp", entrustProp.ToString() },
             };
 
@@ -126,7 +128,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "startDate", startDate.ToString() },
                 { "endDate", endDate.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -160,7 +162,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "bankAccount", bankAccount.ToString() },
             };
 
-            return Excute(new Endpoint(Configuration.Domain, "bankbalanceQry"), new NameValueCollection(), parameters, Method.GET);
+            return Excute(new Endpoint(Configuration.Domain, "bankbalanceQry"), new NameValueCollection(), parameters, Method.POST);
         }
         public IResponse Banktransfer(
             string bankNo, 
@@ -179,13 +181,13 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "moneyType", moneyType.ToString() },
                 { "clientAccount", clientAccount.ToString() },
                 { "transferDirection", transferDirection.ToString() },
-                { "occurBalance", occurBalance.ToString() },
+                { "occurBalance", occurBalance.ToString(CultureInfo.InvariantCulture) },
                 { "fundPassword", fundPassword.ToString() },
                 { "bankPassword", bankPassword.ToString() },
                 { "bankAccount", bankAccount.ToString() },
             };
 
-            return Excute(new Endpoint(Configuration.Domain, "banktransfer"), new NameValueCollection(), parameters, Method.GET);
+            return Excute(new Endpoint(Configuration.Domain, "banktransfer"), new NameValueCollection(), parameters, Method.POST);
         }
         public IResponse BanktransferQry(
             string bankNo, 
@@ -197,7 +199,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "bankNo", bankNo.ToString() },
                 { "requestNum", requestNum.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
             };
 
             return Excute(new Endpoint(Configuration.Domain, "banktransferQry"), new NameValueCollection(), parameters, Method.GET);
@@ -213,7 +215,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "startDate", startDate.ToString() },
                 { "endDate", endDate.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -232,7 +234,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "exchangeType", exchangeType.ToString() },
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -255,7 +257,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "exchangeType", exchangeType.ToString() },
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -277,7 +279,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
                 { "entrustAmount", entrustAmount.ToString() },
-                { "entrustPrice", entrustPrice.ToString() },
+                { "entrustPrice", entrustPrice.ToString(CultureInfo.InvariantCulture) },
                 { "entrustBs", entrustBs.ToString() },
                 { "entrustProp", entrustProp.ToString() },
             };
@@ -301,7 +303,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "stockCode", stockCode.ToString() },
                 { "actionIn", actionIn.ToString() },
                 { "locateEntrustNo", locateEntrustNo.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -329,7 +331,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "startDate", startDate.ToString() },
                 { "endDate", endDate.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -346,7 +348,7 @@ namespace OBDAVIK.OpenApiUty.Client
             {
                 { "startDate", startDate.ToString() },
                 { "endDate", endDate.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -365,7 +367,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "newPassword", newPassword.ToString() },
             };
 
-            return Excute(new Endpoint(Configuration.Domain, "passwordMod"), new NameValueCollection(), parameters, Method.GET);
+            return Excute(new Endpoint(Configuration.Domain, "passwordMod"), new NameValueCollection(), parameters, Method.POST);
         }
         public IResponse StockcodeEnter(
             string entrustProp, 
@@ -393,7 +395,7 @@ namespace OBDAVIK.OpenApiUty.Client
             var parameters = new NameValueCollection
             {
                 { "exchangeType", exchangeType.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
@@ -412,7 +414,7 @@ namespace OBDAVIK.OpenApiUty.Client
                 { "exchangeType", exchangeType.ToString() },
                 { "stockAccount", stockAccount.ToString() },
                 { "stockCode", stockCode.ToString() },
-                { "positionStr", positionStr.ToString() },
+                { "positionStr", positionStr },
                 { "requestNum", requestNum.ToString() },
             };
 
