@@ -45,6 +45,7 @@ namespace EntrustAll.ViewModel
             this.Visloading = Visibility.Visible;
             if (!T2Func.QueryCanRevoke(revicedMoreData, index))
             {
+                this.index -= T2Data.OnceQueryAmount;
                 isLast = false;
                 isMoreGetting = false;
                 this.Visloading = Visibility.Collapsed;
@@ -380,10 +381,11 @@ namespace EntrustAll.ViewModel
                 if (MessageBoxResult.Yes != HsMessageBox.Show(Application.Current.MainWindow, str, EirtConfig.MsgInfo, MessageBoxButton.YesNo, MessageBoxImage.Asterisk, MessageBoxResult.Yes))
                     return;
             }
+            List<CancelModel> items = new List<CancelModel>(LstApply);
             Task.Factory.StartNew(()=>
             {
                   _blnOneOrBatch = true;
-                  foreach (CancelModel item in LstApply)
+                  foreach (CancelModel item in items)
                     {
                         if (!item.IsCheck)
                             continue;
@@ -434,9 +436,9 @@ namespace EntrustAll.ViewModel
                 autoReset.WaitOne();
                 if (t2BoleanFlag)
                 {
-                    SupplyToanswer(item);
+                    _blnOneOrBatch = SupplyToanswer(item);
                 }
-                return false;
+                return _blnOneOrBatch;
             }
             else
             {
@@ -476,10 +478,11 @@ namespace EntrustAll.ViewModel
                     return;
 
                 LoadingHelper.IsBusy=true;
+                List<CancelModel> items = new List<CancelModel>(LstApply);
                 Task.Factory.StartNew(()=>
                 {
                     _blnOneOrBatch = true;
-                    foreach (CancelModel item in LstApply)
+                    foreach (CancelModel item in items)
                     {
                         if (item.EntrustBs != strBs)
                             continue;
@@ -512,11 +515,12 @@ namespace EntrustAll.ViewModel
             if (MessageBoxResult.Yes != HsMessageBox.Show(Application.Current.MainWindow, msg, EirtConfig.MsgInfo, MessageBoxButton.YesNo, MessageBoxImage.Asterisk, MessageBoxResult.Yes))
                 return;
             LoadingHelper.IsBusy=true;
+            List<CancelModel> items = new List<CancelModel>(LstApply);
 
             Task.Factory.StartNew(()=>{
 
                 _blnOneOrBatch = true;
-               foreach (CancelModel item in LstApply)
+               foreach (CancelModel item in items)
                 {
                     if (!SupplyToanswer(item))
                     {
