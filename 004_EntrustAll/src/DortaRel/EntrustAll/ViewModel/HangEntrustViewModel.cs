@@ -310,9 +310,9 @@ namespace EntrustAll.ViewModel
                             {
                                 HQForTradeHelper.Instance.InsertTransaction(entrustInfo, LstTime, 10);// 更新实时成交记录
                             }));
-                        lastVol = newVol;
 
                     }
+                    lastVol = newVol;
                 }  
 
                 FivePostionViewModel.GetInstance().UpdataUI(stock, EirtConfig.FivePostionCount);
