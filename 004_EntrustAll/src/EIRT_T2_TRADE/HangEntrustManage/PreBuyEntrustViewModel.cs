@@ -51,7 +51,6 @@ namespace Trading.PreBuy
 
         internal void SubmitOne(HangPreBuyModel a)
         {
-            this.lstPreBuy.Remove(a);
             this.SetBusy(true);
             //异步执行提交
             Task.Factory.StartNew(() => 
@@ -61,6 +60,11 @@ namespace Trading.PreBuy
                 string dirflag;
                 dirflag = a.IsNoName ? "1" : "0";
                 bool isOk1 = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "1", "0", dirflag, "", "", out isOk, out err);
+                //提交成功才从预设单中删除
+                if (isOk1)
+                {
+                    Application.Current.Dispatcher.BeginInvoke(new Action(() => this.lstPreBuy.Remove(a)));
+                }
                 //显示提示
                 if (TradeSettings.DisplayResult)
                 {
@@ -112,6 +116,7 @@ namespace Trading.PreBuy
                 {
                     string dirflag = item.IsNoName ? "1" : "0" ;
                     this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "1", "0", dirflag, "", "", out ret, out returnError);
+                    item.IsCheck = this.isOK;
 
                     if (!this.isOK)
                     {
@@ -130,6 +135,7 @@ namespace Trading.PreBuy
                         this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "1", "0", dirflag, "", "", out ret, out returnError);
                         if (!this.isOK)
                         {
+                            item.IsCheck = false;
                             errMsg = ret;
                             sendSucceeded = false;
                         }
@@ -146,9 +152,9 @@ namespace Trading.PreBuy
         /// </summary>
         public override void RefreshCurrent()
         {
-            if (this.sendAll)
+            if (this.sendAll && this.sendSucceeded)
             {
-                //全部发送删除全部记录
+                //全部发送成功删除全部记录，否则只删除发送成功的（已选）记录
                 System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(ClearPreBuy));
             }
             else
