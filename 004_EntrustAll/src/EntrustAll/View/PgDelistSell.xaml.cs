@@ -85,6 +85,12 @@ namespace EntrustAll.View {
 				return;
 			}
 
+			if (this.m_AllModel.GetCurrentStock() == null) {
+				var enMessage = IniOperate.GetDisplaySetting(XmlConstString.msgTranCount, BizTypeMsg.BizType_NoAccout, enumBizType.Trade);
+				HsMessageBox.Show(Application.Current.MainWindow, enMessage, EirtConfig.MsgInfo, MessageBoxButton.OK);
+				return;
+			}
+
 			var frmTrade = new WinHangTrade(this.m_AllModel.GetCurrentStock(), Galriro.SpotSale.T2.T2FuncCons.FunCancelOffset, false, 0, false, amount);
 			frmTrade.Owner = Application.Current.MainWindow;
 			frmTrade.ShowDialog();
