@@ -44,6 +44,17 @@ namespace Program.Tests.Entrust
             }
         }
 
+        /// <summary>当日委托表格：T2 的应答先留下，由测试按需交回</summary>
+        private class HeldOrders : TodayOrderViewModel
+        {
+            public readonly List<Action> Held = new List<Action>();
+
+            protected override bool QueryPage(int position, HSUCF.Communication.OnReceivedDataTableDelegate callback)
+            {
+                return base.QueryPage(position, (msg, dt) => { lock (Held) Held.Add(() => callback(msg, dt)); });
+            }
+        }
+
         public HangEntrustTests()
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
@@ -292,6 +303,39 @@ namespace Program.Tests.Entrust
             var silver = hold.LstHold.First(h => h.StockCode == "600001" && h.TradeAccount == "A10001");
             Assert.Equal(100m, Convert.ToDecimal(silver.CurrentAmount));
             Assert.Equal("--", silver.CurrentPrice);
+        }
+
+        /// <summary>取下一页未应答时刷新，下一页的应答晚于刷新的应答：表格仍是刷新所得的第一页</summary>
+        [Fact]
+        public void OrderGrid_PageReplyAfterRefreshReply_KeepsTheRefreshedFirstPage()
+        {
+            UcfContext.T2.Connect("127.0.0.1:9109");
+            GlobalData.UserId = "10001";
+            string msg;
+            int no;
+            Assert.True(Eirt.Trade.HangT2.T2Func.SubmitHangEntrust("A10001", "600001", 100, 10.5m, "0", "1", "1", "", "", out msg, out no), msg);
+            Assert.True(Eirt.Trade.HangT2.T2Func.SubmitHangEntrust("A10001", "600001", 100, 9.6m, "0", "1", "1", "", "", out msg, out no), msg);
+            int once = T2Data.OnceQueryAmount;
+            T2Data.OnceQueryAmount = 1;
+            try
+            {
+                var orders = new HeldOrders();
+                orders.Refresh();
+                WaitFor(() => orders.Held.Count == 1);
+                orders.Held[0]();
+                orders.GetMore();
+                WaitFor(() => orders.Held.Count == 2);
+                orders.Refresh();
+                WaitFor(() => orders.Held.Count == 3);
+                // 刷新的应答先交回，下一页的应答在后
+                orders.Held[2]();
+                orders.Held[1]();
+                Assert.Equal(new[] { 10.50m }, orders.LstData.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["entrust_price"])));
+            }
+            finally
+            {
+                T2Data.OnceQueryAmount = once;
+            }
         }
     }
 }

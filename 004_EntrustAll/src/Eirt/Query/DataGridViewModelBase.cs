@@ -104,7 +104,16 @@ namespace Eirt.SpotSale.ViewModelBase
             }
             isMoreGetting = true;
             index += T2Data.OnceQueryAmount;
-            if (!QueryPage(index, OnReceived))
+            int position = index;
+            OnReceivedDataTableDelegate callback = (msg, dt) =>
+            {
+                // 其间已从头查询的，这一页的应答不再要
+                if (position == index)
+                {
+                    OnReceived(msg, dt);
+                }
+            };
+            if (!QueryPage(index, callback))
             {
                 index -= T2Data.OnceQueryAmount;
                 isMoreGetting = false;
