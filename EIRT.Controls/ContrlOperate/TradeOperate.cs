@@ -24,6 +24,7 @@ namespace EIRT.Controls.ContrlOperate
         private static HsTextBox wizardBox;
         private static Action wizardAction;
         private static int wizardMarketNo;
+        private static readonly KeyboardFocusChangedEventHandler closeOnLostFocus = (s, e) => Close();
 
         /// <summary>
         /// 键盘精灵：代码框按键后按框中的内容查找股票，在代码框下列出（上下键选择并带入代码框，Esc 关闭），
@@ -55,7 +56,8 @@ namespace EIRT.Controls.ContrlOperate
             }
             if (wizardBox != txt)
             {
-                txt.LostKeyboardFocus += (s, e) => Close();
+                txt.LostKeyboardFocus -= closeOnLostFocus;
+                txt.LostKeyboardFocus += closeOnLostFocus;
             }
             wizardBox = txt;
             wizardAction = action;
