@@ -279,7 +279,6 @@ namespace COM.TradeCore
                 if (_holdAmount != value)
                 {
                     _holdAmount = value;
-                    OnAmountChange(value);
                     base.OnPropertyChanged(StringResources.StringLookup.GetString(420));
                 }
             }
