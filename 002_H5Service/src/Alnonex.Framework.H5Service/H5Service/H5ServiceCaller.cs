@@ -88,7 +88,6 @@ namespace Alnonex.Framework.H5Service
                 {
                     UcfContext.LogError(ex.ToString());
                 }
-                UcfContext.LogError(ex.ToString());
             }
         }
 
