@@ -82,13 +82,17 @@ namespace PreBuyEntrust
 
 		internal void SubmitSingleEntrust(HangPreBuyModel a)
 		{
-			this.lstPreBuy.Remove(a);
 			this.SetBusy(true);
 			Task.Factory.StartNew(delegate
 			{
 				string verifyInfo;
 				int errorType;
 				bool flag = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "0", "0", a.IsNoName ? "1" : "0", string.Empty, string.Empty, out verifyInfo, out errorType);
+				//提交成功才从预设单中删除
+				if (flag)
+				{
+					Application.Current.Dispatcher.BeginInvoke(new Action(() => this.lstPreBuy.Remove(a)));
+				}
 				if (TradeSettings.DisplayResult)
 				{
 					string str;
@@ -162,6 +166,7 @@ namespace PreBuyEntrust
 				{
 					int errorType;
 					this.isOK = T2Func.SubmitHangEntrust(current.TradeAccount, current.StockCode, current.OrderAmount, current.OrderPrice, "0", "0", current.IsNoName ? "1" : "0", string.Empty, string.Empty, out entrustInfo, out errorType);
+					current.IsCheck = this.isOK;
 					if (this.isOK)
 					{
 						continue;
@@ -184,6 +189,7 @@ namespace PreBuyEntrust
 					{
 						continue;
 					}
+					current2.IsCheck = false;
 					text = entrustInfo;
 					this.sendResult = false;
 				}
@@ -194,7 +200,7 @@ namespace PreBuyEntrust
 
 		public override void RefreshCurrent()
 		{
-			if (this.submitAll)
+			if (this.submitAll && this.sendResult)
 			{
 				Application.Current.Dispatcher.BeginInvoke(new Action(this.ClearPreBuyList), new object[0]);
 			}
