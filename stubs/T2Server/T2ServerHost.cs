@@ -324,7 +324,7 @@ namespace T2Server
         private DataTable Login(Dictionary<string, string> p)
         {
             Dictionary<string, string> u = UserBy("account", Get(p, "account"));
-            if (u == null || u["password"] != Get(p, "password"))
+            if (u == null || Transform(Convert.ToBase64String(Encoding.UTF8.GetBytes(u["password"]))) != Get(p, "password"))
             {
                 return Error("账号或密码错误");
             }

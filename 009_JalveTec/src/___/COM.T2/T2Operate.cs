@@ -283,7 +283,7 @@ namespace COM.T2
                         List<object> values = new List<object> {
                     rootUserId.TrimEnd(),
                     account.TrimEnd(),
-                    pwd,
+                    sm4Pwd,
                     UcfContext.T2.SelfAddress.Split(':')[0],
                     StringTable.StringLookup.GetString(1080),
                     StringTable.StringLookup.GetString(1086),
