@@ -539,6 +539,7 @@ namespace COM.T2
 
                     List<object> values = new List<object> { startDate, endDate, GlobalData.RootUserId, noticeType, noticeTitle, pageSize, pageNo };
                     UcfContext.T2.AsyncGetDataTable(esbMsg, callback, keys, values);
+                    CheckFlag = true;
                 }
                 catch (T2Exception dl)
                 {
@@ -628,6 +629,7 @@ namespace COM.T2
                     List<string> keys = T2FuncPara.GetT2Para(FuncId);
                     List<object> values = new List<object> { GlobalData.RootUserId, code };
                     UcfContext.T2.AsyncGetDataTable(esbMsg, callback, keys, values);
+                    CheckFlag = true;
                 }
                 catch (T2Exception dl)
                 {
@@ -1216,6 +1218,7 @@ namespace COM.T2
             }
             catch (Exception q)
             {
+                t2ex = new T2Exception(q.Message);
                 UcfContext.LogError(StringTable.StringLookup.GetString(2426) + funcID + StringTable.StringLookup.GetString(2400) + q.Message);
             }
             finally
@@ -1309,7 +1312,7 @@ namespace COM.T2
             sb.Append('{');
             for (int i = 0; i < keys.Count; i++)
             {
-                sb.Append(string.Format(StringTable.StringLookup.GetString(2524), keys[i], values[i]));
+                sb.Append(string.Format(StringTable.StringLookup.GetString(2524), keys[i], Convert.ToString(values[i]).Replace("\\", "\\\\").Replace("\"", "\\\"")));
             }
             sb.Append('}');
             return sb.ToString();
