@@ -25,8 +25,11 @@ namespace COM.T2
                     SendMsgValue = funcValue,
                     Date = DateTime.Now,
                 };
-                if (messageList == null) messageList = new List<COM.Model.TradeModel.WinT2MessageModel>();
-                messageList.Add(message);
+                lock (SyncLock)
+                {
+                    if (messageList == null) messageList = new List<COM.Model.TradeModel.WinT2MessageModel>();
+                    messageList.Add(message);
+                }
                 COM.T2.WinT2MessageViewModel.GetInstance().AddModel(message);
             }
         }
