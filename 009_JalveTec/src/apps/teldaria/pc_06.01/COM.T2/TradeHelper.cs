@@ -111,7 +111,7 @@ namespace COM.T2
             string digit = "f2";
             try
             {
-                string strPrice = price.ToString().Trim();
+                string strPrice = price.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim();
                 string strEnd = "";
                 if (strPrice.Contains("."))
                 {
@@ -153,7 +153,7 @@ namespace COM.T2
         {
             string entrustNo = "";
 
-            if (entrustInfo == null)
+            if (entrustInfo == null || entrustInfo.Count == 0)
             {
                 return entrustNo;
             }
@@ -233,7 +233,7 @@ namespace COM.T2
                                 if (entrustInfo[0].EntrustPreNo == "")
                                 {
                                     entrustNo += entrustInfo[0].EntrustNo;
-                                    entrustNo = ",";
+                                    entrustNo += ",";
                                 }
                                 else
                                 {
@@ -255,11 +255,11 @@ namespace COM.T2
 
                                     if (item.EntrustPreNo == "")
                                     {
-                                        entrustNo += item.EntrustNo;
+                                        entrustNo += item.EntrustNo + ",";
                                     }
                                     else
                                     {
-                                        entrustNo += item.EntrustPreNo;
+                                        entrustNo += item.EntrustPreNo + ",";
                                     }
                                 }
                                 else
@@ -335,6 +335,7 @@ namespace COM.T2
                 }
                 catch (Exception ex)
                 {
+                    HSUCF.WPF.Core.UcfContext.LogError(ex.ToString());
                     return entrustNo;
                 }
                 finally
