@@ -1,4 +1,5 @@
-// 替身：HSUCF.Communication 的 MC2 订阅者。订阅进程内 T2 后台替身的推送，按过滤条件把消息打包交给 OnPublished
+// 替身：HSUCF.Communication 的 MC2 订阅者。订阅进程内 T2 后台替身的推送，按过滤条件把消息打包交给 OnPublished；
+// 后台只推送成交主题，订阅其他主题抛出 MC2Exception
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -62,6 +63,10 @@ namespace HSUCF.Communication
 
         public int Subscribe(MC2SubscribeParameter param, uint timeout)
         {
+            if (param.TopicName != T2ServerHost.MatchTopic)
+            {
+                throw new MC2Exception("主题不存在：" + param.TopicName);
+            }
             lock (_topics)
             {
                 _topics[param.TopicName] = new Dictionary<string, string>(param.Filters);

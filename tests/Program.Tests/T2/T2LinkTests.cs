@@ -81,6 +81,8 @@ namespace Program.Tests.T2
             Login("trader01", "123456");
             DataTable pushed = null;
             MCHelper.InitMCSubscriber(T2Data.EntrustStatusInfo, (id, data, append) => pushed = MCHelper.GetPublishedMsg(id, data, append));
+            // 后台不推送的主题订阅失败：不返回、不缓存订阅者
+            Assert.Null(MCHelper.InitMCSubscriber(T2Data.MarketStatusChange, (id, data, append) => { }));
             string result;
             Assert.True(T2Func.SubmitEntrust("A10001", "600002", 100, 50m, "0", "7", "2", out result), result);
             Assert.Equal("51", pushed.Rows[0]["business_price"].ToString().Split('.')[0]);

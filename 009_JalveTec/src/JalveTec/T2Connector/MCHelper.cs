@@ -26,6 +26,11 @@ namespace COM.T2
                 catch (MC2Exception ex)
                 {
                     HSUCF.WPF.Core.UcfContext.LogError(ex.ToString());
+                    if (mc != null)
+                    {
+                        mc.Dispose();
+                        mc = null;
+                    }
                 }
             }
             else
@@ -83,6 +88,7 @@ namespace COM.T2
                 catch (MC2Exception ex)
                 {
                     HSUCF.WPF.Core.UcfContext.LogError(ex.ToString());
+                    throw;
                 }
             }
         }
@@ -94,11 +100,14 @@ namespace COM.T2
                 try
                 {
                     sub.Value.CancelSubscribe(sub.Key);
-                    sub.Value.Dispose();
                 }
                 catch (MC2Exception ex)
                 {
                     HSUCF.WPF.Core.UcfContext.LogError(ex.ToString());
+                }
+                finally
+                {
+                    sub.Value.Dispose();
                 }
             }
             subscribers.Clear();
@@ -119,6 +128,10 @@ namespace COM.T2
             catch (MC2Exception ex)
             {
                 HSUCF.WPF.Core.UcfContext.LogError(ex.ToString());
+            }
+            finally
+            {
+                subscriber.Dispose();
             }
         }
     }
