@@ -26,8 +26,8 @@ namespace Galriro.SpotSale.T2
         /// <returns></returns>
         public static int GetPointNumber(decimal tmp)
         {
-            string sTemp = tmp.ToString();
-            return sTemp.Length - sTemp.IndexOf('.') - 1;
+            string sTemp = tmp.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return sTemp.IndexOf('.') < 0 ? 0 : sTemp.Length - sTemp.IndexOf('.') - 1;
         }
 
         /// <summary>
@@ -1316,6 +1316,7 @@ namespace Galriro.SpotSale.T2
                                             || tableRow["00400"].ToString()== "")
                                     {
                                         result = IniOperate.GetContentStr(CNResource.LstT2Return, "54"); //成功
+                                        returnBool = true;
                                     }
                                     else
                                     {
@@ -1813,7 +1814,8 @@ namespace Galriro.SpotSale.T2
                     {
                         DataRow tableRow = dt.Rows[0];
                         if (!tableRow.Table.Columns.Contains("00400")
-                            || tableRow["00400"].ToString() == "")
+                            || tableRow["00400"].ToString() == ""
+                            || tableRow["00400"].ToString() == "01")
                         {
                             result = IniOperate.GetContentStr(CNResource.LstT2Return, "56")
                                 + tableRow["0000"]; //成功

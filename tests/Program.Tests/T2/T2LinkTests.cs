@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using COM.Model;
@@ -121,6 +122,22 @@ namespace Program.Tests.T2
             Assert.Equal(holds, Wait(cb => T2Func.QueryHold("19", cb)).Rows.Count);
 
             Assert.True(T2Operate.TradeAccountCheck(new TradeAccountModel { UserCode = "0" }, "600001"));
+        }
+
+        [Fact]
+        public void GetPointNumber_WholeNumberHasNoDecimals_CommaCultureCountsTheFraction()
+        {
+            Assert.Equal(0, T2Func.GetPointNumber(10m));
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(2, T2Func.GetPointNumber(1.25m));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
