@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using COM.Model;
@@ -81,6 +82,8 @@ namespace Program.Tests.T2
             Login("trader01", "123456");
             DataTable pushed = null;
             MCHelper.InitMCSubscriber(T2Data.EntrustStatusInfo, (id, data, append) => pushed = MCHelper.GetPublishedMsg(id, data, append));
+            // 后台不推送的主题订阅失败：不返回、不缓存订阅者
+            Assert.Null(MCHelper.InitMCSubscriber(T2Data.MarketStatusChange, (id, data, append) => { }));
             string result;
             Assert.True(T2Func.SubmitEntrust("A10001", "600002", 100, 50m, "0", "7", "2", out result), result);
             Assert.Equal("51", pushed.Rows[0]["business_price"].ToString().Split('.')[0]);
@@ -119,6 +122,22 @@ namespace Program.Tests.T2
             Assert.Equal(holds, Wait(cb => T2Func.QueryHold("19", cb)).Rows.Count);
 
             Assert.True(T2Operate.TradeAccountCheck(new TradeAccountModel { UserCode = "0" }, "600001"));
+        }
+
+        [Fact]
+        public void GetPointNumber_WholeNumberHasNoDecimals_CommaCultureCountsTheFraction()
+        {
+            Assert.Equal(0, T2Func.GetPointNumber(10m));
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(2, T2Func.GetPointNumber(1.25m));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
