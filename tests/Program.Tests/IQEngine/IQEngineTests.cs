@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using Python.Runtime;
 using QUABERIX.Engine.BackTesting;
+using QUABERIX.Engine.BackTesting.Common;
 using QUABERIX.Engine.BackTesting.IQEngine;
 using Xunit;
 
@@ -101,6 +102,32 @@ def handle_bar(context, day):
             var (result, logs) = _fixture.Run("def init(context):\n    raise ValueError('boom')\n");
             Assert.Empty(result.Details);
             Assert.Contains("运行时出现异常：ValueError: boom", logs);
+        }
+
+        [Fact]
+        public void AccountQuery_ReturnsPositions()
+        {
+            var wrapper = new TradeWrapper();
+            wrapper.SetTradeHandler(new TradeHandler());
+            using (Py.GIL())
+            {
+                PyObject accounts = wrapper.ToPython().InvokeMethod("OnAccountQuery", PyObject.None);
+                Assert.Equal(5000.0, accounts["stock"]["money"].As<double>());
+                Assert.Equal(100.0, accounts["stock"]["positions"]["600000.XSHG"]["total_amount"].As<double>());
+            }
+        }
+    }
+
+    public class TradeHandler : BaseTradeHandler
+    {
+        public override Portfolio GetPortfolio()
+        {
+            var position = new StockPosition { Symbol = "600000.XSHG", Amount = 100, AvgPrice = 10 };
+            return new Portfolio { Accounts = new List<Account> { new Account { AccountName = "stock", TotalCash = 5000, Positions = new List<Position> { position } } } };
+        }
+
+        public override void SubmitOrder(Order order)
+        {
         }
     }
 

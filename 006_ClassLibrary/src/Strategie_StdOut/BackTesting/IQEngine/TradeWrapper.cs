@@ -27,68 +27,72 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
         {
         }
 
-        public void OnAccountQuery(dynamic @event)
+        public Python.Runtime.PyDict OnAccountQuery(dynamic @event)
         {
-            var porfolio = this.tradeHandler.GetPortfolio();
-            Python.Runtime.PyDict positions_dict = new Python.Runtime.PyDict();
-            foreach (Account i in porfolio.Accounts)
+            using (Python.Runtime.Py.GIL())
             {
-                positions_dict[i.AccountName] = new Python.Runtime.PyDict();
-                positions_dict[i.AccountName]["money"] = new Python.Runtime.PyFloat(i.TotalCash);
-                positions_dict[i.AccountName]["frozen_cash"] = new Python.Runtime.PyFloat(i.FrozenCash);
-                positions_dict[i.AccountName]["trading_cost"] = new Python.Runtime.PyFloat(i.TransactionCost);
-                positions_dict[i.AccountName]["positions"] = new Python.Runtime.PyDict();
-                foreach (Position j in i.Positions)
+                var porfolio = this.tradeHandler.GetPortfolio();
+                Python.Runtime.PyDict positions_dict = new Python.Runtime.PyDict();
+                foreach (Account i in porfolio.Accounts)
                 {
-                    positions_dict[i.AccountName]["positions"][j.Symbol] = new Python.Runtime.PyDict();
-                    if (j is StockPosition)
+                    positions_dict[i.AccountName] = new Python.Runtime.PyDict();
+                    positions_dict[i.AccountName]["money"] = new Python.Runtime.PyFloat(i.TotalCash);
+                    positions_dict[i.AccountName]["frozen_cash"] = new Python.Runtime.PyFloat(i.FrozenCash);
+                    positions_dict[i.AccountName]["trading_cost"] = new Python.Runtime.PyFloat(i.TransactionCost);
+                    positions_dict[i.AccountName]["positions"] = new Python.Runtime.PyDict();
+                    foreach (Position j in i.Positions)
                     {
-                        StockPosition m = j as StockPosition;
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["total_amount"] = new Python.Runtime.PyFloat(m.Amount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["avg_price"] = new Python.Runtime.PyFloat(m.AvgPrice);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["today_amount"] = new Python.Runtime.PyFloat(m.TodayAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["frozen_amount"] = new Python.Runtime.PyFloat(m.FrozenAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["trading_cost"] = new Python.Runtime.PyFloat(m.TransactionCost);
-                    }
-                    else if (j is FuturePosition)
-                    {
-                        FuturePosition m = j as FuturePosition;
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["today_buy_amount"] = new Python.Runtime.PyFloat(m.TodayBuyAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["today_sell_amount"] = new Python.Runtime.PyFloat(m.TodaySellAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["old_buy_amount"] = new Python.Runtime.PyFloat(m.OldBuyAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["old_sell_amount"] = new Python.Runtime.PyFloat(m.OldSellAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_transaction_cost"] = new Python.Runtime.PyFloat(m.BuyTransactionCost);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_transaction_cost"] = new Python.Runtime.PyFloat(m.sellTransactionCost);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_realized_pnl"] = new Python.Runtime.PyFloat(m.BuyRealizedPnl);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_realized_pnl"] = new Python.Runtime.PyFloat(m.SellRealizedPnl);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_avg_price"] = new Python.Runtime.PyFloat(m.BuyAvgPrice);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_avg_price"] = new Python.Runtime.PyFloat(m.SellAvgPrice);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["hold_margin"] = new Python.Runtime.PyFloat(m.HoldMargin);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_frozen_amount"] = new Python.Runtime.PyFloat(m.BuyFrozeAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_frozen_amount"] = new Python.Runtime.PyFloat(m.SellFrozeAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["position_type"] = new Python.Runtime.PyFloat(m.PositionType);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["last_price"] = new Python.Runtime.PyFloat(m.LastPrice);
-                    }
-                    else if (j is OptionPosition)
-                    {
-                        OptionPosition m = j as OptionPosition;
+                        positions_dict[i.AccountName]["positions"][j.Symbol] = new Python.Runtime.PyDict();
+                        if (j is StockPosition)
+                        {
+                            StockPosition m = j as StockPosition;
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["total_amount"] = new Python.Runtime.PyFloat(m.Amount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["avg_price"] = new Python.Runtime.PyFloat(m.AvgPrice);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["today_amount"] = new Python.Runtime.PyFloat(m.TodayAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["frozen_amount"] = new Python.Runtime.PyFloat(m.FrozenAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["trading_cost"] = new Python.Runtime.PyFloat(m.TransactionCost);
+                        }
+                        else if (j is FuturePosition)
+                        {
+                            FuturePosition m = j as FuturePosition;
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["today_buy_amount"] = new Python.Runtime.PyFloat(m.TodayBuyAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["today_sell_amount"] = new Python.Runtime.PyFloat(m.TodaySellAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["old_buy_amount"] = new Python.Runtime.PyFloat(m.OldBuyAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["old_sell_amount"] = new Python.Runtime.PyFloat(m.OldSellAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_transaction_cost"] = new Python.Runtime.PyFloat(m.BuyTransactionCost);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_transaction_cost"] = new Python.Runtime.PyFloat(m.sellTransactionCost);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_realized_pnl"] = new Python.Runtime.PyFloat(m.BuyRealizedPnl);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_realized_pnl"] = new Python.Runtime.PyFloat(m.SellRealizedPnl);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_avg_price"] = new Python.Runtime.PyFloat(m.BuyAvgPrice);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_avg_price"] = new Python.Runtime.PyFloat(m.SellAvgPrice);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["hold_margin"] = new Python.Runtime.PyFloat(m.HoldMargin);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_frozen_amount"] = new Python.Runtime.PyFloat(m.BuyFrozeAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_frozen_amount"] = new Python.Runtime.PyFloat(m.SellFrozeAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["position_type"] = new Python.Runtime.PyFloat(m.PositionType);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["last_price"] = new Python.Runtime.PyFloat(m.LastPrice);
+                        }
+                        else if (j is OptionPosition)
+                        {
+                            OptionPosition m = j as OptionPosition;
 
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_amount"] = new Python.Runtime.PyFloat(m.BuyAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_amount"] = new Python.Runtime.PyFloat(m.SellAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["hold_margin"] = new Python.Runtime.PyFloat(m.HoldMargin);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["hold_premium"] = new Python.Runtime.PyFloat(m.HoldPremium);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_frozen_amount"] = new Python.Runtime.PyFloat(m.BuyFrozeAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_frozen_amount"] = new Python.Runtime.PyFloat(m.SellFrozeAmount);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_transaction_cost"] = new Python.Runtime.PyFloat(m.BuyTransactionCost);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_transaction_cost"] = new Python.Runtime.PyFloat(m.SellTransactionCost);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_realized_pnl"] = new Python.Runtime.PyFloat(m.BuyRealizedPnl);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_realized_pnl"] = new Python.Runtime.PyFloat(m.SellRealizedPnl);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["buy_avg_price"] = new Python.Runtime.PyFloat(m.BuyAvgPrice);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["sell_avg_price"] = new Python.Runtime.PyFloat(m.SellAvgPrice);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["position_type"] = new Python.Runtime.PyFloat(m.PositionType);
-                        positions_dict[i.AccountName]["positions"][j.Symbol]["last_price"] = new Python.Runtime.PyFloat(m.LastPrice);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_amount"] = new Python.Runtime.PyFloat(m.BuyAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_amount"] = new Python.Runtime.PyFloat(m.SellAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["hold_margin"] = new Python.Runtime.PyFloat(m.HoldMargin);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["hold_premium"] = new Python.Runtime.PyFloat(m.HoldPremium);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_frozen_amount"] = new Python.Runtime.PyFloat(m.BuyFrozeAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_frozen_amount"] = new Python.Runtime.PyFloat(m.SellFrozeAmount);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_transaction_cost"] = new Python.Runtime.PyFloat(m.BuyTransactionCost);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_transaction_cost"] = new Python.Runtime.PyFloat(m.SellTransactionCost);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_realized_pnl"] = new Python.Runtime.PyFloat(m.BuyRealizedPnl);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_realized_pnl"] = new Python.Runtime.PyFloat(m.SellRealizedPnl);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["buy_avg_price"] = new Python.Runtime.PyFloat(m.BuyAvgPrice);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["sell_avg_price"] = new Python.Runtime.PyFloat(m.SellAvgPrice);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["position_type"] = new Python.Runtime.PyFloat(m.PositionType);
+                            positions_dict[i.AccountName]["positions"][j.Symbol]["last_price"] = new Python.Runtime.PyFloat(m.LastPrice);
+                        }
                     }
                 }
+                return positions_dict;
             }
         }
 
