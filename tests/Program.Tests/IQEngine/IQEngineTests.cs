@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Python.Runtime;
+using QUABERIX.Core.Python;
 using QUABERIX.Engine.BackTesting;
 using QUABERIX.Engine.BackTesting.Common;
 using QUABERIX.Engine.BackTesting.IQEngine;
@@ -115,6 +116,14 @@ def handle_bar(context, day):
                 Assert.Equal(5000.0, accounts["stock"]["money"].As<double>());
                 Assert.Equal(100.0, accounts["stock"]["positions"]["600000.XSHG"]["total_amount"].As<double>());
             }
+        }
+
+        [Fact]
+        public void RiskCalculation_KeepsBenchmarkAnnualReturn()
+        {
+            var data = new Dictionary<string, object> { { "annual_return", 0.12 }, { "benchmark_annual_return", 0.05 } };
+            var risk = (RiskCalculationModel)data.Deserialize(typeof(RiskCalculationModel));
+            Assert.Equal(0.05, ((DetailMessage)risk.GetMessage()).Detail.BenchmarkPeriodReturn);
         }
     }
 

@@ -34,7 +34,7 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
 		[PyProperty("alpha")]
 		public double Alpha { get; set; }
 
-		[PyProperty("algorithm_volatility ")]
+		[PyProperty("algorithm_volatility")]
 		public double AlgorithmVolatility { get; set; }
 
 		/// <summary>
@@ -43,7 +43,7 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
 		[PyProperty("beat")]
 		public double Beta { get; set; }
 
-		[PyProperty("benchmark_annual_return ")]
+		[PyProperty("benchmark_annual_return")]
 		public double BenchmarkAnnualReturn { get; set; }
 
 		[PyProperty("sortino")]
