@@ -13,7 +13,7 @@ using Xunit;
 namespace Program.Tests.IQEngine
 {
     /// <summary>
-    /// Python 引擎每个进程只能初始化一次：所有回测共用这一个引擎（IQERunner 的 Python 包装器也是进程内唯一）
+    /// Python 引擎每个进程只能初始化一次：所有测试共用这一个夹具
     /// </summary>
     public class PythonEngineFixture
     {
@@ -36,28 +36,29 @@ namespace Program.Tests.IQEngine
         }
 
         /// <summary>
-        /// 回测 2017-01-02 ~ 2017-01-06（五个工作日），停止后返回结果和收到的日志
+        /// 回测 2017-01-02 ~ 2017-01-06（五个工作日），停止后返回结果和收到的日志；engine 缺省为夹具的引擎
         /// </summary>
-        public (ResultMessage result, List<string> logs) Run(string source)
+        public (ResultMessage result, List<string> logs) Run(string source, IQEStrategyEngine engine = null)
         {
+            engine = engine ?? Engine;
             var logs = new List<string>();
             ResultMessage result = null;
             var done = new ManualResetEventSlim();
             EventHandler<List<IMessage>> onMessage = (o, s) => { lock (logs) logs.AddRange(s.OfType<LogMessage>().Select(m => m.Message)); };
             EventHandler<ResultMessage> onResult = (o, r) => { result = r; done.Set(); };
-            Engine.MessageEvent += onMessage;
-            Engine.ResultEvent += onResult;
-            var strategy = Engine.CreateDefaultStrategy();
+            engine.MessageEvent += onMessage;
+            engine.ResultEvent += onResult;
+            var strategy = engine.CreateDefaultStrategy();
             strategy.StrategyContent = source;
             strategy.StartDate = new DateTime(2017, 1, 2);
             strategy.EndDate = new DateTime(2017, 1, 6);
             strategy.StartBalance = 100000;
-            Assert.True(Engine.StartBacktest(strategy));
+            Assert.True(engine.StartBacktest(strategy));
             Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
-            Engine.StopBacktest();
+            engine.StopBacktest();
             SpinWait.SpinUntil(() => { lock (logs) return logs.Any(l => l.Contains("总收益率")); }, TimeSpan.FromSeconds(10));
-            Engine.MessageEvent -= onMessage;
-            Engine.ResultEvent -= onResult;
+            engine.MessageEvent -= onMessage;
+            engine.ResultEvent -= onResult;
             return (result, logs);
         }
     }
@@ -103,6 +104,49 @@ def handle_bar(context, day):
             var (result, logs) = _fixture.Run("def init(context):\n    raise ValueError('boom')\n");
             Assert.Empty(result.Details);
             Assert.Contains("运行时出现异常：ValueError: boom", logs);
+        }
+
+        [Fact]
+        public void StrategyExit_ReachesExitMessage()
+        {
+            var (result, logs) = _fixture.Run("import sys\ndef init(context):\n    sys.exit(1)\n");
+            Assert.Empty(result.Details);
+            Assert.Contains(logs, l => l.StartsWith("运行时出现异常："));
+        }
+
+        [Fact]
+        public void StopBacktest_StopsRunningBacktest()
+        {
+            var engine = _fixture.Engine;
+            ResultMessage result = null;
+            var started = new ManualResetEventSlim();
+            var done = new ManualResetEventSlim();
+            EventHandler<List<IMessage>> onMessage = (o, s) => { if (s.OfType<LogMessage>().Any(m => m.Message.Contains("回测开始"))) started.Set(); };
+            EventHandler<ResultMessage> onResult = (o, r) => { result = r; done.Set(); };
+            engine.MessageEvent += onMessage;
+            engine.ResultEvent += onResult;
+            // 2017 全年约 260 个工作日，每日 0.05 秒
+            var strategy = engine.CreateDefaultStrategy();
+            strategy.StrategyContent = "import time\ndef init(context):\n    pass\n\ndef handle_bar(context, day):\n    time.sleep(0.05)\n";
+            Assert.True(engine.StartBacktest(strategy));
+            Assert.True(started.Wait(TimeSpan.FromSeconds(10)));
+            engine.StopBacktest();
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+            engine.MessageEvent -= onMessage;
+            engine.ResultEvent -= onResult;
+            Assert.True(result.Details.Count < 100);
+        }
+
+        [Fact]
+        public void SecondEngine_GetsItsOwnMessages()
+        {
+            // 夹具的引擎先回测一次，再由第二个引擎回测：第二个引擎收到它自己的日志和结果
+            _fixture.Run("def init(context):\n    pass\n");
+            var second = new IQEStrategyEngine();
+            var (result, logs) = _fixture.Run("def init(context):\n    logger.info('second')\n", second);
+            second.Context.Dispose();
+            Assert.Equal(5, result.Details.Count);
+            Assert.Contains("INFO : second", logs);
         }
 
         [Fact]
