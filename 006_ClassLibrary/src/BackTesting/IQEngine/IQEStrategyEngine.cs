@@ -55,8 +55,8 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
 
         public override bool StartBacktest(StrategyInfo strategy)
         {
-            _strategyInfo = strategy;
             if (IsRunning) return false;
+            _strategyInfo = strategy;
             try
             {
                 Context.StartBacktest(strategy);

@@ -98,8 +98,9 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
                             _messages.Enqueue(result);
                         }
                     }
-                    catch
+                    catch (Exception e)
                     {
+                        _messages.Enqueue(new LogMessage(DateTime.Now, "消息处理出错：" + e.Message));
                     }
                 }
             }

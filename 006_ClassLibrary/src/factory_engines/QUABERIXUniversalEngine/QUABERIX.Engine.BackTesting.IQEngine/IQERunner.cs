@@ -25,7 +25,9 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
             {
                 await Task.Run(() =>
                 {
-                    FilePath = Path.GetTempFileName() + ".py";
+                    string tempFile = Path.GetTempFileName();
+                    FilePath = tempFile + ".py";
+                    File.Move(tempFile, FilePath);
                     File.WriteAllText(FilePath, strategyInfo.StrategyContent, Encoding.UTF8);
 
                     using (Py.GIL())
@@ -73,6 +75,7 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
 
 
                         _s = _context2.init(Py.kw("settings", settings)).ToString();
+                        File.Delete(FilePath);
 
                     }
                 });
