@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
+using System.Xml;
 using COM.Model;
 using COM.XmlOperate;
+using HSUCF.Tools;
 using Xunit;
 
 namespace Program.Tests.XmlOperate
@@ -107,6 +109,33 @@ namespace Program.Tests.XmlOperate
             Assert.Equal(ColType.TextBlock, bs.ColumnType);
             Assert.Equal(80, bs.Width);
             Assert.Null(layout.FindGroupByName("1"));
+        }
+
+        [Fact]
+        public void T2OutParaDic_AbsentGroup_GivesEmptyValues()
+        {
+            MyColumnLayout layout = MyColumnLayout.CreateInstance();
+            layout.LayoutFileName = "Resources\\Core.xml";
+            Assert.True(layout.LoadLayout());
+            Assert.Equal("", FormatterHelper.GetT2OutParaDic(1, "TodayOrder", new[] { "entrust_bs" })["entrust_bs"]);
+        }
+
+        [Fact]
+        public void DatagridCols_SavedAndReadBack_WithDefaultPaths()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<UserSettings><DatagridGroup><Group Name=\"自选股\"><Datagrid Name=\"HQ\">"
+                + "<Column Name=\"code\" Order=\"0\" DefaultOrder=\"0\" FontFamily=\"\" Basic=\"True\" Header=\"代码\" Width=\"80\" Vis=\"True\" />"
+                + "</Datagrid></Group></DatagridGroup></UserSettings>");
+            var reader = new HSXmlReader();
+            reader.Document = doc;
+            var helper = new DatagridColHelper();
+            helper.ReadConfigXml(reader);
+            helper.SaveConfigXml(doc);
+            helper.ReadConfigXml(reader);
+            ConfigGroup group = Assert.Single(helper.LstGroup);
+            Assert.Equal("自选股", group.GroupName);
+            Assert.Equal("代码", group.GetDatagrid("HQ").GetCol("code").Header);
         }
 
         [Fact]

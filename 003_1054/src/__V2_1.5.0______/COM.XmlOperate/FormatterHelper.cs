@@ -287,7 +287,8 @@ namespace COM.XmlOperate
         public static MyGrid GetGrid(int funcID, string datagridName)
         {
             MyColumnLayout ml = MyColumnLayout.CreateInstance();
-            return ml.FindGroupByName(funcID.ToString()).FindGridByName(datagridName);
+            MyGroup group = ml.FindGroupByName(funcID.ToString());
+            return group == null ? null : group.FindGridByName(datagridName);
         }
         /// <summary>
         /// 获取T2输出参数，
@@ -302,7 +303,7 @@ namespace COM.XmlOperate
             MyGrid grid = GetGrid(funcID, datagridName);
             foreach (var attr in listAttr)
             {
-                var col = grid.ColumnList.FirstOrDefault(t => t.ColName == attr);
+                var col = grid == null ? null : grid.ColumnList.FirstOrDefault(t => t.ColName == attr);
                 if (col != null)
                 {
                     dic.Add(attr, col.ColValue);//ColName 传进来AttributeName COL_都是XML中定义好的

@@ -46,7 +46,7 @@ namespace COM.XmlOperate
                 this.m_lstGroup = lstGroup.ToList();
         }
 
-        public void SaveConfigXml(XmlDocument xmlDoc, string xpath = "UserSettings/DatagridGroup/Group")
+        public void SaveConfigXml(XmlDocument xmlDoc, string xpath = "UserSettings/DatagridGroup")
         {
             try
             {
