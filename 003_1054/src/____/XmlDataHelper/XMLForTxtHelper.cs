@@ -176,11 +176,19 @@ namespace COM.XmlOperate
                         Dictionary<string, List<Tuple<string, string>>> reportTypeDic = new Dictionary<string, List<Tuple<string, string>>>();
                         foreach (XmlNode typeXE in reportTypeXE.ChildNodes)
                         {
+                            if (typeXE.NodeType != XmlNodeType.Element)
+                            {
+                                continue;
+                            }
                             string typeName = typeXE.Attributes["name"].Value;
                             List<Tuple<string, string>> divList = new List<Tuple<string, string>>();
 
                             foreach (XmlNode divXE in typeXE.ChildNodes)
                             {
+                                if (divXE.NodeType != XmlNodeType.Element)
+                                {
+                                    continue;
+                                }
                                 Tuple<string, string> item = Tuple.Create(divXE.Attributes["apply"].Value, divXE.Attributes["content"].Value);
                                 divList.Add(item);
                             }

@@ -40,6 +40,10 @@ namespace COM.XmlOperate
                 string name = node.Attributes["name"].Value;
                 foreach (XmlNode item in node.ChildNodes)
                 {
+                    if (item.NodeType != XmlNodeType.Element)
+                    {
+                        continue;
+                    }
                     TradeKeyValueModel kv = new TradeKeyValueModel();
                     kv.Name = name;
                     kv.Key = item.Attributes["key"].Value;
