@@ -245,6 +245,7 @@ namespace COM.XmlOperate
                     xmlNode.AppendChild(xmlElement);
                 }
                 xmlDocument.Save(XmlPath.XMLPATH_DataCheck);
+                result = true;
             }
             catch (Exception ex)
             {
@@ -526,7 +527,6 @@ namespace COM.XmlOperate
                 doc.Load(xmlFileName);
                 XmlNode node = doc.SelectSingleNode(xpath);
                 //根据xpath指定的点，去掉该结点下所有子结点
-                node.RemoveAll();
                 if (node != null)
                 {
                     //去掉该结点下所有子结点
@@ -534,7 +534,7 @@ namespace COM.XmlOperate
                     foreach (var n in nodes)
                     {
                         XmlElement xe1 = doc.CreateElement(n.Key);//di 结点
-                        xe1.InnerXml = n.Value;//设置文本节点
+                        xe1.InnerText = n.Value;//设置文本节点
                         node.AppendChild(xe1);
                     }
                 }
@@ -621,8 +621,6 @@ namespace COM.XmlOperate
                 XmlNode node = doc.SelectSingleNode(XmlPath.XMLNODEPATH_CustomProducts_SystemSetting);
 
                 //根据xpath指定的点，去掉该结点下所有子结点
-                node.RemoveAll();
-
                 if (node != null)
                 {
                     //去掉该结点下所有子结点

@@ -157,6 +157,7 @@ namespace COM.XmlOperate
                                 item.OrderAmount = Convert.ToInt32(stock.Attributes[SpotSaleElementConstants.OrderCount].Value);
                                 item.OrderPrice = Convert.ToDecimal(stock.Attributes[SpotSaleElementConstants.OrderPrice].Value);
                                 item.JqNoInfo = Convert.ToString(stock.Attributes[SpotSaleElementConstants.JqNoInfo].Value);
+                                item.JqNumInfo = Convert.ToString(stock.Attributes[SpotSaleElementConstants.JqNumInfo].Value);
                                 item.MarkOrTransfer = stock.Attributes[SpotSaleElementConstants.MarkOrTransfer].Value;
                                 lst.Add(item);
                             }
