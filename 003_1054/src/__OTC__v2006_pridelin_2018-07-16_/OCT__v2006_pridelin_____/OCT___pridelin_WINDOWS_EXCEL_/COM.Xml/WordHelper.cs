@@ -62,7 +62,7 @@ namespace COM.XmlOperate
                 Directory.CreateDirectory(Directory.GetCurrentDirectory() + "\\OTC");
             }
             //输出文件路径
-            string str_outFileName_Doc = Directory.GetCurrentDirectory() + "\\OTC\\" + no + ".doc";
+            string str_outFileName_Doc = Directory.GetCurrentDirectory() + "\\OTC\\" + no + ".pdf";
             //原DOC路径
             string str_DocPath = Directory.GetCurrentDirectory() + "\\OTC.doc";
             string str_outFileName_Doc_Encode = Directory.GetCurrentDirectory() + "\\Temp.doc";
@@ -101,7 +101,7 @@ namespace COM.XmlOperate
 
             try
             {
-                if (File.Exists(str_outFileName_Doc))
+                if (flag && File.Exists(str_outFileName_Doc))
                 {
                     if (File.Exists(str_outFileName_Doc_Encode))
                     {
