@@ -22,10 +22,10 @@ namespace COM.Model
                 if (_pageId != value)
                 {
                     _pageId = value;
-                }
-                if (OnPageIDChanged != null)
-                {
-                    OnPageIDChanged(value);
+                    if (OnPageIDChanged != null)
+                    {
+                        OnPageIDChanged(value);
+                    }
                 }
             }
         }

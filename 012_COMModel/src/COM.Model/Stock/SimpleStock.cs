@@ -51,5 +51,10 @@ namespace COM.Model
                 return false;
             }
         }
+
+        public override int GetHashCode()
+        {
+            return ProdCode == null ? 0 : ProdCode.GetHashCode();
+        }
     }
 }

@@ -364,6 +364,10 @@ namespace COM.Model
                 res = false;
                 errorCount = urls.Length;
             }
+            finally
+            {
+                p.Dispose();
+            }
             return res;
         }
 

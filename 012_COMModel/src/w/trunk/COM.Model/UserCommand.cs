@@ -99,7 +99,9 @@ namespace COM.Model
         /// </summary>
         public bool CanExecute(object parameter)
         {
-            return true;
+            if (_canExecute == null)
+                return true;
+            return _canExecute((T)parameter);
         }
 
         #endregion
