@@ -10,7 +10,7 @@ namespace std
     internal struct WideString
     {
         [SpecialName]
-        public static unsafe void Swap([In][Out] WideString* target, WideString* source)
+        public static unsafe void CopyConstruct([In][Out] WideString* target, WideString* source)
         {
             *(int*)((byte*)target + 20) = 7;
             *(int*)((byte*)target + 16) = 0;
