@@ -128,7 +128,7 @@ namespace h5sdkCSharp
             IntPtr ptr_passsword = Marshal.StringToHGlobalAnsi(password);
             sbyte* s_password = (sbyte*)ptr_passsword.ToPointer();
 
-            int ret = Module1.SetProxyOptions(type, s_ip, (ushort)port, s_username, s_password);
+            int ret = Module1.SetProxyOptions(type, s_ip, port, s_username, s_password);
 
             Marshal.FreeHGlobal(ptr_ip);
             Marshal.FreeHGlobal(ptr_username);
