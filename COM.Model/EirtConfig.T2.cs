@@ -1,7 +1,7 @@
 namespace COM.Model
 {
     /// <summary>
-    /// 程序的提示配置（即 PrivirioConfig：同一个类的两个名字，调用方统一用 EirtConfig）
+    /// 程序配置：与交易服务器（T2）通讯时的提示
     /// </summary>
     public static partial class EirtConfig
     {
