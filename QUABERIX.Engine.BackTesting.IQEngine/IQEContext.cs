@@ -39,14 +39,14 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
                     {
                         result = null;
                         PyDict _message_ = new PyDict(t);
-                        string type = _message_.GetItem(c9EgDoXSke(1158)).ToString();
-                        DateTime datetime = _message_.GetItem(c9EgDoXSke(1172)).ToDateTime(c9EgDoXSke(1192));
-                        string state = _message_.GetItem(c9EgDoXSke(1248)).ToString();
-                        var data = new PyDict(_message_.GetItem(c9EgDoXSke(1278))).ToDict();
+                        string type = _message_.GetItem(GetString(1158)).ToString();
+                        DateTime datetime = _message_.GetItem(GetString(1172)).ToDateTime(GetString(1192));
+                        string state = _message_.GetItem(GetString(1248)).ToString();
+                        var data = new PyDict(_message_.GetItem(GetString(1278))).ToDict();
                         switch (type)
                         {
                             case "log":
-                            case string alias when alias == c9EgDoXSke(1310):
+                            case string alias when alias == GetString(1310):
                                 {
                                     var log = (LogModel)data.Deserialize(typeof(LogModel));
                                     result = log.GetMessage();
@@ -77,17 +77,17 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
                                     {
                                         _messages.Enqueue(new LogMessage(_result.Time, "运行时出现异常：" + exit.Exception));
                                     }
-                                    _messages.Enqueue(new LogMessage(_result.Time, string.Format("回测运行结束，用时：{0}，耗时：{1}秒", _result.Time.ToString(c9EgDoXSke(1664)), _result.CostTime)));
+                                    _messages.Enqueue(new LogMessage(_result.Time, string.Format("回测运行结束，用时：{0}，耗时：{1}秒", _result.Time.ToString(GetString(1664)), _result.CostTime)));
                                     result = _result;
                                 }
                                 break;
                             case "trade_card":
                                 {
-                                    var card = data.GetItem(c9EgDoXSke(1706)).ToString();
+                                    var card = data.GetItem(GetString(1706)).ToString();
                                     result = new ProfilerMessage(datetime, card);
                                 }
                                 break;
-                            case string debug when debug == c9EgDoXSke(1506):
+                            case string debug when debug == GetString(1506):
                                 {
                                     result = new DebugMessage(DebugStatus.Idle, _engine.FilePath);
                                 }

@@ -1,4 +1,4 @@
-// 混淆器留下的字符串表：IQEContext 按编号取消息字典的键、类型别名和时间格式，与 Python 端（stubs/QUABERIX/python）推送的字典一致
+// 字符串表：IQEContext 按编号取消息字典的键、类型别名和时间格式，与 Python 端推送的字典一致
 using System.Collections.Generic;
 
 namespace AppResources
@@ -18,7 +18,7 @@ namespace AppResources
             { 1706, "card" }
         };
 
-        public static string c9EgDoXSke(int id)
+        public static string GetString(int id)
         {
             return Strings[id];
         }
