@@ -9,8 +9,8 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
     public class IQERunner
     {
         private IQEContext _context;
-        private dynamic _context2;
-        private string _s;
+        private dynamic _algorithmWrapper;
+        private string _initResult;
 
         public string FilePath { get; private set; }
         public IQERunner(IQEContext context)
@@ -32,14 +32,14 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
 
                     using (Py.GIL())
                     {
-                        if (_context2 == null)
+                        if (_algorithmWrapper == null)
                         {
                             dynamic algorithmImports = Py.Import("AlgorithmImports");
                             dynamic algorithm = algorithmImports.Algorithm.create(_context);
                             dynamic AlgorithmPythonWrapper = Py.Import("AlgorithmPythonWrapper");
 
-                            _context2 = AlgorithmPythonWrapper.QUABERIXAlgorithmWrapper();
-                            _context2.setup(Py.kw("mode", 1), Py.kw("context", algorithm.instance));
+                            _algorithmWrapper = AlgorithmPythonWrapper.QUABERIXAlgorithmWrapper();
+                            _algorithmWrapper.setup(Py.kw("mode", 1), Py.kw("context", algorithm.instance));
                         }
 
                         dynamic settings = new PyDict();
@@ -74,7 +74,7 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
                         settings["main"]["EnableDebug"] = strategyInfo.EnableDebug.ToPython();
 
 
-                        _s = _context2.init(Py.kw("settings", settings)).ToString();
+                        _initResult = _algorithmWrapper.init(Py.kw("settings", settings)).ToString();
                         File.Delete(FilePath);
 
                     }
@@ -105,10 +105,10 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
         {
             using (Py.GIL())
             {
-                if (_context2 != null)
+                if (_algorithmWrapper != null)
                 {
-                    _context2.stop();
-                    _context2.log(_s);
+                    _algorithmWrapper.stop();
+                    _algorithmWrapper.log(_initResult);
                 }
 
             }
