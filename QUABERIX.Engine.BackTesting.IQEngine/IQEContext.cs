@@ -38,11 +38,11 @@ namespace QUABERIX.Engine.BackTesting.IQEngine
                     try
                     {
                         result = null;
-                        PyDict _message_ = new PyDict(t);
-                        string type = _message_.GetItem(GetString(1158)).ToString();
-                        DateTime datetime = _message_.GetItem(GetString(1172)).ToDateTime(GetString(1192));
-                        string state = _message_.GetItem(GetString(1248)).ToString();
-                        var data = new PyDict(_message_.GetItem(GetString(1278))).ToDict();
+                        PyDict messageDict = new PyDict(t);
+                        string type = messageDict.GetItem(GetString(1158)).ToString();
+                        DateTime datetime = messageDict.GetItem(GetString(1172)).ToDateTime(GetString(1192));
+                        string state = messageDict.GetItem(GetString(1248)).ToString();
+                        var data = new PyDict(messageDict.GetItem(GetString(1278))).ToDict();
                         switch (type)
                         {
                             case "log":
