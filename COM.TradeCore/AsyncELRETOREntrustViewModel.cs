@@ -134,7 +134,7 @@ namespace COM.TradeCore
             }
             set
             {
-                if ((object)_selectAccount != (object)value)
+                if (_selectAccount != value)
                 {
                     _selectAccount = value;
                     OnSelectAccountChange(value);

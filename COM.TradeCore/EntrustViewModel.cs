@@ -243,7 +243,7 @@ namespace COM.TradeCore
             }
             set
             {
-                if (!(_formatPrice == value))
+                if (_formatPrice != value)
                 {
                     _formatPrice = value;
                     base.OnPropertyChanged(StringResources.StringLookup.GetString(378));
