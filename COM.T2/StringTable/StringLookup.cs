@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace StringTable
 {
     /// <summary>
-    /// 混淆器留下的字符串表：编号 → 字符串（字段名与 T2 后台应答的列名、请求字段名一致）
+    /// 字符串表：编号 → 字符串（字段名与 T2 后台应答的列名、请求字段名一致）
     /// </summary>
     internal static class StringLookup
     {
