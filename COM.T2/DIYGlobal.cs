@@ -8,12 +8,12 @@ namespace COM.T2
         /// <summary>
         /// 撤单
         /// </summary>
-        public const string G10016 = "撤单";
+        public const string Revoke = "撤单";
 
         /// <summary>
         /// 应答确认
         /// </summary>
-        public const string YQ = "确认委托";
+        public const string ConfirmEntrust = "确认委托";
     }
 
     /// <summary>

@@ -162,14 +162,14 @@ namespace COM.T2
             int failCount = 0;
             bool bResult = false;
 
-            string action = DIYGlobal.G10016;
+            string action = DIYGlobal.Revoke;
             if (entrustMode == GlobalData.EntrustMode.MultiRevoke)
             {
-                action = DIYGlobal.YQ;
+                action = DIYGlobal.ConfirmEntrust;
             }
             else if (entrustMode == GlobalData.EntrustMode.Revoke)
             {
-                action = DIYGlobal.G10016;
+                action = DIYGlobal.Revoke;
             }
 
             string hint = "";
