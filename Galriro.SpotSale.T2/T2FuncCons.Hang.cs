@@ -36,7 +36,7 @@ namespace Galriro.SpotSale.T2
             /// <summary>
             /// 限价
             /// </summary>
-            public const string a = "0";
+            public const string LimitPrice = "0";
         }
     }
 }

@@ -666,7 +666,7 @@ namespace EntrustAll.ViewModel2
             {
                 return;
             }
-            if (!Galriro.SpotSale.T2.T2Func.GetMaxEntrust(_AccountCode, _StockCode, this.Price, OnMaxEntrustReceived, T2FuncCons.gwtPriceType.a))
+            if (!Galriro.SpotSale.T2.T2Func.GetMaxEntrust(_AccountCode, _StockCode, this.Price, OnMaxEntrustReceived, T2FuncCons.gwtPriceType.LimitPrice))
             {
                 T2Helper.ChangeCMDDateTable(T2FuncCons.GetMaxEntrust, null);
                 this.MaxAmount = 0;

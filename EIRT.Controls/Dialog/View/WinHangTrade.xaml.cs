@@ -74,7 +74,7 @@ namespace EIRT.Controls.Dialog.View
         {
             string result;
             bool ok = T2Func.SubmitEntrust(this.function, this.account, this.stock.ProdCode, this.numAmount.Value.GetValueOrDefault(), this.price,
-                T2FuncCons.gwtPriceType.a, T2FuncCons.HangType, this.entrustBs, out result);
+                T2FuncCons.gwtPriceType.LimitPrice, T2FuncCons.HangType, this.entrustBs, out result);
             HsMessageBox.Show(this, result, EirtConfig.MsgInfo);
             if (ok)
             {

@@ -46,7 +46,7 @@ namespace Program.Tests.Delist
         private static bool Delist(int function, decimal amount, decimal price, out string msg)
         {
             string bs = function == T2FuncCons.FunCancelWithhold ? IntDef.INT_ENTRUST_DIRECTION_SELL : IntDef.INT_ENTRUST_DIRECTION_BUY;
-            return T2Func.SubmitEntrust(function, "A10001", "600001", amount, price, T2FuncCons.gwtPriceType.a, T2FuncCons.HangType, bs, out msg);
+            return T2Func.SubmitEntrust(function, "A10001", "600001", amount, price, T2FuncCons.gwtPriceType.LimitPrice, T2FuncCons.HangType, bs, out msg);
         }
 
         [Fact]
