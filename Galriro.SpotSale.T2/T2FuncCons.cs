@@ -1,207 +1,207 @@
 namespace Galriro.SpotSale.T2
 {
     /// <summary>
-    /// ÂäüËÉΩCode
-    /// T2ÂäüËÉΩCodeÔºåÂÆö‰πâmodeCoode‰ΩøÁî®ÁöÑdatagridÂêçÂ≠ó‰∏éƒ10ÂèäMessageBoxÊâÄÁî®Caption
+    /// 功能Code
+    /// T2功能Code，定义modeCoode使用的datagrid名字与ƒ10及MessageBox所用Caption
     /// </summary>
     public partial class T2FuncCons
     {
-        #region Áé∞Ë¥ßÂäüËÉΩ‰∏≠Ê∂âÂèäÁöÑdatagridÊéß‰ª∂ÂêçÂ≠ó
+        #region 现货功能中涉及的datagrid控件名字
         /// <summary>
-        /// Êü•ËØ¢Â∞èÁ•®
+        /// 查询小票
         /// </summary>
         public const string DgQueryReceipt = "dgvSpotSaleReceipt";
         /// <summary>
-        /// ‰∏≠ÁôΩÂÜªÁªì
+        /// 中白冻结
         /// </summary>
         public const string DgHold = "dgvSpotSaleHold";
         /// <summary>
-        /// Áé∞Ë¥ßËµÑ‰∫ßÊü•ËØ¢
+        /// 现货资产查询
         /// </summary>
         public const string DgAsset = "dgvSpotSaleQuery";
         /// <summary>
-        /// Êí§Âçï
+        /// 撤单
         /// </summary>
         public const string DgCancelOrder = "dgvSpotSaleRevokeCancel";
         /// <summary>
-        /// Áî≥ËØ∑Êí§Âçï
+        /// 申请撤单
         /// </summary>
         public const string DgCancelApply = "dgvSpotSaleKillApplyQuery";
         /// <summary>
-        /// ÊèêË¥ß
+        /// 提货
         /// </summary>
         public const string DgDelivery = "dgvSpotSaleDelivery";
         /// <summary>
-        /// Á°ÆËÆ§Â¢ûÂèë
+        /// 确认增发
         /// </summary>
         public const string DgConfirmAddition = "dgvSpotSaleConfirmRationQeuty";
         /// <summary>
-        /// ÂΩìÊó•Âßî‰ª£
+        /// 当日委代
         /// </summary>
         public const string DgTodayOrder = "dgvSpotSaleQueryOrder";
         /// <summary>
-        /// ÂΩìÊó•ÊàêÊú¨
+        /// 当日成本
         /// </summary>
         public const string DgTodayDeal = "dgvSpotSaleNowDayDeal";
         /// <summary>
-        /// ÂéÜÂè≤Âßî‰ª£
+        /// 历史委代
         /// </summary>
         public const string DgHistoryOrder = "dgvSpotSaleHistoryOrder";
         /// <summary>
-        /// ËµÑÈáëÊ¥ªÂä®
+        /// 资金活动
         /// </summary>
         public const string DgFundsDetail = "dgvSpotSaleFundsDetail";
         /// <summary>
-        /// ÂéÜÂè≤ÊàêÊú¨
+        /// 历史成本
         /// </summary>
         public const string DgHistoryDeal = "dgvSpotSaleHistoryDeal";
         /// <summary>
-        /// Ê±áÊÄªÊìç‰Ωú
+        /// 汇总操作
         /// </summary>
         public const string DgGatherOp = "dgvSpotSaleGatherOp";
         /// <summary>
-        /// Ë¥ßÊ†áÊó•ÊúüÊ±áÊÄªÊìç‰Ωú
+        /// 货标日期汇总操作
         /// </summary>
         public const string DgGatherOpDate = "dgvSpotSaleGatherOpDate";
 
         /// <summary>
-        /// ÈÖçÈÖçÊï∞ÊçÆÊòæÁ§∫Ê†ºÂ≠ó
+        /// 配配数据显示格字
         /// </summary>
         public const string DgMatch = "dgvSpotSalePeiHao";
         /// <summary>
-        /// ‰∏≠ÁõäÊü•ËØ¢ÊòæÁ§∫Ê†ºÂ≠ó
+        /// 中益查询显示格字
         /// </summary>
         public const string DgLuck = "dgvSpotSaleZhongQian";
         #endregion
 
-        #region Áé∞Ë¥ßÂäüËÉΩ‰∏≠Ê∂âÂèäÁöÑCodecode
+        #region 现货功能中涉及的Codecode
         /// <summary>
-        /// Á®ãÂ∫èËøêË°åÊåáÂÆöÊó∂‰ºöËá™Âä®ÂèëÈÄÅÊü•ËØ¢Ê±áÊÄªÊåá‰ª§ÁöÑÊó∂Èó¥
+        /// 程序运行指定时会自动发送查询汇总指令的时间
         /// </summary>
         public const int SubmitIntime = 305658;
 
-        #region staticÊÄùË∑ØÊúâÈóÆÈ¢òÔºåip:Â±ûÊÄß‰æøÁî®Ëøô‰∏™
+        #region static思路有问题，ip:属性便用这个
         /// <summary>
-        /// Êü•ËØ¢Â∞èÁ•®constÂÄº
+        /// 查询小票const值
         /// </summary>
         public static int QueryReceipt
         {
             get { return COM.XmlOperate.T2FuncPara.QueryReceipt; }
         }
         /// <summary>
-        /// ‰∏≠ÁôΩÂÜªÁªì
+        /// 中白冻结
         /// </summary>
         public static int QueryHold
         {
             get { return COM.XmlOperate.T2FuncPara.QueryHold; }
         }
         /// <summary>
-        /// Áé∞Ë¥ßËµÑ‰∫ßÊü•ËØ¢
+        /// 现货资产查询
         /// </summary>
         public static int QueryAsset
         {
             get { return COM.XmlOperate.T2FuncPara.QueryAsset; }
         }
         /// <summary>
-        /// Êí§Âçï
+        /// 撤单
         /// </summary>
         public static int QueryCancelOrder
         {
             get { return COM.XmlOperate.T2FuncPara.QueryCancelOrder; }
         }
         /// <summary>
-        /// Êü•ËØ¢Á¢éÁ•®
+        /// 查询碎票
         /// </summary>
         public static int QueryCancelApply
         {
             get { return COM.XmlOperate.T2FuncPara.QueryCancelApply; }
         }
         /// <summary>
-        /// Êü•ËØ¢ÊèêË¥ß
+        /// 查询提货
         /// </summary>
         public static int QueryDelivery
         {
             get { return COM.XmlOperate.T2FuncPara.QueryDelivery; }
         }
         /// <summary>
-        ///  Êü•ËØ¢Á°ÆËÆ§Â¢ûÂèë
+        ///  查询确认增发
         /// </summary>
         public static int QueryConfirmAddition
         {
             get { return COM.XmlOperate.T2FuncPara.QueryConfirmAddition; }
         }
         /// <summary>
-        /// ÂΩìÊó•ÂßîÊâòÊü•ËØ¢
+        /// 当日委托查询
         /// </summary>
         public static int QueryTodayOrder
         {
             get { return COM.XmlOperate.T2FuncPara.QueryTodayOrder; }
         }
         /// <summary>
-        /// ÂΩìÊó•Êàê‰∫§Êü•ËØ¢
+        /// 当日成交查询
         /// </summary>
         public static int QueryTodayDeal
         {
             get { return COM.XmlOperate.T2FuncPara.QueryTodayDeal; }
         }
         /// <summary>
-        /// ÂéÜÂè≤ÂßîÊâòÊü•ËØ¢
+        /// 历史委托查询
         /// </summary>
         public static int QueryHistoryOrder
         {
             get { return COM.XmlOperate.T2FuncPara.QueryHistoryOrder; }
         }
         /// <summary>
-        /// ËµÑÈáëÊ¥ªÂä®
+        /// 资金活动
         /// </summary>
         public static int QueryFundsDetail
         {
             get { return COM.XmlOperate.T2FuncPara.QueryFundsDetail; }
         }
         /// <summary>
-        /// ÂéÜÂè≤Êàê‰∫§Êü•ËØ¢
+        /// 历史成交查询
         /// </summary>
         public static int QueryHistoryDeal
         {
             get { return COM.XmlOperate.T2FuncPara.QueryHistoryDeal; }
         }
         /// <summary>
-        /// ÈÖçÂîÆ‰∏ã‰º†
+        /// 配售下传
         /// </summary>
         public static int SubmitRation
         {
             get { return COM.XmlOperate.T2FuncPara.SubmitRation; }
         }
         /// <summary>
-        /// ÈÖçÈÖçÊü•ËØ¢
+        /// 配配查询
         /// </summary>
         public static int QueryMatch
         {
             get { return COM.XmlOperate.T2FuncPara.QueryMatch; }
         }
         /// <summary>
-        /// ‰∏≠ÁõäÊü•ËØ¢
+        /// 中益查询
         /// </summary>
         public static int QueryLuck
         {
             get { return COM.XmlOperate.T2FuncPara.QueryLuck; }
         }
         /// <summary>
-        /// ÊèêË¥ß‰∏ä‰º†
+        /// 提货上传
         /// </summary>
         public static int SubmitDeliver
         {
             get { return COM.XmlOperate.T2FuncPara.SubmitDeliver; }
         }
         /// <summary>
-        /// Âïè‰ª∑Ôºå‰∏ãÂçïÂßîÊâò
+        /// 問价，下单委托
         /// </summary>
         public static int SubmitEntrust
         {
             get { return COM.XmlOperate.T2FuncPara.SubmitEntrust; }
         }
         /// <summary>
-        /// Âïè‰ª∑Ôºå‰∏ãÂçïÂßîÊâòÔºàÊñΩÁ≤æÂ¢ûÂèëÔºâ
+        /// 問价，下单委托（施精增发）
         /// </summary>
         public static int SubmitEntrustFs
         {
@@ -229,84 +229,84 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.QueryHangList; }
         }
         /// <summary>
-        /// Êí§ÂçïÊí§Êâ©
+        /// 撤单撤扩
         /// </summary>
         public static int SubmitCancel
         {
             get { return COM.XmlOperate.T2FuncPara.SubmitCancel; }
         }
         /// <summary>
-        /// Áî≥ËØ∑Êí§Âçï
+        /// 申请撤单
         /// </summary>
         public static int SubmitApplyCancel
         {
             get { return COM.XmlOperate.T2FuncPara.SubmitApplyCancel; }
         }
         /// <summary>
-        /// ÊúÄÂ§ßÂßîÊâòÊï∞Èáè
+        /// 最大委托数量
         /// </summary>
         public static int GetMaxEntrust
         {
             get { return COM.XmlOperate.T2FuncPara.GetMaxEntrust; }
         }
         /// <summary>
-        /// Êü•ËØ¢ÂïÜÂìÅ‰ø°ÊÅØ
+        /// 查询商品信息
         /// </summary>
         public static int QueryGoodInfo
         {
             get { return COM.XmlOperate.T2FuncPara.QueryGoodInfo; }
         }
         /// <summary>
-        /// ÂèØÁî≥Ë¥≠Êü•ËØ¢
+        /// 可申购查询
         /// </summary>
         public static int QueryCanApply
         {
             get { return COM.XmlOperate.T2FuncPara.QueryCanApply; }
         }
         /// <summary>
-        /// ÂèØÁî≥Ë¥≠Êèê‰∫§
+        /// 可申购提交
         /// </summary>
         public static int SubmitApply
         {
             get { return COM.XmlOperate.T2FuncPara.SubmitApply; }
         }
         /// <summary>
-        /// Èáë‰ø°ÈÖçÈÖçËØÑ‰º∞‰ª∑Ê†ºÊü•ËØ¢
+        /// 金信配配评估价格查询
         /// </summary>
         public static int FinanceEvaluate
         {
             get { return COM.XmlOperate.T2FuncPara.FinanceEvaluate; }
         }
         /// <summary>
-        /// Èáë‰ø°ÈÖçÈÖçÊü•ËØ¢
+        /// 金信配配查询
         /// </summary>
         public static int FinanceMatch
         {
             get { return COM.XmlOperate.T2FuncPara.FinanceMatch; }
         }
         /// <summary>
-        /// Èáë‰ø°ÈÖçÈÖçÊèê‰∫§
+        /// 金信配配提交
         /// </summary>
         public static int SaveFinanceOrder
         {
             get { return COM.XmlOperate.T2FuncPara.SaveFinanceOrder; }
         }
         /// <summary>
-        /// Èáë‰ø°ÈÖçÈÖçÊü•ËØ¢
+        /// 金信配配查询
         /// </summary>
         public static int QueryFinance
         {
             get { return COM.XmlOperate.T2FuncPara.QueryFinance; }
         }
         /// <summary>
-        /// Èáë‰ø°ÈÖçÈÖçÊí§Âçï
+        /// 金信配配撤单
         /// </summary>
         public static int FinanceMatchCancel
         {
             get { return COM.XmlOperate.T2FuncPara.FinanceMatchCancel; }
         }
         /// <summary>
-        /// ËµÑÈáë‰ø°ÊÅØ
+        /// 资金信息
         /// </summary>
         public static int QueryInfo
         {
@@ -314,7 +314,7 @@ namespace Galriro.SpotSale.T2
         }
 
         /// <summary>
-        /// Â∫ìÂ≠òÊåÅ‰ªìËΩ¨Êç¢Êü•ËØ¢
+        /// 库存持仓转换查询
         /// </summary>
         public static int QueryWhreceiptToStockAmount
         {
@@ -326,15 +326,15 @@ namespace Galriro.SpotSale.T2
 
         #region QueryCode
         /// <summary>
-        /// ÂèØÁî≥Ë¥≠Êü•ËØ¢
+        /// 可申购查询
         /// </summary>
         public const string DgQueryCanApply = "dgvSpotSaleNewShareQuery";
         /// <summary>
-        /// Èáë‰ø°ÈÖçÈÖç
+        /// 金信配配
         /// </summary>
         public const string DgFinanceMatch = "DgFinanceMatch";
         /// <summary>
-        /// Èáë‰ø°ÈÖçÈÖçÊü•ËØ¢
+        /// 金信配配查询
         /// </summary>
         public const string DgQueryFinance = "dgvQueryFinance";
         #endregion

@@ -1,28 +1,28 @@
 namespace Galriro.SpotSale.T2
 {
     /// <summary>
-    /// ËæìÂá∫ÂèÇÊï∞
+    /// 输出参数
     /// </summary>
     public class T2OutCons
     {
         /// <summary>
-        /// ÊúÄÂ∞èÂßîÊâòÊï∞Èáè
+        /// 最小委托数量
         /// </summary>
         public const string minAmount = "min_limit_amount";
         /// <summary>
-        /// ‰π∞ÂÖ•ÂèØÂßîÊâòÊï∞ÈáèÔºàÂØπÂ∫îËÆæÁΩÆÈáèÔºõÂ¶ÇÊûúÊòØÊñΩÁ≤æÊä•Â§áÔºåÂõ∫ÂÆöÊäìÂèñÈ°∂Áº¥Êï∞ÈáèËÆæÁΩÆÈáèÔºâ
+        /// 买入可委托数量（对应设置量；如果是施精报备，固定抓取顶缴数量设置量）
         /// </summary>
         public const string enableBuyAmount = "enable_buy_h";
         /// <summary>
-        /// Âçñ‰∏∫.enable_sell_h
+        /// 卖为.enable_sell_h
         /// </summary>
         public const string enableSellAmount = "enable_sell_h";
         /// <summary>
-        /// Êñ∞Á≤æÂ¢ûÂèë
+        /// 新精增发
         /// </summary>
         public const string FSMode = "7";
         /// <summary>
-        /// Êñ∞ÈáèÂåñ‰∫§Êòì
+        /// 新量化交易
         /// </summary>
         public const string JQMode = "6";
     }
