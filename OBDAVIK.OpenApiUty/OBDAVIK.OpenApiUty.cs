@@ -123,12 +123,12 @@ namespace OBDAVIK.OpenApiUty.Internal
 					{
 						if (!request.Parameters.Keys[i].IsEmpty() && !request.Parameters.Get(i).IsEmpty())
 						{
-							stringBuilder.Append(string.Format(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2032), WebUtility.UrlEncode(request.Parameters.Keys[i]), WebUtility.UrlEncode(request.Parameters.Get(i))));
+							stringBuilder.Append(string.Format(StringTable.GetString(2032), WebUtility.UrlEncode(request.Parameters.Keys[i]), WebUtility.UrlEncode(request.Parameters.Get(i))));
 						}
 					}
 					else
 					{
-						stringBuilder.Append(string.Format(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2032), WebUtility.UrlEncode(request.Parameters.Keys[i]), WebUtility.UrlEncode(request.Parameters.Get(i))));
+						stringBuilder.Append(string.Format(StringTable.GetString(2032), WebUtility.UrlEncode(request.Parameters.Keys[i]), WebUtility.UrlEncode(request.Parameters.Get(i))));
 					}
 				}
 				if (stringBuilder.Length > 1)
@@ -138,10 +138,10 @@ namespace OBDAVIK.OpenApiUty.Internal
 			}
 			if (request.Method == Method.GET && !string.IsNullOrEmpty(stringBuilder.ToString()))
 			{
-				url = string.Format(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2052), url, stringBuilder);
+				url = string.Format(StringTable.GetString(2052), url, stringBuilder);
 			}
 			HttpWebRequest httpWebRequest;
-			if (url.StartsWith(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2070), System.StringComparison.OrdinalIgnoreCase))
+			if (url.StartsWith(StringTable.GetString(2070), System.StringComparison.OrdinalIgnoreCase))
 			{
 				ServicePointManager.ServerCertificateValidationCallback = null;
 				httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
@@ -162,9 +162,9 @@ namespace OBDAVIK.OpenApiUty.Internal
 			httpWebRequest.Method = request.Method.ToString();
 			httpWebRequest.Headers.Add(request.Headers);
 			httpWebRequest.Timeout = 10000;
-			if (httpWebRequest.Method == K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2084))
+			if (httpWebRequest.Method == StringTable.GetString(2084))
 			{
-				httpWebRequest.ContentType = K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2096);
+				httpWebRequest.ContentType = StringTable.GetString(2096);
 				byte[] bytes = Encoding.UTF8.GetBytes(stringBuilder.ToString());
 				using (Stream requestStream = httpWebRequest.GetRequestStream())
 				{
@@ -279,11 +279,11 @@ namespace OBDAVIK.OpenApiUty.Type
 
 		static GrantType()
 		{
-			GrantType.authorizationCode = new GrantType(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2166));
-			GrantType.password = new GrantType(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(596));
-			GrantType.clientCredentials = new GrantType(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2206));
-			GrantType.refreshToken = new GrantType(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2246));
-			GrantType.implicitGrant = new GrantType(K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2276));
+			GrantType.authorizationCode = new GrantType(StringTable.GetString(2166));
+			GrantType.password = new GrantType(StringTable.GetString(596));
+			GrantType.clientCredentials = new GrantType(StringTable.GetString(2206));
+			GrantType.refreshToken = new GrantType(StringTable.GetString(2246));
+			GrantType.implicitGrant = new GrantType(StringTable.GetString(2276));
 		}
 
 		private GrantType(string type)
@@ -316,21 +316,21 @@ namespace OBDAVIK.OpenApiUty.Http
 
 		public DumpRequestEventArgs(IRequest req)
 		{
-			this.Request += K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2296);
-			this.Request = this.Request + req.Url + K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2314);
-			this.Request += K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2322);
+			this.Request += StringTable.GetString(2296);
+			this.Request = this.Request + req.Url + StringTable.GetString(2314);
+			this.Request += StringTable.GetString(2322);
 			for (int i = 0; i < req.Headers.Count; i++)
 			{
-				this.Request += K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2348).Fill(new object[]
+				this.Request += StringTable.GetString(2348).Fill(new object[]
 				{
 					req.Headers.Keys[i],
 					req.Headers[i]
 				});
 			}
-			this.Request += K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2374);
+			this.Request += StringTable.GetString(2374);
 			for (int j = 0; j < req.Parameters.Count; j++)
 			{
-				this.Request += K5tZUujMxP4o5XWrZx.GvkjBAWLniElYECVNk.N08jXSqGP8(2348).Fill(new object[]
+				this.Request += StringTable.GetString(2348).Fill(new object[]
 				{
 					req.Parameters.Keys[j],
 					req.Parameters[j]

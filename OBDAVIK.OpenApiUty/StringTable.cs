@@ -1,11 +1,11 @@
-namespace K5tZUujMxP4o5XWrZx
+namespace OBDAVIK.OpenApiUty
 {
 	/// <summary>
-	/// 混淆器留下的字符串表：按编号取回 OBDAVIK.OpenApiUty.cs 中用到的字符串
+	/// 字符串表：按编号取回 OBDAVIK.OpenApiUty.cs 中用到的字符串
 	/// </summary>
-	internal static class GvkjBAWLniElYECVNk
+	internal static class StringTable
 	{
-		internal static string N08jXSqGP8(int id)
+		internal static string GetString(int id)
 		{
 			switch (id)
 			{
