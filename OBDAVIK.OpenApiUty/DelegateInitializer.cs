@@ -7,13 +7,13 @@ using System.Reflection;
 
 namespace OBDAVIK.OpenApiUty
 {
-    internal class Scope
+    internal class DelegateInitializer
     {
         internal static Module module;
 
-        static Scope()
+        static DelegateInitializer()
         {
-            module = typeof(Scope).Assembly.ManifestModule;
+            module = typeof(DelegateInitializer).Assembly.ManifestModule;
         }
 
         internal static void InitializeDelegates(int typeToken)
