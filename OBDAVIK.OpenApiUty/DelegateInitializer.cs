@@ -18,11 +18,11 @@ namespace OBDAVIK.OpenApiUty
 
         internal static void InitializeDelegates(int typeToken)
         {
-            System.Type type = module.ResolveType(33554432 + typeToken, null, (System.Type[])null);
+            System.Type type = module.ResolveType(33554432 + typeToken, null, null);
             foreach (FieldInfo fieldInfo in type.GetFields())
             {
                 MethodInfo methodInfo = (MethodInfo)module.ResolveMethod(fieldInfo.MetadataToken + 100663296);
-                fieldInfo.SetValue((object)null, (object)(MulticastDelegate)Delegate.CreateDelegate(type, methodInfo));
+                fieldInfo.SetValue(null, (MulticastDelegate)Delegate.CreateDelegate(type, methodInfo));
             }
         }
 

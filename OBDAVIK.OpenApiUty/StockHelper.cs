@@ -211,7 +211,7 @@ namespace OBDAVIK.OpenApiUty
         /// <returns>委托编号 -1 表示失败</returns>
         public static int Entrust(EntrustType type, string stockCode, decimal price, int count)
         {
-            string operateType = (int)type == 0 ? "B" : "S";
+            string operateType = type == EntrustType.Buy ? "B" : "S";
             IResponse resp = api.EntrustEnter("B", "", stockCode, count, price, operateType, "1");
 
             if (resp.Status != HttpStatusCode.OK || resp.Content.Contains("status_code"))
