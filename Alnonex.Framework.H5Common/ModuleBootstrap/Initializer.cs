@@ -1,7 +1,7 @@
 namespace ModuleBootstrap
 {
     /// <summary>
-    /// 混淆器的模块初始化器（原程序集中由混淆器注入），此处无需做任何事
+    /// 模块初始化器，此处无需做任何事
     /// </summary>
     internal static class Initializer
     {
