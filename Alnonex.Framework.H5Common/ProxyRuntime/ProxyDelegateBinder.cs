@@ -26,11 +26,10 @@ namespace ProxyRuntime
             foreach (FieldInfo fd in type.GetFields())
             {
                 vmethod = (MethodInfo) ManifestModule.ResolveMethod(fd.MetadataToken + 0x06000000);
-                fd.SetValue(null, (MulticastDelegate) Delegate.CreateDelegate(type, vmethod));
+                fd.SetValue(null, Delegate.CreateDelegate(type, vmethod));
             }
         }
 
-        // Nested Types
         internal delegate void ObjectCallback(Object o);
     }
 }
