@@ -645,8 +645,7 @@ namespace Alnonex.Framework.H5Service
         /// <returns>接收包</returns>
         public static IHsCommMessage SynGetResponse(IHsCommMessage request, string mic, int timeout = 10000)
         {
-            IHsCommMessage message = QuoteService.SynGetResponse(request, mic,timeout);
-            return message;
+            return QuoteService.SynGetResponse(request, mic,timeout);
         }
         /// <summary>
         /// 透传协议方法
@@ -658,8 +657,7 @@ namespace Alnonex.Framework.H5Service
         /// <returns>接收包</returns>
         public static IHsCommMessage SynGetResponse(IHsCommMessage request, string ip, string port, int timeout = 10000)
         {
-            IHsCommMessage message = QuoteService.SynGetResponse(request,ip,port,timeout);
-            return message;
+            return QuoteService.SynGetResponse(request,ip,port,timeout);
         }
         #endregion
         #endregion
