@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Resources
 {
     /// <summary>
-    /// 混淆后留下的字符串表（OrderBookPanel 使用）：属性名、文本配置的节与键、格式串
+    /// 字符串表（OrderBookPanel 使用）：属性名、文本配置的节与键、格式串
     /// </summary>
     internal static class StringTable
     {
@@ -13,7 +13,7 @@ namespace Resources
             { 1336, "StockCode" }, { 1358, "StockName" }, { 1380, "Enable" }
         };
 
-        public static string grLp5JTFS6(int id)
+        public static string GetString(int id)
         {
             string value;
             return strings.TryGetValue(id, out value) ? value : string.Empty;

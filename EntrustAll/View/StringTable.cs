@@ -3,7 +3,7 @@ namespace EntrustAll.View
     using System.Collections.Generic;
 
     /// <summary>
-    /// 字符串表（混淆器留下的 Resources.StringTable；COM.T2 的 StringTable 命名空间占了这个名字，放在页面的命名空间）：
+    /// 字符串表（COM.T2 的 StringTable 命名空间占了这个名字，放在页面的命名空间）：
     /// 预约买入/卖出页面（PgPreBuy、PgPreSell）用到的属性名、配置键、文字配置节与表格名
     /// </summary>
     internal static class StringTable

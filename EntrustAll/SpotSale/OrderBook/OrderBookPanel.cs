@@ -116,15 +116,15 @@ namespace SpotSale.OrderBook
         {
             get
             {
-                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.grLp5JTFS6(540), Resources.StringTable.grLp5JTFS6(550), COM.XmlOperate.enumBizType.TraderView);
-                return string.Format(stockKey + Resources.StringTable.grLp5JTFS6(1326), _stockCode);
+                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.GetString(540), Resources.StringTable.GetString(550), COM.XmlOperate.enumBizType.TraderView);
+                return string.Format(stockKey + Resources.StringTable.GetString(1326), _stockCode);
             }
             set
             {
                 if (_stockCode != value)
                 {
                     _stockCode = value;
-                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1336));
+                    OnPropertyChanged(Resources.StringTable.GetString(1336));
                 }
             }
         }
@@ -137,15 +137,15 @@ namespace SpotSale.OrderBook
         {
             get
             {
-                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.grLp5JTFS6(540), Resources.StringTable.grLp5JTFS6(562), COM.XmlOperate.enumBizType.TraderView);
-                return string.Format(stockKey + Resources.StringTable.grLp5JTFS6(1326), _stockName);
+                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.GetString(540), Resources.StringTable.GetString(562), COM.XmlOperate.enumBizType.TraderView);
+                return string.Format(stockKey + Resources.StringTable.GetString(1326), _stockName);
             }
             set
             {
                 if (_stockName != value)
                 {
                     _stockName = value;
-                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1358));
+                    OnPropertyChanged(Resources.StringTable.GetString(1358));
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace SpotSale.OrderBook
                 if (mbenable != value)
                 {
                     mbenable = value;
-                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1380));
+                    OnPropertyChanged(Resources.StringTable.GetString(1380));
                 }
             }
         }
