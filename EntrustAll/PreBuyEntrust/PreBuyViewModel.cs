@@ -151,8 +151,7 @@ namespace PreBuyEntrust
 				IniOperate.GetDisplaySetting(Resources.EIRT_XMLPath, Resources.IniKey_PreBuy_OK, enumBizType.Hang),
 				IniOperate.GetDisplaySetting(Resources.EIRT_XMLPath, Resources.IniKey_PreBuy_False, enumBizType.Hang)
 			});
-			string result = string.Format(arg, this.submitCount);
-			return result;
+			return string.Format(arg, this.submitCount);
 		}
 
 		public override bool SendEntrust(out string verifyInfo)

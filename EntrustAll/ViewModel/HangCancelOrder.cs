@@ -587,9 +587,7 @@ namespace EntrustAll.ViewModel
                                     IniOperate.GetContentStr(list, T2FuncPara.EntrustPrice),
                                     IniOperate.GetContentStr(list, T2FuncPara.EntrustAmount),
                                     IniOperate.GetContentStr(list, "HangTrade_CancelOrder_Opensetting_Ask"));
-            string str = string.Format(msg, item.TradeAccount, item.OrderNo, item.StockCode, item.StockName, item.OrderPrice, item.OrderAmount);
-            
-            return str;
+            return string.Format(msg, item.TradeAccount, item.OrderNo, item.StockCode, item.StockName, item.OrderPrice, item.OrderAmount);
         }
 
         public bool SendEntrust(out string result)
@@ -610,8 +608,7 @@ namespace EntrustAll.ViewModel
 
         public string GetResultStr()
         {
-            string str = _sendResult ? IniOperate.GetDisplaySetting(MouldHelper.CurrentMould, T2FuncPara.Entrust_Submit_Success, enumBizType.CancelEntrust) : IniOperate.GetDisplaySetting(MouldHelper.CurrentMould, T2FuncPara.Entrust_Submit_Failure, enumBizType.CancelEntrust);
-            return str;
+            return _sendResult ? IniOperate.GetDisplaySetting(MouldHelper.CurrentMould, T2FuncPara.Entrust_Submit_Success, enumBizType.CancelEntrust) : IniOperate.GetDisplaySetting(MouldHelper.CurrentMould, T2FuncPara.Entrust_Submit_Failure, enumBizType.CancelEntrust);
         }
 
         public bool IsClearData()

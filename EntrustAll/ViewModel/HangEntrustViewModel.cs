@@ -698,9 +698,7 @@ namespace EntrustAll.ViewModel
         /// <returns></returns>
         public override string GetResultStr()
         {
-            string result = isOK ? IniOperate.GetDisplaySetting(GlobalData.ConfigPath, "EntrustOKMsg", enumBizType.Entrust) : IniOperate.GetDisplaySetting(GlobalData.ConfigPath, "EntrustFailMsg", enumBizType.Entrust);
-
-            return result;
+            return isOK ? IniOperate.GetDisplaySetting(GlobalData.ConfigPath, "EntrustOKMsg", enumBizType.Entrust) : IniOperate.GetDisplaySetting(GlobalData.ConfigPath, "EntrustFailMsg", enumBizType.Entrust);
         }
 
         /// <summary>
@@ -896,7 +894,7 @@ namespace EntrustAll.ViewModel
                     this.Amount = (int)value;
                     break;
                 case EntrustParaType.Price:
-                    this.Price = (decimal)value;
+                    this.Price = value;
                     break;
                 default:
                     break;

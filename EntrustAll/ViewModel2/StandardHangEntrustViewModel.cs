@@ -306,7 +306,7 @@ namespace EntrustAll.ViewModel2
             if (T2Operate.TradeAccountCheck(this.SelectAccount, this.StockCode))
             {
                 string msg1 = IniOperate.GetDisplaySetting(Eirt.Trade.HangCtrl.CNResource.Page, Eirt.Trade.HangCtrl.CNResource.xieyi_entrust_valid, enumBizType.TradeSetting);
-                var result = HsMessageBox.Show(Application.Current.MainWindow, msg1, EirtConfig.MsgInfo, MessageBoxButton.OK);
+                HsMessageBox.Show(Application.Current.MainWindow, msg1, EirtConfig.MsgInfo, MessageBoxButton.OK);
                 return;
             }
 
@@ -331,7 +331,7 @@ namespace EntrustAll.ViewModel2
                 }
                 else if (TradeSettings.IsCheckPrice && Price % StepPrice != 0.0m)
                 {
-                    var result = HsMessageBox.Show(Application.Current.MainWindow, string.Format(
+                    HsMessageBox.Show(Application.Current.MainWindow, string.Format(
                         IniOperate.GetContentStr(CNResource.LstTipBase, Eirt.Trade.HangCtrl.CNResource.price_step), Price, StepPrice), EirtConfig.MsgInfo, MessageBoxButton.OK);
                     SetPriceFocus();
                     return;

@@ -21,7 +21,7 @@ namespace SpotSale.OrderBook
             Database_QuoteStockChangeHandle(DB.Database.Database.QuoteStock, null);
             SyncCurrentStock(true);
             EIRT.Controls.ViewModel.FivePostionViewModel.GetInstance().UpdataUI(null, 5);
-            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).LoadPage();
+            GetOrderViewModel().LoadPage();
             DB.Database.Database.OnQuoteStockChangeEvent += new Action<Stock, EventArgs>(Database_QuoteStockChangeHandle);
         }
         void Database_QuoteStockChangeHandle(Stock stock, EventArgs e)
@@ -69,7 +69,7 @@ namespace SpotSale.OrderBook
 
         public void Refresh()
         {
-            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).Refresh();
+            GetOrderViewModel().Refresh();
         }
 
         public void UnLoadPage()
@@ -212,32 +212,32 @@ namespace SpotSale.OrderBook
 
         public bool Export2Excel(string childPath, out string resultMsg)
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).Export2Excel(childPath, out resultMsg);
+            return GetOrderViewModel().Export2Excel(childPath, out resultMsg);
         }
 
         public bool CanExport()
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).CanExport();
+            return GetOrderViewModel().CanExport();
         }
 
         public bool CanGetMore()
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).CanGetMore();
+            return GetOrderViewModel().CanGetMore();
         }
 
         public void GetMore()
         {
-            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).GetMore();
+            GetOrderViewModel().GetMore();
         }
 
         public bool HasMore()
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).HasMore();
+            return GetOrderViewModel().HasMore();
         }
 
         public bool IsMoreGetting()
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).IsMoreGetting();
+            return GetOrderViewModel().IsMoreGetting();
         }
     }
 }

@@ -100,8 +100,7 @@ namespace Trading.PreBuy
         public override string GetMsg()
         {
             string strMsgformat = PriceHelper.LinkString(IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.HasDisplayValue, enumBizType.T2), IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.SendEntrust, enumBizType.T2));
-            string strMsg = string.Format(strMsgformat, this.sendCount);
-            return strMsg;
+            return string.Format(strMsgformat, this.sendCount);
         }
 
         public override bool SendEntrust(out string strMsg)
