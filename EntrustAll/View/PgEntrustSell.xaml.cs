@@ -36,7 +36,7 @@ namespace EntrustAll.View
             if (EirtConfig.ShowFollow == false)
             {
                 chkFollow.Visibility = Visibility.Collapsed;
-                Binding l_bdW = new Binding(StockCons.MinPrice);
+                Binding l_bdW = new Binding(StockCons.WidthPath);
                 l_bdW.Source = txtCode;
                 l_bdW.Mode = BindingMode.OneWay;
                 txtPrice.SetBinding(Button.WidthProperty, l_bdW);

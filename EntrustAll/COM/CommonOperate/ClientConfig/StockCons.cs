@@ -8,6 +8,6 @@ namespace COM.CommonOperate.ClientConfig
         /// <summary>
         /// 价格框宽度跟随代码框的宽度
         /// </summary>
-        public const string MinPrice = "Width";
+        public const string WidthPath = "Width";
     }
 }
