@@ -45,7 +45,7 @@ namespace Trading.PreBuy
             this.cancelCmd = null;
             this.submitPreCmd = null;
             GlobalData.RegesitorUpdateVm(this);
-            this.lstPreBuy = SpotSaleXmlHelper.GetPreLst(enumRightProtoNo.FuncNo_SaveLocalSet);
+            this.lstPreBuy = SpotSaleXmlHelper.GetPreLst(PreSellFunc.Name);
         }
         #endregion constructed method
 
@@ -71,11 +71,11 @@ namespace Trading.PreBuy
                     string strTips;
                     if (isOk1)
                     {
-                        strTips = IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.Success, enumBizType.T2);
+                        strTips = IniOperate.GetDisplaySetting(PreSellFunc.Name, PreSellTipKey.Success, enumBizType.T2);
                     }
                     else
                     {
-                        strTips = IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.Failure, enumBizType.T2);
+                        strTips = IniOperate.GetDisplaySetting(PreSellFunc.Name, PreSellTipKey.Failure, enumBizType.T2);
                     }
                     MsgHelper.ShowMsg(string.Format("{0},竞价委托[{1}]！", strTips, isOk));
                 }
@@ -99,7 +99,7 @@ namespace Trading.PreBuy
 
         public override string GetMsg()
         {
-            string strMsgformat = PriceHelper.LinkString(IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.HasDisplayValue, enumBizType.T2), IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.SendEntrust, enumBizType.T2));
+            string strMsgformat = PriceHelper.LinkString(IniOperate.GetDisplaySetting(PreSellFunc.Name, PreSellTipKey.SendCount, enumBizType.T2), IniOperate.GetDisplaySetting(PreSellFunc.Name, PreSellTipKey.SendConfirm, enumBizType.T2));
             return string.Format(strMsgformat, this.sendCount);
         }
 
@@ -177,7 +177,7 @@ namespace Trading.PreBuy
         public override void LoadPage()
         {
             //从xml中读取预设单记录
-            this.LstPreBuy = SpotSaleXmlHelper.GetPreLst(enumRightProtoNo.FuncNo_SaveLocalSet);
+            this.LstPreBuy = SpotSaleXmlHelper.GetPreLst(PreSellFunc.Name);
             base.LoadPage();
         }
 
@@ -200,7 +200,7 @@ namespace Trading.PreBuy
         /// </summary>
         public override bool Export2Excel(string dir, out string ret)
         {
-            return ExcelHelper.GetExprotLst(990000, enumBussno.FuncNo_SaveLocalSet, this.lstPreBuy, dir, out ret);
+            return ExcelHelper.GetExprotLst(990000, PreOrderGrid.Name, this.lstPreBuy, dir, out ret);
         }
 
         public override bool CanGetMore()
@@ -334,7 +334,7 @@ namespace Trading.PreBuy
                 return;
             }
             this.SaveCurrentAsPreBuy();
-            HsMessageBox.Show(Application.Current.MainWindow, IniOperate.GetDisplaySetting(enumRightProtoNo.FuncNo_SaveLocalSet, enumLanguageNo.HistorySucceed, enumBizType.T2), COM.Model.EirtConfig.MsgInfo, MessageBoxButton.OK);
+            HsMessageBox.Show(Application.Current.MainWindow, IniOperate.GetDisplaySetting(PreSellFunc.Name, PreSellTipKey.AddOk, enumBizType.T2), COM.Model.EirtConfig.MsgInfo, MessageBoxButton.OK);
             this.ClearData();
             this.EnableLocal = true;
         }
