@@ -29,7 +29,7 @@ namespace PreBuyEntrust
 			this.cancelCmd = null;
 			this.submitPreCmd = null;
 			GlobalData.RegesitorUpdateVm(this);
-			this.lstPreBuy = SpotSaleXmlHelper.GetPreLst(Resources.TradeHeader_XMLPath);
+			this.lstPreBuy = SpotSaleXmlHelper.GetPreLst(Resources.PreOrderUsage);
 		}
 
 		public Visibility VisBusy
@@ -98,11 +98,11 @@ namespace PreBuyEntrust
 					string str;
 					if (flag)
 					{
-						str = IniOperate.GetDisplaySetting(Resources.EIRT_XMLPath, Resources.IniKey_HangResult_OK, enumBizType.Hang);
+						str = IniOperate.GetDisplaySetting(Resources.TipSection, Resources.IniKey_HangResult_OK, enumBizType.Hang);
 					}
 					else
 					{
-						str = IniOperate.GetDisplaySetting(Resources.EIRT_XMLPath, Resources.IniKey_HangResult_False, enumBizType.Hang);
+						str = IniOperate.GetDisplaySetting(Resources.TipSection, Resources.IniKey_HangResult_False, enumBizType.Hang);
 					}
 					MsgHelper.ShowMsg(string.Format(Resources.TradePublic_2parameter, str, verifyInfo));
 				}
@@ -123,12 +123,12 @@ namespace PreBuyEntrust
 
 		public override bool Export2Excel(string fileName, out string excelError)
 		{
-			return ExcelHelper.GetExprotLst(990000, Resources.HangHeaders_XMLPath, this.lstPreBuy, fileName, out excelError);
+			return ExcelHelper.GetExprotLst(990000, Resources.PreOrderGrid, this.lstPreBuy, fileName, out excelError);
 		}
 
 		public override void LoadPage()
 		{
-			this.LstPreBuy = SpotSaleXmlHelper.GetPreLst(Resources.TradeHeader_XMLPath);
+			this.LstPreBuy = SpotSaleXmlHelper.GetPreLst(Resources.PreOrderUsage);
 			base.LoadPage();
 		}
 
@@ -148,8 +148,8 @@ namespace PreBuyEntrust
 		{
 			string arg = PriceHelper.LinkString(new string[]
 			{
-				IniOperate.GetDisplaySetting(Resources.EIRT_XMLPath, Resources.IniKey_PreBuy_OK, enumBizType.Hang),
-				IniOperate.GetDisplaySetting(Resources.EIRT_XMLPath, Resources.IniKey_PreBuy_False, enumBizType.Hang)
+				IniOperate.GetDisplaySetting(Resources.TipSection, Resources.IniKey_PreBuy_Count, enumBizType.Hang),
+				IniOperate.GetDisplaySetting(Resources.TipSection, Resources.IniKey_PreBuy_Confirm, enumBizType.Hang)
 			});
 			return string.Format(arg, this.submitCount);
 		}
@@ -283,7 +283,7 @@ namespace PreBuyEntrust
 				return;
 			}
 			this.AddPreBuy();
-			HsMessageBox.Show(Application.Current.MainWindow, IniOperate.GetDisplaySetting(Resources.EIRT_XMLPath, Resources.IniKey_PreBuy_Add, enumBizType.Hang), EirtConfig.MsgInfo, MessageBoxButton.OK);
+			HsMessageBox.Show(Application.Current.MainWindow, IniOperate.GetDisplaySetting(Resources.TipSection, Resources.IniKey_PreBuy_Add, enumBizType.Hang), EirtConfig.MsgInfo, MessageBoxButton.OK);
 			this.EnableLocal = true;
 			this.ClearData();
 		}

@@ -37,7 +37,7 @@ namespace Program.Tests.PreBuy
 
         private static string Rows()
         {
-            return string.Join(";", SpotSaleXmlHelper.GetPreLst(PreBuyEntrust.Resources.TradeHeader_XMLPath)
+            return string.Join(";", SpotSaleXmlHelper.GetPreLst(PreBuyEntrust.Resources.PreOrderUsage)
                 .Select(a => string.Join(" ", a.StockCode, a.StockName, a.TradeAccount, a.OrderPrice, a.OrderAmount, a.IsNoName)));
         }
 
@@ -47,7 +47,7 @@ namespace Program.Tests.PreBuy
             T2FuncPara.ReadT2Para("Config\\T2FuncPara.xml");
             string result;
             TraderStart.LoginT2(out result);
-            SpotSaleXmlHelper.GetPreLst(PreBuyEntrust.Resources.TradeHeader_XMLPath).Add(Row());
+            SpotSaleXmlHelper.GetPreLst(PreBuyEntrust.Resources.PreOrderUsage).Add(Row());
             Exit();
             XmlElement stock = (XmlElement)DESCryptoService.GetDocument(PreFile).SelectSingleNode("/settings/users/user[@userId='10001']/usage[@name='PreBuy']/stock");
             string saved = stock == null ? "" : string.Join(" ", new[] { "code", "stockName", "tradeAccount", "orderPrice", "orderCount", "isNoName" }.Select(stock.GetAttribute));
@@ -59,7 +59,7 @@ namespace Program.Tests.PreBuy
             TraderStart.LoginT2(out result);
             string readBack = Rows();
             // 已有该用户的记录：删除后保存即替换
-            SpotSaleXmlHelper.GetPreLst(PreBuyEntrust.Resources.TradeHeader_XMLPath).Clear();
+            SpotSaleXmlHelper.GetPreLst(PreBuyEntrust.Resources.PreOrderUsage).Clear();
             Exit();
             SpotSaleXmlHelper.LoadPreXml();
             AppDomain.CurrentDomain.SetData("result", string.Join("|", saved, other, readBack, Rows()));
@@ -96,7 +96,7 @@ namespace Program.Tests.PreBuy
             try
             {
                 string result;
-                Assert.True(ExcelHelper.GetExprotLst(990000, PreBuyEntrust.Resources.HangHeaders_XMLPath, new[] { Row() }, file, out result), result);
+                Assert.True(ExcelHelper.GetExprotLst(990000, PreBuyEntrust.Resources.PreOrderGrid, new[] { Row() }, file, out result), result);
                 Assert.Equal(new[] { "选择,商品代码,商品名称,交易账号,委托价格,委托数量", "False,600001,白银现货,A10001,10.5,200" },
                     File.ReadAllLines(file));
             }
