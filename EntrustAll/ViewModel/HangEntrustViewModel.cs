@@ -147,21 +147,21 @@ namespace EntrustAll.ViewModel
         /// <param name="value"></param>
         protected void OnDgIndexChange(int value)
         {
-            if (this.elretorEntGPoolViewModel == null)
+            if (this.vmHold == null)
             {
                 return;
             }
             //预防出问题，先把所有的查询显示改为隐藏，然后根据要求再放开
-            this.elretorEntGPoolViewModel.VisAsset = Visibility.Hidden;
-            this.elretorEntGPoolViewModel.VisHold = Visibility.Hidden;
+            this.vmHold.VisAsset = Visibility.Hidden;
+            this.vmHold.VisHold = Visibility.Hidden;
             this.vmOrder.VisOrder = Visibility.Hidden;
             this.vmDeal.VisDeal = Visibility.Hidden;
             switch (value)
             {
                 case 0:
                     //查询持仓
-                    this.elretorEntGPoolViewModel.VisHold = Visibility.Visible;
-                    this.elretorEntGPoolViewModel.QueryHold();
+                    this.vmHold.VisHold = Visibility.Visible;
+                    this.vmHold.QueryHold();
                     break;
 
                 case 1:
@@ -172,8 +172,8 @@ namespace EntrustAll.ViewModel
 
                 case 2:
                     //查询资产
-                    this.elretorEntGPoolViewModel.VisAsset = Visibility.Visible;
-                    this.elretorEntGPoolViewModel.RefreshAsset();
+                    this.vmHold.VisAsset = Visibility.Visible;
+                    this.vmHold.RefreshAsset();
                     break;
 
                 case 3:
@@ -183,7 +183,7 @@ namespace EntrustAll.ViewModel
                     break;
 
                 default:
-                    this.elretorEntGPoolViewModel.VisHold = Visibility.Visible;
+                    this.vmHold.VisHold = Visibility.Visible;
                     break;
             }
         }
@@ -444,12 +444,12 @@ namespace EntrustAll.ViewModel
             switch (dgIndex)
             {
                 case 0:
-                    return elretorEntGPoolViewModel.Export2Excel(file, out result); ;
+                    return vmHold.Export2Excel(file, out result); ;
                 case 1:
                     return vmOrder.Export2Excel(file, out result);
 
                 case 2:
-                    return elretorEntGPoolViewModel.ExportAsset2Excel(file, out result);
+                    return vmHold.ExportAsset2Excel(file, out result);
 
                 case 3:
                     return vmDeal.Export2Excel(file, out result);
@@ -470,7 +470,7 @@ namespace EntrustAll.ViewModel
             switch (dgIndex)
             {
                 case 0:
-                    str = elretorEntGPoolViewModel.GetUseFor();
+                    str = vmHold.GetUseFor();
                     break;
 
                 case 1:
@@ -478,7 +478,7 @@ namespace EntrustAll.ViewModel
                     break;
 
                 case 2:
-                    str = elretorEntGPoolViewModel.GetUseAssetFor();
+                    str = vmHold.GetUseAssetFor();
                     break;
 
                 case 3:
@@ -498,11 +498,11 @@ namespace EntrustAll.ViewModel
             switch (dgIndex)
             {
                 case 0:
-                    if (elretorEntGPoolViewModel == null)
+                    if (vmHold == null)
                     {
                         return false;
                     }
-                     return elretorEntGPoolViewModel.CanExport();
+                     return vmHold.CanExport();
                 case 1:
                      if (vmOrder == null)
                     {
@@ -511,11 +511,11 @@ namespace EntrustAll.ViewModel
                      return vmOrder.CanExport();
 
                 case 2:
-                    if (elretorEntGPoolViewModel == null)
+                    if (vmHold == null)
                     {
                         return false;
                     }
-                    return elretorEntGPoolViewModel.CanExprotAsset();
+                    return vmHold.CanExprotAsset();
 
                 case 3:
                     if (vmDeal == null)
@@ -555,9 +555,9 @@ namespace EntrustAll.ViewModel
             switch (dgIndex)
             {
                 case 0:
-                    if (this.elretorEntGPoolViewModel != null)
+                    if (this.vmHold != null)
                     {
-                        this.elretorEntGPoolViewModel.GetMore();
+                        this.vmHold.GetMore();
                     }
                     break;
                 case 1:
@@ -585,9 +585,9 @@ namespace EntrustAll.ViewModel
             switch (dgIndex)
             {
                 case 0:
-                    if (this.elretorEntGPoolViewModel != null)
+                    if (this.vmHold != null)
                     {
-                      hasMore= this.elretorEntGPoolViewModel.HasMore();
+                      hasMore= this.vmHold.HasMore();
                     }
                     break;
                 case 1:
@@ -616,9 +616,9 @@ namespace EntrustAll.ViewModel
             switch (dgIndex)
             {
                 case 0:
-                    if (this.elretorEntGPoolViewModel != null)
+                    if (this.vmHold != null)
                     {
-                        hasMore = this.elretorEntGPoolViewModel.IsMoreGetting();
+                        hasMore = this.vmHold.IsMoreGetting();
                     }
                     break;
                 case 1:
@@ -750,11 +750,11 @@ namespace EntrustAll.ViewModel
         {
             get
             {
-                if (elretorEntGPoolViewModel == null)
+                if (vmHold == null)
                 {
-                    this.elretorEntGPoolViewModel = HangAssetAndHoldViewModel.GetHoldVm();
+                    this.vmHold = HangAssetAndHoldViewModel.GetHoldVm();
                 }
-                return elretorEntGPoolViewModel;
+                return vmHold;
             }
         }
 
@@ -786,7 +786,7 @@ namespace EntrustAll.ViewModel
         protected bool isOK = false;
         protected decimal latestPrice = 0;
         protected Stock curStock = null;
-        private HangAssetAndHoldViewModel elretorEntGPoolViewModel = null;
+        private HangAssetAndHoldViewModel vmHold = null;
         private TodayOrderViewModel vmOrder = null;
         private TodayDealViewModel vmDeal = null;
         private static object lockListTime = new object();
