@@ -51,9 +51,9 @@ namespace EntrustAll.View {
 				return;
 			}
 
-			var listModels = new WinHangTrade(this.m_AllModel.GetCurrentStock(), Galriro.SpotSale.T2.T2FuncCons.FunCancelOffset, EirtConfig.PickFlag, dataModel.EntrustIndex, false, (int)dataModel.EntrustAmount);
-			listModels.Owner = Application.Current.MainWindow;
-			listModels.ShowDialog();
+			var frmTrade = new WinHangTrade(this.m_AllModel.GetCurrentStock(), Galriro.SpotSale.T2.T2FuncCons.FunCancelOffset, EirtConfig.PickFlag, dataModel.EntrustIndex, false, (int)dataModel.EntrustAmount);
+			frmTrade.Owner = Application.Current.MainWindow;
+			frmTrade.ShowDialog();
 		}
 
 		#endregion

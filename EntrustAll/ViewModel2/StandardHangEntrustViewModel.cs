@@ -267,10 +267,10 @@ namespace EntrustAll.ViewModel2
         /// <returns></returns>
         public override bool SendEntrust(out string msg)
         {
-            string profit = IsNoName ? "0" : "1";
+            string entrustWay = IsNoName ? "0" : "1";
             int id = 0;
             this.isOK = Eirt.Trade.HangT2.T2Func.SubmitHangEntrust(this.SelectAccount.TradeAccount, this.StockCode, this.Amount, this.Price,
-                this.EntrustDirection, "1", profit, string.Empty, string.Empty, out msg, out id);
+                this.EntrustDirection, "1", entrustWay, string.Empty, string.Empty, out msg, out id);
             RefreshQuote();
             return this.isOK;
         }

@@ -255,10 +255,10 @@ namespace App.HangTrade
 
         public override bool SendEntrust(out string msg)
         {
-            string iseq = IsNoName ? "0" : "1";
+            string entrustWay = IsNoName ? "0" : "1";
             int eno;
             isOK = Eirt.Trade.HangT2.T2Func.SubmitHangEntrust(SelectAccount.TradeAccount, StockCode,
-                Amount, Price, "1", "1", iseq,
+                Amount, Price, "1", "1", entrustWay,
                 string.Empty, string.Empty, out msg, out eno);
             return isOK;
         }
@@ -418,8 +418,8 @@ namespace App.HangTrade
             {
                 return;
             }
-            bool noData = T2Func.GetMaxEntrust(accountCode, stockCode, Price, ReceivedMaxBuy, "查询最大委托量");
-            if (!noData)
+            bool isSent = T2Func.GetMaxEntrust(accountCode, stockCode, Price, ReceivedMaxBuy, "查询最大委托量");
+            if (!isSent)
             {
                 T2Helper.ChangeCMDDateTable(T2FuncCons.GetMaxEntrust, null);
                 MaxAmount = 0;
