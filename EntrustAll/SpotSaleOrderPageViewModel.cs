@@ -41,7 +41,7 @@ class SpotSaleOrderPageViewModel : ViewModelBase, ITradeFunc, IExport2FileWithNa
         SetCurrentStock(objStock);
     }
 
-    private void OnCurrentStockQuoteReceived(SpotData hqData, bool isOK)
+    private void OnCurrentStockQuoteReceived(SpotData hqData, bool isFirst)
     {
         //影响买卖五档的数据处理为null的情况
         if (isBuy)

@@ -11,9 +11,9 @@ namespace SpotSale.OrderBook
     internal class OrderBookPanel : ViewModelBase, ITradeFunc, IExport2FileWithName, IExport2File, IExTradeFunc
     {
         #region 构造函数 与 方法
-        public OrderBookPanel(bool a)
+        public OrderBookPanel(bool isBuy)
         {
-            m_isBuy = a;
+            m_isBuy = isBuy;
         }
         public void LoadPage()
         {
@@ -28,7 +28,7 @@ namespace SpotSale.OrderBook
         {
             SetCurrentStock(stock);
         }
-        private void OnReceivedQuote(SpotData data, bool isBuy)
+        private void OnReceivedQuote(SpotData data, bool isFirst)
         {
             if (m_isBuy == true)
             {
@@ -81,17 +81,17 @@ namespace SpotSale.OrderBook
 
 
         #region 属性
-        Eirt.Trade.Query.ViewModel.TodayOrderViewModel v_legendViewModel;
+        Eirt.Trade.Query.ViewModel.TodayOrderViewModel v_orderViewModel;
         /// <summary>
         /// 返回的数据
         /// </summary>
         public Eirt.Trade.Query.ViewModel.TodayOrderViewModel GetOrderViewModel()
         {
-            if (v_legendViewModel == null)
+            if (v_orderViewModel == null)
             {
-                v_legendViewModel = Eirt.Trade.Query.ViewModel.TodayOrderViewModel.GetVm();
+                v_orderViewModel = Eirt.Trade.Query.ViewModel.TodayOrderViewModel.GetVm();
             }
-            return v_legendViewModel;
+            return v_orderViewModel;
         }
 
         Stock v_curStock;
