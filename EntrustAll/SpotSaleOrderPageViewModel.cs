@@ -27,8 +27,7 @@ class SpotSaleOrderPageViewModel : ViewModelBase, ITradeFunc, IExport2FileWithNa
     public void LoadPage()
     {
         // 刷新五档UI
-        var hQForTradeHelper = HQForTradeHelper.Instance;
-        hQForTradeHelper.ReciveCurStock += OnCurrentStockQuoteReceived;
+        HQForTradeHelper.Instance.ReciveCurStock += OnCurrentStockQuoteReceived;
         OnQuoteStockChanged(DB.Database.Database.QuoteStock, null);
         SyncCurrentStock(true);
         FivePostionViewModel.GetInstance().UpdataUI(null, 5);
@@ -93,8 +92,7 @@ class SpotSaleOrderPageViewModel : ViewModelBase, ITradeFunc, IExport2FileWithNa
     public void UnLoadPage()
     {
         DB.Database.Database.OnQuoteStockChangeEvent -= OnQuoteStockChanged;
-        HQForTradeHelper hQForTradeHelper = HQForTradeHelper.Instance;
-        hQForTradeHelper.ReciveCurStock -= OnCurrentStockQuoteReceived;
+        HQForTradeHelper.Instance.ReciveCurStock -= OnCurrentStockQuoteReceived;
     }
 
     #endregion
