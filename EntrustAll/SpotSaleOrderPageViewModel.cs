@@ -27,8 +27,7 @@ class SpotSaleOrderPageViewModel : ViewModelBase, ITradeFunc, IExport2FileWithNa
     public void LoadPage()
     {
         // 刷新五档UI
-        var hQForTradeHelper = HQForTradeHelper.Instance;
-        hQForTradeHelper.ReciveCurStock += OnCurrentStockQuoteReceived;
+        HQForTradeHelper.Instance.ReciveCurStock += OnCurrentStockQuoteReceived;
         OnQuoteStockChanged(DB.Database.Database.QuoteStock, null);
         SyncCurrentStock(true);
         FivePostionViewModel.GetInstance().UpdataUI(null, 5);
@@ -41,7 +40,7 @@ class SpotSaleOrderPageViewModel : ViewModelBase, ITradeFunc, IExport2FileWithNa
         SetCurrentStock(objStock);
     }
 
-    private void OnCurrentStockQuoteReceived(SpotData hqData, bool isOK)
+    private void OnCurrentStockQuoteReceived(SpotData hqData, bool isFirst)
     {
         //影响买卖五档的数据处理为null的情况
         if (isBuy)
@@ -93,8 +92,7 @@ class SpotSaleOrderPageViewModel : ViewModelBase, ITradeFunc, IExport2FileWithNa
     public void UnLoadPage()
     {
         DB.Database.Database.OnQuoteStockChangeEvent -= OnQuoteStockChanged;
-        HQForTradeHelper hQForTradeHelper = HQForTradeHelper.Instance;
-        hQForTradeHelper.ReciveCurStock -= OnCurrentStockQuoteReceived;
+        HQForTradeHelper.Instance.ReciveCurStock -= OnCurrentStockQuoteReceived;
     }
 
     #endregion

@@ -11,9 +11,9 @@ namespace SpotSale.OrderBook
     internal class OrderBookPanel : ViewModelBase, ITradeFunc, IExport2FileWithName, IExport2File, IExTradeFunc
     {
         #region 构造函数 与 方法
-        public OrderBookPanel(bool a)
+        public OrderBookPanel(bool isBuy)
         {
-            m_isBuy = a;
+            m_isBuy = isBuy;
         }
         public void LoadPage()
         {
@@ -21,14 +21,14 @@ namespace SpotSale.OrderBook
             Database_QuoteStockChangeHandle(DB.Database.Database.QuoteStock, null);
             SyncCurrentStock(true);
             EIRT.Controls.ViewModel.FivePostionViewModel.GetInstance().UpdataUI(null, 5);
-            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).LoadPage();
+            GetOrderViewModel().LoadPage();
             DB.Database.Database.OnQuoteStockChangeEvent += new Action<Stock, EventArgs>(Database_QuoteStockChangeHandle);
         }
         void Database_QuoteStockChangeHandle(Stock stock, EventArgs e)
         {
             SetCurrentStock(stock);
         }
-        private void OnReceivedQuote(SpotData data, bool isBuy)
+        private void OnReceivedQuote(SpotData data, bool isFirst)
         {
             if (m_isBuy == true)
             {
@@ -69,7 +69,7 @@ namespace SpotSale.OrderBook
 
         public void Refresh()
         {
-            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).Refresh();
+            GetOrderViewModel().Refresh();
         }
 
         public void UnLoadPage()
@@ -81,17 +81,17 @@ namespace SpotSale.OrderBook
 
 
         #region 属性
-        Eirt.Trade.Query.ViewModel.TodayOrderViewModel v_legendViewModel;
+        Eirt.Trade.Query.ViewModel.TodayOrderViewModel v_orderViewModel;
         /// <summary>
         /// 返回的数据
         /// </summary>
         public Eirt.Trade.Query.ViewModel.TodayOrderViewModel GetOrderViewModel()
         {
-            if (v_legendViewModel == null)
+            if (v_orderViewModel == null)
             {
-                v_legendViewModel = Eirt.Trade.Query.ViewModel.TodayOrderViewModel.GetVm();
+                v_orderViewModel = Eirt.Trade.Query.ViewModel.TodayOrderViewModel.GetVm();
             }
-            return v_legendViewModel;
+            return v_orderViewModel;
         }
 
         Stock v_curStock;
@@ -116,15 +116,15 @@ namespace SpotSale.OrderBook
         {
             get
             {
-                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.grLp5JTFS6(540), Resources.StringTable.grLp5JTFS6(550), COM.XmlOperate.enumBizType.TraderView);
-                return string.Format(stockKey + Resources.StringTable.grLp5JTFS6(1326), _stockCode);
+                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.GetString(540), Resources.StringTable.GetString(550), COM.XmlOperate.enumBizType.TraderView);
+                return string.Format(stockKey + Resources.StringTable.GetString(1326), _stockCode);
             }
             set
             {
                 if (_stockCode != value)
                 {
                     _stockCode = value;
-                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1336));
+                    OnPropertyChanged(Resources.StringTable.GetString(1336));
                 }
             }
         }
@@ -137,15 +137,15 @@ namespace SpotSale.OrderBook
         {
             get
             {
-                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.grLp5JTFS6(540), Resources.StringTable.grLp5JTFS6(562), COM.XmlOperate.enumBizType.TraderView);
-                return string.Format(stockKey + Resources.StringTable.grLp5JTFS6(1326), _stockName);
+                string stockKey = COM.XmlOperate.IniOperate.GetDisplaySetting(Resources.StringTable.GetString(540), Resources.StringTable.GetString(562), COM.XmlOperate.enumBizType.TraderView);
+                return string.Format(stockKey + Resources.StringTable.GetString(1326), _stockName);
             }
             set
             {
                 if (_stockName != value)
                 {
                     _stockName = value;
-                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1358));
+                    OnPropertyChanged(Resources.StringTable.GetString(1358));
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace SpotSale.OrderBook
                 if (mbenable != value)
                 {
                     mbenable = value;
-                    OnPropertyChanged(Resources.StringTable.grLp5JTFS6(1380));
+                    OnPropertyChanged(Resources.StringTable.GetString(1380));
                 }
             }
         }
@@ -212,32 +212,32 @@ namespace SpotSale.OrderBook
 
         public bool Export2Excel(string childPath, out string resultMsg)
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).Export2Excel(childPath, out resultMsg);
+            return GetOrderViewModel().Export2Excel(childPath, out resultMsg);
         }
 
         public bool CanExport()
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).CanExport();
+            return GetOrderViewModel().CanExport();
         }
 
         public bool CanGetMore()
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).CanGetMore();
+            return GetOrderViewModel().CanGetMore();
         }
 
         public void GetMore()
         {
-            ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).GetMore();
+            GetOrderViewModel().GetMore();
         }
 
         public bool HasMore()
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).HasMore();
+            return GetOrderViewModel().HasMore();
         }
 
         public bool IsMoreGetting()
         {
-            return ((Eirt.SpotSale.ViewModelBase.DataGridViewModelBase)GetOrderViewModel()).IsMoreGetting();
+            return GetOrderViewModel().IsMoreGetting();
         }
     }
 }
