@@ -44,45 +44,45 @@ namespace COM.XmlOperate
             return ReadMainDictionary(xpath, nodeMain, mainDisplayModels);
         }
 
-        static string ReadApplyContent(string a, string b, string[] n, List<DisplayModel>[] o)
+        static string ReadApplyContent(string xpath, string apply, string[] nodes, List<DisplayModel>[] models)
         {
-            int p = IndexOfNode(n, a);
+            int index = IndexOfNode(nodes, xpath);
 
-            string q = string.Empty;
-            if (p> -1)
+            string content = string.Empty;
+            if (index> -1)
             {
-                DisplayModel r = o[p].FirstOrDefault(s =>  s.Apply == b);
-                if (r != null)
+                DisplayModel model = models[index].FirstOrDefault(m =>  m.Apply == apply);
+                if (model != null)
                 {
-                    q = r.Content;
+                    content = model.Content;
                 }
             }            
             
                   
-            return q;  
+            return content;  
 
         }
-        static Dictionary<string, string> ReadMainDictionary(string a, string[] b, List<DisplayModel>[] n)
+        static Dictionary<string, string> ReadMainDictionary(string xpath, string[] nodes, List<DisplayModel>[] models)
         {    
            
-            Dictionary<string, string> o = new Dictionary<string, string>();            
+            Dictionary<string, string> dic = new Dictionary<string, string>();            
    
-            int p = IndexOfNode(b, a);
+            int index = IndexOfNode(nodes, xpath);
 
-            if (p> -1)
+            if (index> -1)
             {
-                n[p].ForEach(q=>   o.Add(q.Apply, q.Content) );
+                models[index].ForEach(m=>   dic.Add(m.Apply, m.Content) );
             }
 
-            return o;
+            return dic;
 
         }
 
-        static int IndexOfNode(string[] a, string b)
+        static int IndexOfNode(string[] nodes, string xpath)
         {
-            for (int i = 0; i < a.Length; i++)
+            for (int i = 0; i < nodes.Length; i++)
             {
-                if (b == a[i])
+                if (xpath == nodes[i])
                 {
                     return i;
                 }
@@ -207,13 +207,13 @@ namespace COM.XmlOperate
         /// 加载配置项，将节点  和节点字符串做tuple映射到对应类型的index
         /// </summary>
         /// <returns></returns>
-        static List<DisplayModel>[] GetTxtContent(string a,string[] n)
+        static List<DisplayModel>[] GetTxtContent(string path,string[] nodes)
         {
-            int lenth = n.Length;
+            int lenth = nodes.Length;
 
             List<DisplayModel>[] displayModels = new List<DisplayModel>[lenth];
             HSXmlReader reader = new HSXmlReader();
-            XmlDocument xml = DESCryptoService.GetDocument(a);
+            XmlDocument xml = DESCryptoService.GetDocument(path);
             if (xml != null)
             {
                 reader.Document = xml;
@@ -223,7 +223,7 @@ namespace COM.XmlOperate
                     {
                         List<DisplayModel> subDisplayModels = new List<DisplayModel>();
 
-                        foreach (XmlNode atnode in reader.GetXmlNodeList(n[i]))
+                        foreach (XmlNode atnode in reader.GetXmlNodeList(nodes[i]))
                         {
                             DisplayModel newoneModel = new DisplayModel()
                             {
