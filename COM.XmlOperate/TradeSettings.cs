@@ -60,14 +60,14 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsShowFivePostion];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsShowFivePostion];
             }
         }
         public static bool IsShowTimePostion
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsShowTimePostion];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsShowTimePostion];
             }
         }
         public const string KeyIsShowFivePostion = "IsShowFivePostion";
@@ -77,7 +77,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeySumbitEntrustInfo];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeySumbitEntrustInfo];
             }
         }
         public const string KeySumbitEntrustInfo = "IsSumbitEntrustInfo";
@@ -86,7 +86,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyDisplayResult];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyDisplayResult];
             }
         }
         public const string KeyDisplayResult = "IsDisplayResult";
@@ -95,7 +95,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsRefresh];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsRefresh];
             }
         }
         public const string KeyIsRefresh = "IsRefresh";
@@ -104,7 +104,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsCheckMaxAmount];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsCheckMaxAmount];
             }
         }
         public const string KeyIsCheckMaxAmount = "IsCheckMaxAmount";
@@ -113,7 +113,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsClear];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsClear];
             }
         }
         public const string KeyIsClear = "IsClear";
@@ -121,7 +121,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsUseKeyboard];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsUseKeyboard];
             }
         }
         public const string KeyIsUseKeyboard = "IsUseKeyboard";
@@ -129,7 +129,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsCheckPrice];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsCheckPrice];
             }
         }
         public const string KeyIsCheckPrice = "IsCheckPrice";
@@ -137,7 +137,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsAdd2Hq];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsAdd2Hq];
             }
         }
         public const string KeyIsAdd2Hq = "IsAdd2Hq";
@@ -145,7 +145,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsPriceLinkage];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsPriceLinkage];
             }
         }
         public const string KeyIsPriceLinkage = "IsPriceLinkage";
@@ -153,7 +153,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsLinkHq];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsLinkHq];
             }
         }
         public const string KeyIsLinkHq = "IsLinkHq";
@@ -161,7 +161,7 @@ namespace COM.XmlOperate
         {
             get
             {
-                return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsClearAmount];
+                return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.KeyIsClearAmount];
             }
         }
         public const string KeyIsClearAmount = "IsClearAmount";
@@ -174,7 +174,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsRefreshEntrustInfo))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsRefreshEntrustInfo];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsRefreshEntrustInfo];
                 else
                     return true;
             }
@@ -184,7 +184,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsShowEntrustConfirmInfo))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowEntrustConfirmInfo];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowEntrustConfirmInfo];
                 else
                     return true;
             }
@@ -194,7 +194,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsRefreshEnableInfo))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsRefreshEnableInfo];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsRefreshEnableInfo];
                 else
                     return true;
             }
@@ -204,7 +204,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsResetInputAfterEntrustOk))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetInputAfterEntrustOk];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetInputAfterEntrustOk];
                 else
                     return true;
             }
@@ -214,7 +214,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsUseKeyboard))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsUseKeyboard];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsUseKeyboard];
                 else
                     return true;
             }
@@ -224,7 +224,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsCheckUpDownPrice))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsCheckUpDownPrice];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsCheckUpDownPrice];
                 else
                     return true;
             }
@@ -234,7 +234,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsAdd2HqAfterEntrustOk))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsAdd2HqAfterEntrustOk];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsAdd2HqAfterEntrustOk];
                 else
                     return false;
             }
@@ -244,7 +244,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsResetPrice))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetPrice];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetPrice];
                 else
                     return true;
             }
@@ -254,7 +254,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsResetAmont))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetAmont];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsResetAmont];
                 else
                     return true;
             }
@@ -264,7 +264,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsShowFiveQuoterPanel))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowFiveQuoterPanel];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowFiveQuoterPanel];
                 else
                     return true;
             }
@@ -274,7 +274,7 @@ namespace COM.XmlOperate
             get
             {
                 if (XmlGrobal.OrdRansact[ProgramGrobal.Hang].ContainsKey(TradeSettings.ContinuousKey_IsShowDealDetailPanel))
-                    return (bool)XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowDealDetailPanel];
+                    return XmlGrobal.OrdRansact[ProgramGrobal.Hang][TradeSettings.ContinuousKey_IsShowDealDetailPanel];
                 else
                     return true;
             }
