@@ -69,8 +69,7 @@ namespace COM.XmlOperate
             int tempId = id;
             if (id > 999999)
             {
-                int temp = id % 1000000;
-                tempId = temp;
+                tempId = id % 1000000;
             }
             return tempId;
         }

@@ -373,8 +373,7 @@ namespace COM.XmlOperate
         {
             char[] strChars = input.ToCharArray();
             Array.Reverse(strChars);
-            string strReverse = new string(strChars);
-            return strReverse;
+            return new string(strChars);
         }
 
 

@@ -600,7 +600,6 @@ namespace COM.XmlOperate
                 XmlNode xmlNode = hsXmlReader.GetXmlNode(nodepath, 0);
                 foreach (XmlNode node in xmlNode.ChildNodes)
                 {
-                    string name = node.Name;
                     boxDictionary.Add(node.Name, node.InnerText);
                 }
             }
