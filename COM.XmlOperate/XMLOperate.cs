@@ -160,13 +160,13 @@ namespace COM.XmlOperate
             MsgFile msgFile = new MsgFile();
             try
             {
-                string s = XmlGrobal.H5_Server[0].Markets[0].Mic;
-                uint num = string.IsNullOrEmpty(localLastModify) ? 0U : Convert.ToUInt32(localLastModify);
-                msgFile = H5ServiceCaller.GetMsgFile(s, 0U, XmlPath.XMLPATH_StockStatus, 5000U, num, 5000, "W10081");
+                string mic = XmlGrobal.H5_Server[0].Markets[0].Mic;
+                uint crc = string.IsNullOrEmpty(localLastModify) ? 0U : Convert.ToUInt32(localLastModify);
+                msgFile = H5ServiceCaller.GetMsgFile(mic, 0U, XmlPath.XMLPATH_StockStatus, 5000U, crc, 5000, "W10081");
             }
             catch (Exception ex)
             {
-                UcfContext.LogError(ex.ToString(), null);
+                UcfContext.LogError(ex.ToString());
             }
             if (msgFile.ErrorNo != 0)
             {
@@ -189,9 +189,9 @@ namespace COM.XmlOperate
                     }
                     CreateOrUpdateLocalLastModifyNode(XmlPath.XMLPATH_StockStatus, msgFile.CRC.ToString());
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(ex2.ToString(), null);
+                    UcfContext.LogError(ex.ToString());
                 }
             }
         }
@@ -214,7 +214,7 @@ namespace COM.XmlOperate
             }
             catch (Exception ex)
             {
-                UcfContext.LogError(ex.ToString(), null);
+                UcfContext.LogError(ex.ToString());
             }
             return result;
         }
@@ -226,17 +226,17 @@ namespace COM.XmlOperate
             try
             {
                 xmlDocument.Load(XmlPath.XMLPATH_DataCheck);
-                bool flag = false;
+                bool found = false;
                 foreach (XmlNode item in xmlDocument.SelectNodes(XmlPath.XMLNODEPATH_DataCheck))
                 {
                     if (item.Attributes["Server_Path"].Value == ServerPath)
                     {
-                        flag = true;
+                        found = true;
                         item.Attributes["Local_Last_Modify"].Value = Local_Last_Modify;
                         break;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     XmlNode xmlNode = xmlDocument.SelectSingleNode("DataFiles");
                     XmlElement xmlElement = xmlDocument.CreateElement("DataFile");
@@ -249,7 +249,7 @@ namespace COM.XmlOperate
             }
             catch (Exception ex)
             {
-                UcfContext.LogError(ex.ToString(), null);
+                UcfContext.LogError(ex.ToString());
             }
             return result;
         }
