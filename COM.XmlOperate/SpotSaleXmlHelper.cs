@@ -70,7 +70,7 @@ namespace COM.XmlOperate
             {
                 allMenus = GetMenu(SpotSaleElementConstants.SpotSaleFilePath, SpotSaleElementConstants.SelectMenuElement);
                 MenuInfo mi;
-                if (SpotSaleXmlHelper.IndexOfParent(allMenus, 18, out mi) < 0 || mi == null || mi.IsVisible == System.Windows.Visibility.Collapsed)
+                if (SpotSaleXmlHelper.IndexOfParent(allMenus, TradeDataContext.IDFinance, out mi) < 0 || mi == null || mi.IsVisible == System.Windows.Visibility.Collapsed)
                 {
                     GlobalData.HasFinance = false;
                 }
