@@ -1,18 +1,20 @@
-using NativeInterop;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System;
+using System.Runtime.Serialization;
 using System.Security;
 
 namespace NativeInterop
 {
-    [NativeCppClass, DebugInfoInPDB, MiscellaneousBits(64)]
-    internal struct NativeSlot
+    [Serializable]
+    internal class NativeException : Exception
     {
-        [SpecialName]
-        public static unsafe void Assign([In][Out] NativeSlot* target, NativeSlot* source)
+        protected NativeException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-
+        }
+        public NativeException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+        public NativeException(string message) : base(message)
+        {
         }
     }
 }

@@ -1,20 +1,18 @@
-using System;
-using System.Runtime.Serialization;
+using NativeInterop;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
 using System.Security;
 
 namespace NativeInterop
 {
-    [Serializable]
-    internal class NativeException : Exception
+    [NativeCppClass, DebugInfoInPDB, MiscellaneousBits(64)]
+    internal struct NativeSlot
     {
-        protected NativeException(SerializationInfo info, StreamingContext context) : base(info, context)
+        [SpecialName]
+        public static unsafe void Assign([In][Out] NativeSlot* target, NativeSlot* source)
         {
-        }
-        public NativeException(string message, Exception innerException) : base(message, innerException)
-        {
-        }
-        public NativeException(string message) : base(message)
-        {
+
         }
     }
 }
