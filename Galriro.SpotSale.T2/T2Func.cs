@@ -456,8 +456,7 @@ namespace Galriro.SpotSale.T2
                         }
                         else
                         {
-                            string errorMsg = tableRow["0042"].ToString();
-                            result = errorMsg;
+                            result = tableRow["0042"].ToString();
                         }
                     }
                     else
@@ -1420,8 +1419,7 @@ namespace Galriro.SpotSale.T2
                         }
                         else
                         {
-                            string errorMsg = tableRow["0042"].ToString();
-                            result = errorMsg;
+                            result = tableRow["0042"].ToString();
                         }
                     }
                     else
@@ -1496,8 +1494,7 @@ namespace Galriro.SpotSale.T2
                         }
                         else
                         {
-                            string errorMsg = tableRow["0042"].ToString();
-                            result = errorMsg;
+                            result = tableRow["0042"].ToString();
                         }
                     }
                     else
@@ -1578,8 +1575,7 @@ namespace Galriro.SpotSale.T2
                         }
                         else
                         {
-                            string errorMsg = tableRow["0042"].ToString();
-                            result = errorMsg;
+                            result = tableRow["0042"].ToString();
                         }
                     }
                     else
@@ -1660,8 +1656,7 @@ namespace Galriro.SpotSale.T2
                         }
                         else
                         {
-                            string errorMsg = tableRow["0042"].ToString();
-                            result = errorMsg;
+                            result = tableRow["0042"].ToString();
                         }
                     }
                     else
@@ -1744,8 +1739,7 @@ namespace Galriro.SpotSale.T2
                         }
                         else
                         {
-                            string errorMsg = tableRow["0042"].ToString();
-                            result = errorMsg;
+                            result = tableRow["0042"].ToString();
                         }
                     }
                     else
@@ -1823,8 +1817,7 @@ namespace Galriro.SpotSale.T2
                         }
                         else
                         {
-                            string errorMsg = tableRow["0042"].ToString();
-                            result = errorMsg;
+                            result = tableRow["0042"].ToString();
                         }
                     }
                     else
@@ -1902,8 +1895,7 @@ namespace Galriro.SpotSale.T2
                         }
                         else
                         {
-                            string errorMsg = tableRow["0042"].ToString();
-                            result = errorMsg;
+                            result = tableRow["0042"].ToString();
                         }
                     }
                     else
