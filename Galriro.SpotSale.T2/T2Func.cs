@@ -353,7 +353,7 @@ namespace Galriro.SpotSale.T2
         }
 
         /// <summary>
-        /// 取消申购
+        /// 融资匹配取消
         /// </summary>
         /// <param name="batchNo"></param>
         /// <param name="Callback"></param>
@@ -586,7 +586,7 @@ namespace Galriro.SpotSale.T2
         }
 
         /// <summary>
-        /// 查询付款信息
+        /// 可申购查询
         /// </summary>
         /// <param name="code">代码</param>
         /// <param name="callback">回调</param>
@@ -689,7 +689,7 @@ namespace Galriro.SpotSale.T2
         }
 
         /// <summary>
-        /// 查询能否取消退款
+        /// 申购撤单查询
         /// </summary>
         /// <param name="callback">回调</param>
         /// <returns></returns>
@@ -1693,7 +1693,7 @@ namespace Galriro.SpotSale.T2
 
 
         /// <summary>
-        /// 退款申请
+        /// 申购
         /// </summary>
         /// <param name="code"></param>
         /// <param name="result"></param>
@@ -1851,7 +1851,7 @@ namespace Galriro.SpotSale.T2
         }
 
         /// <summary>
-        /// 取消退款申请
+        /// 申购撤单
         /// </summary>
         /// <param name="code"></param>
         /// <param name="result"></param>
