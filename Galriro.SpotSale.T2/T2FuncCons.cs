@@ -2,7 +2,7 @@ namespace Galriro.SpotSale.T2
 {
     /// <summary>
     /// 功能Code
-    /// T2功能Code，定义modeCoode使用的datagrid名字与ƒ10及MessageBox所用Caption
+    /// T2功能Code，定义modeCoode使用的datagrid名字及MessageBox所用Caption
     /// </summary>
     public partial class T2FuncCons
     {
@@ -12,7 +12,7 @@ namespace Galriro.SpotSale.T2
         /// </summary>
         public const string DgQueryReceipt = "dgvSpotSaleReceipt";
         /// <summary>
-        /// 中白冻结
+        /// 持仓查询
         /// </summary>
         public const string DgHold = "dgvSpotSaleHold";
         /// <summary>
@@ -36,15 +36,15 @@ namespace Galriro.SpotSale.T2
         /// </summary>
         public const string DgConfirmAddition = "dgvSpotSaleConfirmRationQeuty";
         /// <summary>
-        /// 当日委代
+        /// 当日委托
         /// </summary>
         public const string DgTodayOrder = "dgvSpotSaleQueryOrder";
         /// <summary>
-        /// 当日成本
+        /// 当日成交
         /// </summary>
         public const string DgTodayDeal = "dgvSpotSaleNowDayDeal";
         /// <summary>
-        /// 历史委代
+        /// 历史委托
         /// </summary>
         public const string DgHistoryOrder = "dgvSpotSaleHistoryOrder";
         /// <summary>
@@ -52,7 +52,7 @@ namespace Galriro.SpotSale.T2
         /// </summary>
         public const string DgFundsDetail = "dgvSpotSaleFundsDetail";
         /// <summary>
-        /// 历史成本
+        /// 历史成交
         /// </summary>
         public const string DgHistoryDeal = "dgvSpotSaleHistoryDeal";
         /// <summary>
@@ -65,11 +65,11 @@ namespace Galriro.SpotSale.T2
         public const string DgGatherOpDate = "dgvSpotSaleGatherOpDate";
 
         /// <summary>
-        /// 配配数据显示格字
+        /// 商品配号数据显示表格
         /// </summary>
         public const string DgMatch = "dgvSpotSalePeiHao";
         /// <summary>
-        /// 中益查询显示格字
+        /// 中签查询显示表格
         /// </summary>
         public const string DgLuck = "dgvSpotSaleZhongQian";
         #endregion
@@ -80,7 +80,7 @@ namespace Galriro.SpotSale.T2
         /// </summary>
         public const int SubmitIntime = 305658;
 
-        #region static思路有问题，ip:属性便用这个
+        #region 功能号（取自 T2FuncPara）
         /// <summary>
         /// 查询小票const值
         /// </summary>
@@ -89,7 +89,7 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.QueryReceipt; }
         }
         /// <summary>
-        /// 中白冻结
+        /// 持仓查询
         /// </summary>
         public static int QueryHold
         {
@@ -110,7 +110,7 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.QueryCancelOrder; }
         }
         /// <summary>
-        /// 查询碎票
+        /// 申购撤单查询
         /// </summary>
         public static int QueryCancelApply
         {
@@ -173,14 +173,14 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.SubmitRation; }
         }
         /// <summary>
-        /// 配配查询
+        /// 商品配号查询
         /// </summary>
         public static int QueryMatch
         {
             get { return COM.XmlOperate.T2FuncPara.QueryMatch; }
         }
         /// <summary>
-        /// 中益查询
+        /// 中签查询
         /// </summary>
         public static int QueryLuck
         {
@@ -201,7 +201,7 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.SubmitEntrust; }
         }
         /// <summary>
-        /// 問价，下单委托（施精增发）
+        /// 发售委托
         /// </summary>
         public static int SubmitEntrustFs
         {
@@ -229,7 +229,7 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.QueryHangList; }
         }
         /// <summary>
-        /// 撤单撤扩
+        /// 撤单操作
         /// </summary>
         public static int SubmitCancel
         {
@@ -271,35 +271,35 @@ namespace Galriro.SpotSale.T2
             get { return COM.XmlOperate.T2FuncPara.SubmitApply; }
         }
         /// <summary>
-        /// 金信配配评估价格查询
+        /// 融资评估价格查询
         /// </summary>
         public static int FinanceEvaluate
         {
             get { return COM.XmlOperate.T2FuncPara.FinanceEvaluate; }
         }
         /// <summary>
-        /// 金信配配查询
+        /// 融资匹配查询
         /// </summary>
         public static int FinanceMatch
         {
             get { return COM.XmlOperate.T2FuncPara.FinanceMatch; }
         }
         /// <summary>
-        /// 金信配配提交
+        /// 融资下单
         /// </summary>
         public static int SaveFinanceOrder
         {
             get { return COM.XmlOperate.T2FuncPara.SaveFinanceOrder; }
         }
         /// <summary>
-        /// 金信配配查询
+        /// 融资成交信息查询
         /// </summary>
         public static int QueryFinance
         {
             get { return COM.XmlOperate.T2FuncPara.QueryFinance; }
         }
         /// <summary>
-        /// 金信配配撤单
+        /// 融资匹配取消
         /// </summary>
         public static int FinanceMatchCancel
         {
@@ -330,11 +330,11 @@ namespace Galriro.SpotSale.T2
         /// </summary>
         public const string DgQueryCanApply = "dgvSpotSaleNewShareQuery";
         /// <summary>
-        /// 金信配配
+        /// 融资匹配
         /// </summary>
         public const string DgFinanceMatch = "DgFinanceMatch";
         /// <summary>
-        /// 金信配配查询
+        /// 融资成交信息查询
         /// </summary>
         public const string DgQueryFinance = "dgvQueryFinance";
         #endregion
