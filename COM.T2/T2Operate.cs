@@ -72,12 +72,12 @@ namespace COM.T2
                 {
                     esbMessage = UcfContext.T2.GetT2Esbmsg(funcID, -1, -1, -1, -1);
                     esbMessage.SystemNo = 2;
-                    List<string> keles = new List<string> { StringTable.StringLookup.GetString(638) };
-                    List<object> valles = new List<object> { StringTable.StringLookup.GetString(660) };
-                    string strOpInfo = TradeHelper.GetTradeInfoStr(funcID, StringTable.StringLookup.GetString(670), keles, valles);
+                    List<string> keys = new List<string> { StringTable.StringLookup.GetString(638) };
+                    List<object> values = new List<object> { StringTable.StringLookup.GetString(660) };
+                    string strOpInfo = TradeHelper.GetTradeInfoStr(funcID, StringTable.StringLookup.GetString(670), keys, values);
                     UcfContext.LogInfo(StringTable.StringLookup.GetString(706) + funcID.ToString() + StringTable.StringLookup.GetString(734) + DateTime.Now.ToString());
                     UcfContext.LogInfo(strOpInfo);
-                    dt = UcfContext.T2.GetDataTable(esbMessage, keles, valles);
+                    dt = UcfContext.T2.GetDataTable(esbMessage, keys, values);
                     if (dt == null || (dt != null && dt.Rows.Count == 0))
                     {
                         return iStatus;
@@ -116,10 +116,10 @@ namespace COM.T2
                 {
                     esbMessage = UcfContext.T2.GetT2Esbmsg(funcID, -1, -1, -1, -1);
                     esbMessage.SystemNo = 2;
-                    List<string> keles = new List<string> { StringTable.StringLookup.GetString(804), StringTable.StringLookup.GetString(824) };
-                    List<object> valles = new List<object> { StringTable.StringLookup.GetString(848), 0 };
-                    string strOpInfo = TradeHelper.GetTradeInfoStr(funcID, StringTable.StringLookup.GetString(872), keles, valles);
-                    dt = UcfContext.T2.GetDataTable(esbMessage, keles, valles);
+                    List<string> keys = new List<string> { StringTable.StringLookup.GetString(804), StringTable.StringLookup.GetString(824) };
+                    List<object> values = new List<object> { StringTable.StringLookup.GetString(848), 0 };
+                    string strOpInfo = TradeHelper.GetTradeInfoStr(funcID, StringTable.StringLookup.GetString(872), keys, values);
+                    dt = UcfContext.T2.GetDataTable(esbMessage, keys, values);
                     if (dt == null || (dt != null && dt.Rows.Count == 0))
                     {
                         return flag;
@@ -158,10 +158,10 @@ namespace COM.T2
                 {
                     esbMessage = UcfContext.T2.GetT2Esbmsg(funcID, -1, -1, -1, -1);
                     esbMessage.SystemNo = 2;
-                    List<string> keles = new List<string> { StringTable.StringLookup.GetString(638) };
-                    List<object> valles = new List<object> { StringTable.StringLookup.GetString(660) };
-                    string strOpInfo = TradeHelper.GetTradeInfoStr(funcID, StringTable.StringLookup.GetString(670), keles, valles);
-                    dt = UcfContext.T2.GetDataTable(esbMessage, keles, valles);
+                    List<string> keys = new List<string> { StringTable.StringLookup.GetString(638) };
+                    List<object> values = new List<object> { StringTable.StringLookup.GetString(660) };
+                    string strOpInfo = TradeHelper.GetTradeInfoStr(funcID, StringTable.StringLookup.GetString(670), keys, values);
+                    dt = UcfContext.T2.GetDataTable(esbMessage, keys, values);
                     if (dt == null || (dt != null && dt.Rows.Count == 0))
                     {
                         return flag;
@@ -375,10 +375,10 @@ namespace COM.T2
                     esbMessage = UcfContext.T2.GetT2Esbmsg(funcID, -1, -1, -1, -1);
                     esbMessage.SystemNo = 2;
                     GlobalData.UserBillInfo = null;
-                    List<string> keles = new List<string> { StringTable.StringLookup.GetString(284) };
-                    List<object> valles = new List<object> { userid };
-                    string strOpInfo = TradeHelper.GetTradeInfoStr(funcID, StringTable.StringLookup.GetString(1274), keles, valles);
-                    dt = UcfContext.T2.GetDataTable(esbMessage, keles, valles);
+                    List<string> keys = new List<string> { StringTable.StringLookup.GetString(284) };
+                    List<object> values = new List<object> { userid };
+                    string strOpInfo = TradeHelper.GetTradeInfoStr(funcID, StringTable.StringLookup.GetString(1274), keys, values);
+                    dt = UcfContext.T2.GetDataTable(esbMessage, keys, values);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         foreach (DataRow row in dt.Rows)
