@@ -85,13 +85,13 @@ namespace COM.T2
                     iStatus = Convert.ToInt32(dt.Rows[0][StringTable.StringLookup.GetString(740)].ToString());
                     UcfContext.LogInfo(StringTable.StringLookup.GetString(770) + iStatus.ToString() + StringTable.StringLookup.GetString(788) + DateTime.Now.ToString());
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -127,13 +127,13 @@ namespace COM.T2
                     if (dt.Rows[0][StringTable.StringLookup.GetString(898)].ToString() == StringTable.StringLookup.GetString(930))
                         flag = true;
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -179,13 +179,13 @@ namespace COM.T2
                     }
                     flag = true;
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -339,15 +339,15 @@ namespace COM.T2
                         result = StringTable.StringLookup.GetString(1254);
                     }
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
-                    result = dl.ErrorInfo;
+                    UcfContext.LogError(ex.ToString());
+                    result = ex.ErrorInfo;
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
-                    result = q.ToString();
+                    UcfContext.LogError(ex.ToString());
+                    result = ex.ToString();
                 }
                 finally
                 {
@@ -403,13 +403,13 @@ namespace COM.T2
                         flag = true;
                     }
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -456,15 +456,15 @@ namespace COM.T2
                     string strOpInfo = TradeHelper.GetTradeInfoStr(FuncId, StringTable.StringLookup.GetString(1606), keys, printValues);
                     UcfContext.T2.AsyncGetDataTable(esbMsg, null, keys, values);
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
                     checkState = false;
-                    UcfContext.LogError(StringTable.StringLookup.GetString(1606) + dl.ErrorInfo);
+                    UcfContext.LogError(StringTable.StringLookup.GetString(1606) + ex.ErrorInfo);
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
                     checkState = false;
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -498,13 +498,13 @@ namespace COM.T2
 
                     dt = UcfContext.T2.GetDataTable(esbMsg, keys, values, null, 20000);
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -541,13 +541,13 @@ namespace COM.T2
                     UcfContext.T2.AsyncGetDataTable(esbMsg, callback, keys, values);
                     CheckFlag = true;
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -594,13 +594,13 @@ namespace COM.T2
                     m.NoticeType = row[StringTable.StringLookup.GetString(1862)].ToString();
                     m.UserId = row[StringTable.StringLookup.GetString(284)].ToString();
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -631,13 +631,13 @@ namespace COM.T2
                     UcfContext.T2.AsyncGetDataTable(esbMsg, callback, keys, values);
                     CheckFlag = true;
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -676,16 +676,16 @@ namespace COM.T2
                         bResult = false;
                     }
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
                     bResult = true;
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
 
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
                     bResult = true;
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -718,14 +718,14 @@ namespace COM.T2
                     esbMsg.SystemNo = 2;
                     dt = UcfContext.T2.GetDataTable(esbMsg, keys, values);
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
 
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -765,14 +765,14 @@ namespace COM.T2
                         return null;
                     dt = t;
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
 
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -826,13 +826,13 @@ namespace COM.T2
                         }
                     }
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -868,13 +868,13 @@ namespace COM.T2
                             b = true;
                     }
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -948,13 +948,13 @@ namespace COM.T2
                         return null;
                     dt = _t.ToDataTable();
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -990,13 +990,13 @@ namespace COM.T2
                     if (t.Rows[0][StringTable.StringLookup.GetString(1064)].ToString() == StringTable.StringLookup.GetString(2196))
                         b = true;
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -1211,15 +1211,15 @@ namespace COM.T2
                     UcfContext.T2.AsyncGetDataTable(esbMsg, callBack, keys, values);
                 }
             }
-            catch (T2Exception dl)
+            catch (T2Exception ex)
             {
-                t2ex = dl;
-                UcfContext.LogError(StringTable.StringLookup.GetString(2382) + funcID + StringTable.StringLookup.GetString(2400) + dl.ErrorInfo);
+                t2ex = ex;
+                UcfContext.LogError(StringTable.StringLookup.GetString(2382) + funcID + StringTable.StringLookup.GetString(2400) + ex.ErrorInfo);
             }
-            catch (Exception q)
+            catch (Exception ex)
             {
-                t2ex = new T2Exception(q.Message);
-                UcfContext.LogError(StringTable.StringLookup.GetString(2426) + funcID + StringTable.StringLookup.GetString(2400) + q.Message);
+                t2ex = new T2Exception(ex.Message);
+                UcfContext.LogError(StringTable.StringLookup.GetString(2426) + funcID + StringTable.StringLookup.GetString(2400) + ex.Message);
             }
             finally
             {
@@ -1255,15 +1255,15 @@ namespace COM.T2
                 }
                 dt = UcfContext.T2.GetDataTable(esbMsg, keys, values, null, timeout);
             }
-            catch (T2Exception dl)
+            catch (T2Exception ex)
             {
-                t2ex = dl;
+                t2ex = ex;
                 errofInfo = StringTable.StringLookup.GetString(2468);
-                UcfContext.LogError(dl.ToString());
+                UcfContext.LogError(ex.ToString());
             }
-            catch (Exception q)
+            catch (Exception ex)
             {
-                UcfContext.LogError(q.ToString());
+                UcfContext.LogError(ex.ToString());
             }
             finally
             {
@@ -1401,15 +1401,15 @@ namespace COM.T2
 
                 UcfContext.T2.AsyncGetDataTable(esbMsg, callback, kys, vlus);
             }
-            catch (T2Exception dl)
+            catch (T2Exception ex)
             {
                 result = false;
-                UcfContext.LogError(dl.ToString());
+                UcfContext.LogError(ex.ToString());
             }
-            catch (Exception q)
+            catch (Exception ex)
             {
                 result = false;
-                UcfContext.LogError(q.ToString());
+                UcfContext.LogError(ex.ToString());
             }
             finally
             {
@@ -1441,13 +1441,13 @@ namespace COM.T2
                     esbMsg.SystemNo = 2;
                     dt = UcfContext.T2.GetDataTable(esbMsg, keys, values);
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -1528,14 +1528,14 @@ namespace COM.T2
                         esbMsg.SystemNo = 2;
                         dt = UcfContext.T2.GetDataTable(esbMsg, keys, values);
                     }
-                    catch (T2Exception dl)
+                    catch (T2Exception ex)
                     {
-                        UcfContext.LogError(dl.ToString());
+                        UcfContext.LogError(ex.ToString());
 
                     }
-                    catch (Exception q)
+                    catch (Exception ex)
                     {
-                        UcfContext.LogError(q.ToString());
+                        UcfContext.LogError(ex.ToString());
                     }
                     finally
                     {
@@ -1574,13 +1574,13 @@ namespace COM.T2
                     esbMsg.SystemNo = 2;
                     dt = UcfContext.T2.GetDataTable(esbMsg, keys, values);
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                 }
                 finally
                 {
@@ -1614,14 +1614,14 @@ namespace COM.T2
                         esbMsg.SystemNo = 2;
                         dt = UcfContext.T2.GetDataTable(esbMsg, keys, values);
                     }
-                    catch (T2Exception dl)
+                    catch (T2Exception ex)
                     {
-                        UcfContext.LogError(dl.ToString());
+                        UcfContext.LogError(ex.ToString());
 
                     }
-                    catch (Exception q)
+                    catch (Exception ex)
                     {
-                        UcfContext.LogError(q.ToString());
+                        UcfContext.LogError(ex.ToString());
                     }
                     finally
                     {
@@ -1662,14 +1662,14 @@ namespace COM.T2
                     string strOpInfo = TradeHelper.GetTradeInfoStr(FuncId, StringTable.StringLookup.GetString(3238), keys, values);
                     UcfContext.T2.AsyncGetDataTable(esbMsg, Callback, keys, values);
                 }
-                catch (T2Exception dl)
+                catch (T2Exception ex)
                 {
-                    UcfContext.LogError(dl.ToString());
+                    UcfContext.LogError(ex.ToString());
                     checkFlag = false;
                 }
-                catch (Exception q)
+                catch (Exception ex)
                 {
-                    UcfContext.LogError(q.ToString());
+                    UcfContext.LogError(ex.ToString());
                     checkFlag = false;
                 }
                 finally
