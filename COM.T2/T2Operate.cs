@@ -1477,7 +1477,6 @@ namespace COM.T2
                 List<string> keys = new List<string> { StringTable.StringLookup.GetString(2246), StringTable.StringLookup.GetString(2224), StringTable.StringLookup.GetString(3002) };
                 List<object> values = new List<object>() { StringTable.StringLookup.GetString(3038), StringTable.StringLookup.GetString(2258), phoneNo };
                 T2Exception t2ex = null;
-                string errofInfo = string.Empty;
                 AsyncSendT2(314308, StringTable.StringLookup.GetString(3062), keys, values, callback, ref t2ex);
                 if (t2ex != null)
                 {
