@@ -601,7 +601,7 @@ namespace QFormula
 
             RetString = NativeModule.GetInterfaceErrorInfo(nErrorID);
 
-            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi(System.IntPtr.Add((System.IntPtr)RetString, 0));
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi((System.IntPtr)RetString);
         }
         /// <summary>
         /// 初始化公式计算引擎.
@@ -637,7 +637,7 @@ namespace QFormula
 
             RetString = NativeModule.GetFormulaName(nIndex);
 
-            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi(System.IntPtr.Add((System.IntPtr)RetString, 0));
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi((System.IntPtr)RetString);
         }
         /// <summary>
         /// 获得指定公式中数值变量的个数.
@@ -671,7 +671,7 @@ namespace QFormula
                 nIndex);
             System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)szzFormulaName);
 
-            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi(System.IntPtr.Add((System.IntPtr)RetString, 0));
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi((System.IntPtr)RetString);
         }
 
         /// <summary>
