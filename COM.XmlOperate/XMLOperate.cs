@@ -31,7 +31,6 @@ namespace COM.XmlOperate
         {
             Dictionary<string, string> RightMenuCell = new Dictionary<string, string>();
 
-            Dictionary<string, string> RightCell = new Dictionary<string, string>();
             Dictionary<string, string> DelistRightCell = new Dictionary<string, string>();
 
             List<string> RightMenuHeader = new List<string>();
