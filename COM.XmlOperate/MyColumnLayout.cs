@@ -103,8 +103,8 @@ namespace COM.XmlOperate
                     foreach (XmlNode colNode in gridNode.ChildNodes)
                     {
                         MyGrid.Column col = new MyGrid.Column();
-                        col.ColName = Convert.ToString(colNode.Attributes["ColName"].Value);
-                        col.ColValue = Convert.ToString(colNode.Attributes["ColValue"].Value);
+                        col.ColName = colNode.Attributes["ColName"].Value;
+                        col.ColValue = colNode.Attributes["ColValue"].Value;
                         if (colNode.Attributes["DataType"] != null)
                         {
                             if(string.IsNullOrEmpty(colNode.Attributes["DataType"].Value))
@@ -121,7 +121,7 @@ namespace COM.XmlOperate
                             col.DataType = 0;
                         }
                         col.DisplayIndex = Convert.ToInt32(colNode.Attributes["DisplayIndex"].Value);
-                        col.HeaderText = Convert.ToString(colNode.Attributes["HeaderText"].Value);
+                        col.HeaderText = colNode.Attributes["HeaderText"].Value;
 
                         XmlAttribute attribute = colNode.Attributes["Visible"];
                         if (attribute != null)
@@ -156,7 +156,7 @@ namespace COM.XmlOperate
                         attribute = colNode.Attributes["Halignment"];
                         if (attribute != null)
                         {
-                            col.Halignment = Convert.ToString(attribute.Value);
+                            col.Halignment = attribute.Value;
                         }
                         else
                         {
@@ -166,7 +166,7 @@ namespace COM.XmlOperate
                         attribute = colNode.Attributes["SummaryDispalyFormat"];
                         if (attribute != null)
                         {
-                            col.SummaryDispalyFormat = Convert.ToString(attribute.Value);
+                            col.SummaryDispalyFormat = attribute.Value;
                         }
                         else
                         {
