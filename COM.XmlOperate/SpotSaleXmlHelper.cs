@@ -156,8 +156,8 @@ namespace COM.XmlOperate
                                 item.TradeAccount = stock.Attributes[SpotSaleElementConstants.TradeAccount].Value;
                                 item.OrderAmount = Convert.ToInt32(stock.Attributes[SpotSaleElementConstants.OrderCount].Value);
                                 item.OrderPrice = Convert.ToDecimal(stock.Attributes[SpotSaleElementConstants.OrderPrice].Value);
-                                item.JqNoInfo = Convert.ToString(stock.Attributes[SpotSaleElementConstants.JqNoInfo].Value);
-                                item.JqNumInfo = Convert.ToString(stock.Attributes[SpotSaleElementConstants.JqNumInfo].Value);
+                                item.JqNoInfo = stock.Attributes[SpotSaleElementConstants.JqNoInfo].Value;
+                                item.JqNumInfo = stock.Attributes[SpotSaleElementConstants.JqNumInfo].Value;
                                 item.MarkOrTransfer = stock.Attributes[SpotSaleElementConstants.MarkOrTransfer].Value;
                                 lst.Add(item);
                             }
@@ -218,8 +218,8 @@ namespace COM.XmlOperate
                                     stockNode.SetAttribute(SpotSaleElementConstants.TradeAccount, stock.TradeAccount);
                                     stockNode.SetAttribute(SpotSaleElementConstants.OrderPrice, stock.OrderPrice.ToString());
                                     stockNode.SetAttribute(SpotSaleElementConstants.OrderCount, stock.OrderAmount.ToString());
-                                    stockNode.SetAttribute(SpotSaleElementConstants.JqNoInfo, stock.JqNoInfo == null ? string.Empty : stock.JqNoInfo.ToString());
-                                    stockNode.SetAttribute(SpotSaleElementConstants.JqNumInfo, stock.JqNumInfo == null ? string.Empty : stock.JqNumInfo.ToString());
+                                    stockNode.SetAttribute(SpotSaleElementConstants.JqNoInfo, stock.JqNoInfo == null ? string.Empty : stock.JqNoInfo);
+                                    stockNode.SetAttribute(SpotSaleElementConstants.JqNumInfo, stock.JqNumInfo == null ? string.Empty : stock.JqNumInfo);
                                     stockNode.SetAttribute(SpotSaleElementConstants.MarkOrTransfer, stock.MarkOrTransfer);
                                     userKindNode.AppendChild(stockNode);
                                 }
@@ -250,8 +250,8 @@ namespace COM.XmlOperate
                                 stockNode.SetAttribute(SpotSaleElementConstants.TradeAccount, stock.TradeAccount);
                                 stockNode.SetAttribute(SpotSaleElementConstants.OrderPrice, stock.OrderPrice.ToString());
                                 stockNode.SetAttribute(SpotSaleElementConstants.OrderCount, stock.OrderAmount.ToString());
-                                stockNode.SetAttribute(SpotSaleElementConstants.JqNoInfo, stock.JqNoInfo == null ? string.Empty : stock.JqNoInfo.ToString());
-                                stockNode.SetAttribute(SpotSaleElementConstants.JqNumInfo, stock.JqNumInfo == null ? string.Empty : stock.JqNumInfo.ToString());
+                                stockNode.SetAttribute(SpotSaleElementConstants.JqNoInfo, stock.JqNoInfo == null ? string.Empty : stock.JqNoInfo);
+                                stockNode.SetAttribute(SpotSaleElementConstants.JqNumInfo, stock.JqNumInfo == null ? string.Empty : stock.JqNumInfo);
                                 stockNode.SetAttribute(SpotSaleElementConstants.MarkOrTransfer, stock.MarkOrTransfer);
                                 userKindNode.AppendChild(stockNode);
                             }
@@ -284,8 +284,8 @@ namespace COM.XmlOperate
                             stockNode.SetAttribute(SpotSaleElementConstants.TradeAccount, stock.TradeAccount);
                             stockNode.SetAttribute(SpotSaleElementConstants.OrderPrice, stock.OrderPrice.ToString());
                             stockNode.SetAttribute(SpotSaleElementConstants.OrderCount, stock.OrderAmount.ToString());
-                            stockNode.SetAttribute(SpotSaleElementConstants.JqNoInfo, stock.JqNoInfo == null ? string.Empty : stock.JqNoInfo.ToString());
-                            stockNode.SetAttribute(SpotSaleElementConstants.JqNumInfo, stock.JqNumInfo == null ? string.Empty : stock.JqNumInfo.ToString());
+                            stockNode.SetAttribute(SpotSaleElementConstants.JqNoInfo, stock.JqNoInfo == null ? string.Empty : stock.JqNoInfo);
+                            stockNode.SetAttribute(SpotSaleElementConstants.JqNumInfo, stock.JqNumInfo == null ? string.Empty : stock.JqNumInfo);
                             stockNode.SetAttribute(SpotSaleElementConstants.MarkOrTransfer, stock.MarkOrTransfer);
                             userKindNode.AppendChild(stockNode);
                         }
