@@ -866,9 +866,9 @@ namespace COM.XmlOperate
                 {
                     marketBelongs.Add(new MarketBelong()
                     {
-                        Name = item.Attributes["name"].Value.ToString(),
+                        Name = item.Attributes["name"].Value,
                         MenuID = Convert.ToInt32(item.Attributes["Menu"].Value),
-                        MarketCode = item.Attributes["markets"].Value.ToString()
+                        MarketCode = item.Attributes["markets"].Value
                     });
                 }
             }
