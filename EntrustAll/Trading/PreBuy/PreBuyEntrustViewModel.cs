@@ -55,13 +55,13 @@ namespace Trading.PreBuy
             //异步执行提交
             Task.Factory.StartNew(() => 
             {
-                string isOk;
-                int err;
-                string dirflag;
-                dirflag = a.IsNoName ? "1" : "0";
-                bool isOk1 = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "1", "0", dirflag, "", "", out isOk, out err);
+                string result;
+                int entrustNo;
+                string entrustWay;
+                entrustWay = a.IsNoName ? "1" : "0";
+                bool isOk = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "1", "0", entrustWay, "", "", out result, out entrustNo);
                 //提交成功才从预设单中删除
-                if (isOk1)
+                if (isOk)
                 {
                     Application.Current.Dispatcher.BeginInvoke(new Action(() => this.lstPreBuy.Remove(a)));
                 }
@@ -69,7 +69,7 @@ namespace Trading.PreBuy
                 if (TradeSettings.DisplayResult)
                 {
                     string strTips;
-                    if (isOk1)
+                    if (isOk)
                     {
                         strTips = IniOperate.GetDisplaySetting(PreSellFunc.Name, PreSellTipKey.Success, enumBizType.T2);
                     }
@@ -77,7 +77,7 @@ namespace Trading.PreBuy
                     {
                         strTips = IniOperate.GetDisplaySetting(PreSellFunc.Name, PreSellTipKey.Failure, enumBizType.T2);
                     }
-                    MsgHelper.ShowMsg(string.Format("{0},竞价委托[{1}]！", strTips, isOk));
+                    MsgHelper.ShowMsg(string.Format("{0},竞价委托[{1}]！", strTips, result));
                 }
                 this.ClearData();
                 this.SetBusy(false);
@@ -108,13 +108,13 @@ namespace Trading.PreBuy
             this.sendSucceeded = true;
             string errMsg = string.Empty;
             string ret;
-            int returnError;
+            int entrustNo;
             if (this.sendAll)
             {
                 foreach (var item in this.lstPreBuy)
                 {
-                    string dirflag = item.IsNoName ? "1" : "0" ;
-                    this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "1", "0", dirflag, "", "", out ret, out returnError);
+                    string entrustWay = item.IsNoName ? "1" : "0" ;
+                    this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "1", "0", entrustWay, "", "", out ret, out entrustNo);
                     item.IsCheck = this.isOK;
 
                     if (!this.isOK)
@@ -130,8 +130,8 @@ namespace Trading.PreBuy
                 {
                     if (item.IsCheck)
                     {
-                        string dirflag = item.IsNoName ? "1" : "0"; 
-                        this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "1", "0", dirflag, "", "", out ret, out returnError);
+                        string entrustWay = item.IsNoName ? "1" : "0"; 
+                        this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "1", "0", entrustWay, "", "", out ret, out entrustNo);
                         if (!this.isOK)
                         {
                             item.IsCheck = false;
