@@ -86,17 +86,17 @@ namespace PreBuyEntrust
 			Task.Factory.StartNew(delegate
 			{
 				string verifyInfo;
-				int errorType;
-				bool flag = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "0", "0", a.IsNoName ? "1" : "0", string.Empty, string.Empty, out verifyInfo, out errorType);
+				int entrustNo;
+				bool isOk = T2Func.SubmitHangEntrust(a.TradeAccount, a.StockCode, a.OrderAmount, a.OrderPrice, "0", "0", a.IsNoName ? "1" : "0", string.Empty, string.Empty, out verifyInfo, out entrustNo);
 				//提交成功才从预设单中删除
-				if (flag)
+				if (isOk)
 				{
 					Application.Current.Dispatcher.BeginInvoke(new Action(() => this.lstPreBuy.Remove(a)));
 				}
 				if (TradeSettings.DisplayResult)
 				{
 					string str;
-					if (flag)
+					if (isOk)
 					{
 						str = IniOperate.GetDisplaySetting(Resources.TipSection, Resources.IniKey_HangResult_OK, enumBizType.Hang);
 					}
@@ -146,54 +146,54 @@ namespace PreBuyEntrust
 
 		public override string GetMsg()
 		{
-			string arg = PriceHelper.LinkString(new string[]
+			string msgFormat = PriceHelper.LinkString(new string[]
 			{
 				IniOperate.GetDisplaySetting(Resources.TipSection, Resources.IniKey_PreBuy_Count, enumBizType.Hang),
 				IniOperate.GetDisplaySetting(Resources.TipSection, Resources.IniKey_PreBuy_Confirm, enumBizType.Hang)
 			});
-			return string.Format(arg, this.submitCount);
+			return string.Format(msgFormat, this.submitCount);
 		}
 
 		public override bool SendEntrust(out string verifyInfo)
 		{
 			this.sendResult = true;
-			string text = string.Empty;
+			string errMsg = string.Empty;
 			string entrustInfo;
 			if (this.submitAll)
 			{
 				foreach (HangPreBuyModel current in this.lstPreBuy)
 				{
-					int errorType;
-					this.isOK = T2Func.SubmitHangEntrust(current.TradeAccount, current.StockCode, current.OrderAmount, current.OrderPrice, "0", "0", current.IsNoName ? "1" : "0", string.Empty, string.Empty, out entrustInfo, out errorType);
+					int entrustNo;
+					this.isOK = T2Func.SubmitHangEntrust(current.TradeAccount, current.StockCode, current.OrderAmount, current.OrderPrice, "0", "0", current.IsNoName ? "1" : "0", string.Empty, string.Empty, out entrustInfo, out entrustNo);
 					current.IsCheck = this.isOK;
 					if (this.isOK)
 					{
 						continue;
 					}
-					text = entrustInfo;
+					errMsg = entrustInfo;
 					this.sendResult = false;
 				}
 			}
 			else
 			{
-				foreach (HangPreBuyModel current2 in this.lstPreBuy)
+				foreach (HangPreBuyModel item in this.lstPreBuy)
 				{
-					if (!current2.IsCheck)
+					if (!item.IsCheck)
 					{
 						continue;
 					}
-					int errorType;
-					this.isOK = T2Func.SubmitHangEntrust(current2.TradeAccount, current2.StockCode, current2.OrderAmount, current2.OrderPrice, "0", "0", current2.IsNoName ? "1" : "0", string.Empty, string.Empty, out entrustInfo, out errorType);
+					int entrustNo;
+					this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "0", "0", item.IsNoName ? "1" : "0", string.Empty, string.Empty, out entrustInfo, out entrustNo);
 					if (this.isOK)
 					{
 						continue;
 					}
-					current2.IsCheck = false;
-					text = entrustInfo;
+					item.IsCheck = false;
+					errMsg = entrustInfo;
 					this.sendResult = false;
 				}
 			}
-			verifyInfo = text;
+			verifyInfo = errMsg;
 			return this.sendResult;
 		}
 
