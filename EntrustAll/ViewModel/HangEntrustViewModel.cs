@@ -337,7 +337,7 @@ namespace EntrustAll.ViewModel
         {
             this.entrustBS = entrustBS;
 
-            if (T2Func.QueryInfo(account, QueryConstant.QUERY_METHOD_CODE_FUND, code, Price, new OnReceivedDataTableDelegate(OnGetBuyFund2)))
+            if (T2Func.QueryInfo(account, QueryConstant.QUERY_METHOD_CODE_FUND, code, Price, new OnReceivedDataTableDelegate(OnBalanceReceived)))
             {
 
             }
@@ -349,7 +349,7 @@ namespace EntrustAll.ViewModel
             }
         }
 
-        void OnGetBuyFund2(IT2ESBMessage e, DataTable results)
+        void OnBalanceReceived(IT2ESBMessage e, DataTable results)
         {
             COM.T2.T2Helper.ChangeCMDDateTable(T2FuncCons.QueryInfo, results);
             decimal result;
