@@ -301,7 +301,7 @@ namespace App.HangTrade
             if (SelectAccount != null)
             {
                 GetBalance(StockCode, this.SelectAccount.TradeAccount, "1");
-                GetMaxBuy(StockCode, this.SelectAccount.TradeAccount);
+                GetMaxAmount(StockCode, this.SelectAccount.TradeAccount);
             }
             DB.Database.Database.OnQuoteStockChangeEvent += OnQuoteStockChange;
             HQForTradeHelper.Instance.ReciveCurStock += UpdatePirce;
@@ -320,7 +320,7 @@ namespace App.HangTrade
             if (SelectAccount != null)
             {
                 GetBalance(StockCode, SelectAccount.TradeAccount, "1");
-                GetMaxBuy(StockCode, SelectAccount.TradeAccount);
+                GetMaxAmount(StockCode, SelectAccount.TradeAccount);
             }
         }
 
@@ -332,7 +332,7 @@ namespace App.HangTrade
             {
                 if (SelectAccount != null)
                 {
-                    GetMaxBuy(StockCode, SelectAccount.TradeAccount);
+                    GetMaxAmount(StockCode, SelectAccount.TradeAccount);
                 }
             }
         }
@@ -342,7 +342,7 @@ namespace App.HangTrade
 
             if (obj != null)
             {
-                GetMaxBuy(StockCode, obj.TradeAccount);
+                GetMaxAmount(StockCode, obj.TradeAccount);
                 GetBalance(StockCode, obj.TradeAccount, "1");
             }
         }
@@ -362,7 +362,7 @@ namespace App.HangTrade
             {
                 if (SelectAccount != null)
                 {
-                    GetMaxBuy(obj, SelectAccount.TradeAccount);
+                    GetMaxAmount(obj, SelectAccount.TradeAccount);
                     GetBalance(obj, this.SelectAccount.TradeAccount, "1");
                 }
                 GetStockInfo(obj);
@@ -412,13 +412,13 @@ namespace App.HangTrade
         /// </summary>	
         /// <param name="stockCode"></param>
         /// <param name="accountCode"></param>
-        private void GetMaxBuy(string stockCode, string accountCode)
+        private void GetMaxAmount(string stockCode, string accountCode)
         {
             if (string.IsNullOrEmpty(accountCode))
             {
                 return;
             }
-            bool isSent = T2Func.GetMaxEntrust(accountCode, stockCode, Price, ReceivedMaxBuy, "查询最大委托量");
+            bool isSent = T2Func.GetMaxEntrust(accountCode, stockCode, Price, ReceivedMaxAmount, "查询最大委托量");
             if (!isSent)
             {
                 T2Helper.ChangeCMDDateTable(T2FuncCons.GetMaxEntrust, null);
@@ -426,7 +426,7 @@ namespace App.HangTrade
             }
         }
 
-        void ReceivedMaxBuy(IT2ESBMessage sender, DataTable Data)
+        void ReceivedMaxAmount(IT2ESBMessage sender, DataTable Data)
         {
             int maxAmount = 0;
             T2Helper.ChangeCMDDateTable(T2FuncCons.GetMaxEntrust, Data);
