@@ -75,9 +75,9 @@ namespace COM.TradeCore.DatagridCore
         {
             if (JudgeSelect())
             {
-                foreach (T local in _lstData)
+                foreach (T item in _lstData)
                 {
-                    local.IsChecked = true;
+                    item.IsChecked = true;
                 }
             }
         }
@@ -86,9 +86,9 @@ namespace COM.TradeCore.DatagridCore
         {
             if (JudgeSelect())
             {
-                foreach (T local in _lstData)
+                foreach (T item in _lstData)
                 {
-                    local.IsChecked = !local.IsChecked;
+                    item.IsChecked = !item.IsChecked;
                 }
             }
         }
@@ -97,9 +97,9 @@ namespace COM.TradeCore.DatagridCore
         {
             if (JudgeSelect())
             {
-                foreach (T local in _lstData)
+                foreach (T item in _lstData)
                 {
-                    local.IsChecked = false;
+                    item.IsChecked = false;
                 }
             }
         }
