@@ -272,7 +272,5 @@ namespace Alnonex.Framework.H5Common
         /// 向后匹配
         /// </summary>
         ENUM_BACKWARD = 2,
-
-        BACKWARD = ENUM_BACKWARD, Backward = ENUM_BACKWARD, Forward = ENUM_FORWARD, // 调用处所用的别名
     }
 }

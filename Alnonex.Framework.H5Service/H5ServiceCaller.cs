@@ -200,7 +200,7 @@ namespace Alnonex.Framework.H5Service
         /// <summary>
         /// 查询K线数据
         /// </summary>
-        public static KLine GetKline(int iMarketNo,string sStockCode,Peroid period,Kmode kmode,int kCount,SearchDirection sDirection = SearchDirection.BACKWARD)
+        public static KLine GetKline(int iMarketNo,string sStockCode,Peroid period,Kmode kmode,int kCount,SearchDirection sDirection = SearchDirection.ENUM_BACKWARD)
         {
             KLine kLine = new KLine();
             try

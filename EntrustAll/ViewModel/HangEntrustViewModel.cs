@@ -217,7 +217,7 @@ namespace EntrustAll.ViewModel
                 if (stock.Transactions == null)
                 {
                     isFirst = true;
-                    H5ServiceCaller.SetLatestTick(stock, SearchDirection.Backward, Database.QuoteStock.SharesPerHand, 10);
+                    H5ServiceCaller.SetLatestTick(stock, SearchDirection.ENUM_BACKWARD, Database.QuoteStock.SharesPerHand, 10);
                 }
                 UpdatePriceAndTransaction(stock, isFirst);
                 latestPrice = stock.last == 0 ? stock.preClose : stock.last;

@@ -550,7 +550,7 @@ namespace EntrustAll.ViewModel2
             var mic = curStock.HqTypeCode.Split('.').First();
             int stkMarket = Alnonex.Framework.H5Common.H5CommonData.MicMarketNoDic[mic];
             var spotData = Alnonex.Framework.H5Service.H5ServiceCaller.GetSpotQuoteOne(StockCode, stkMarket);
-            Alnonex.Framework.H5Service.H5ServiceCaller.SetLatestTick(spotData, Alnonex.Framework.H5Common.SearchDirection.Forward, Database.QuoteStock.SharesPerHand, 10);
+            Alnonex.Framework.H5Service.H5ServiceCaller.SetLatestTick(spotData, Alnonex.Framework.H5Common.SearchDirection.ENUM_FORWARD, Database.QuoteStock.SharesPerHand, 10);
 
             this.UpdatePirce(spotData, true);
 

@@ -37,9 +37,9 @@ namespace Program.Tests.H5Service
             Assert.Equal(5, spot.bidInfos.Count);
             Assert.Null(H5ServiceCaller.GetSpotQuoteOne("999999", 1));
 
-            H5ServiceCaller.SetLatestTick(spot, SearchDirection.Forward, 100, 2);
+            H5ServiceCaller.SetLatestTick(spot, SearchDirection.ENUM_FORWARD, 100, 2);
             Assert.Equal(new[] { 3m, 2m }, spot.Transactions.Select(t => t.businessAmount));
-            H5ServiceCaller.SetLatestTick(spot, SearchDirection.Backward, 100, 2);
+            H5ServiceCaller.SetLatestTick(spot, SearchDirection.ENUM_BACKWARD, 100, 2);
             Assert.Equal(spot.dataTimeStamp, spot.Transactions[1].businessTime);
         }
 
