@@ -6,12 +6,12 @@ namespace Alnonex.Framework.H5Common
     public interface IFutureData : IQuoteData
     {
         /// <summary>
-        /// 现量
+        /// 总量
         /// </summary>
         long vol { get; set; }
 
         /// <summary>
-        /// 前均价
+        /// 现量
         /// </summary>
         long lastVol { get; set; }
 
