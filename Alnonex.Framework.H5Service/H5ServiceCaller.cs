@@ -511,17 +511,17 @@ namespace Alnonex.Framework.H5Service
         /// </summary>
         public static MsgFile GetMsgFile(string mic,uint fileType, string reqFileName, uint length, uint crc, int timeOut = 5000, string codeType = "gbk")
         {
-            MsgFile bytes = new MsgFile();
+            MsgFile msgFile = new MsgFile();
             try
             {
-                bytes = QuoteService.GetMsgFile(mic, fileType, reqFileName, length, crc, timeOut, codeType);
+                msgFile = QuoteService.GetMsgFile(mic, fileType, reqFileName, length, crc, timeOut, codeType);
             }
             catch (Exception ex)
             {
                 UcfContext.LogError(ex.ToString());
             }
             
-            return bytes;
+            return msgFile;
         }
 
         public static string GetLicenseFile()
