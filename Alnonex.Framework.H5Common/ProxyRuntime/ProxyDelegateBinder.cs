@@ -18,15 +18,15 @@ namespace ProxyRuntime
             ModuleBootstrap.Initializer.Run();
         }
 
-        internal static void BindFields(Int32 typemdt)
+        internal static void BindFields(Int32 typeToken)
         {
-            Type type = ManifestModule.ResolveType(0x02000000 + typemdt);
-            MethodInfo vmethod;
+            Type type = ManifestModule.ResolveType(0x02000000 + typeToken);
+            MethodInfo method;
 
-            foreach (FieldInfo fd in type.GetFields())
+            foreach (FieldInfo field in type.GetFields())
             {
-                vmethod = (MethodInfo) ManifestModule.ResolveMethod(fd.MetadataToken + 0x06000000);
-                fd.SetValue(null, Delegate.CreateDelegate(type, vmethod));
+                method = (MethodInfo) ManifestModule.ResolveMethod(field.MetadataToken + 0x06000000);
+                field.SetValue(null, Delegate.CreateDelegate(type, method));
             }
         }
 
