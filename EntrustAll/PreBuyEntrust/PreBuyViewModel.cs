@@ -176,19 +176,19 @@ namespace PreBuyEntrust
 			}
 			else
 			{
-				foreach (HangPreBuyModel item in this.lstPreBuy)
+				foreach (HangPreBuyModel current in this.lstPreBuy)
 				{
-					if (!item.IsCheck)
+					if (!current.IsCheck)
 					{
 						continue;
 					}
 					int entrustNo;
-					this.isOK = T2Func.SubmitHangEntrust(item.TradeAccount, item.StockCode, item.OrderAmount, item.OrderPrice, "0", "0", item.IsNoName ? "1" : "0", string.Empty, string.Empty, out entrustInfo, out entrustNo);
+					this.isOK = T2Func.SubmitHangEntrust(current.TradeAccount, current.StockCode, current.OrderAmount, current.OrderPrice, "0", "0", current.IsNoName ? "1" : "0", string.Empty, string.Empty, out entrustInfo, out entrustNo);
 					if (this.isOK)
 					{
 						continue;
 					}
-					item.IsCheck = false;
+					current.IsCheck = false;
 					errMsg = entrustInfo;
 					this.sendResult = false;
 				}
